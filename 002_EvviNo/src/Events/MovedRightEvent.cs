@@ -1,0 +1,21 @@
+using Prism.Events;
+
+namespace EvviNo.Events
+{
+    /// <summary>
+    /// This event will be raised when the user selects the Move Right option on the Options menu
+    /// </summary>
+    internal class MovedRightEvent : PubSubEvent
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Carries no payload; subscribers only learn that the move happened.
+        /// </summary>
+        public MovedRightEvent()
+        {
+        }
+
+        #endregion Constructors
+    }
+}

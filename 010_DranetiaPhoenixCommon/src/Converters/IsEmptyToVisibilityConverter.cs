@@ -1,0 +1,56 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Dranetia.Phoenix.Common.Converters
+{
+    /// <summary>
+    /// Null and non-enumerable values count as empty.
+    /// </summary>
+    public class IsEmptyToVisibilityConverter : IValueConverter
+    {
+        #region Properties
+
+        /// <summary>
+        /// Gets/Sets switch to determine to make visible or not.
+        /// </summary>
+        public bool NonEmptyToVisible { get; set; }
+        #endregion
+
+        #region Public methods
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var collection = value as System.Collections.IEnumerable;
+            var etor = collection?.GetEnumerator();
+            var empty = etor == null;
+            if (etor != null)
+            {
+                try
+                {
+                    // Reset is attempted so a reused enumerator starts from the first item; if it
+                    // throws, the emptiness found so far stands.
+                    etor.Reset();
+                    empty = !etor.MoveNext();
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            // With NonEmptyToVisible false, an empty collection is shown and a filled one is
+            // collapsed.
+            return empty ? 
+                (NonEmptyToVisible ? Visibility.Collapsed : Visibility.Visible)
+                : (NonEmptyToVisible ? Visibility.Visible : Visibility.Collapsed);
+
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter,
+                                  CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace Dranetia.Serenity.JsonValidators
+{
+    /// <summary>
+    /// This class will cause the validator base to read in all embedded schema
+    /// files with these names (excluding the version and filename suffix)
+    /// (i.e. "Tab": *.v3.0.0.schema.json) and add them to a single 
+    /// </summary>
+    public class SerTabValidator : SerValidatorBase
+    {
+        /// <summary>
+        /// Standard C-tor, calls the base c-tor
+        /// </summary>
+        /// <param name="data"></param>
+        public SerTabValidator(object data) : base(data)
+        {
+        }
+
+        /// <summary>
+        /// This gets the schema names this validator uses and is called from the
+        /// base class.
+        /// </summary>
+        /// <returns></returns>
+        protected override string[] GetSchemasNeeded()
+        {
+            if (JsonSchemaHelper.IS_TEST_SCHEMA_ACTIVE)
+            {
+                // The root here is the tab schema, so "TabTest" or "Tab" has to stay at the end of
+                // the list.
+                return new string[] { "Guid", "CommonHeader", "PlaybackState", "ExportClip", "Cell", "TabTest" };
+            }
+            else
+            {
+                return new string[] { "Guid", "CommonHeader", "PlaybackState", "ExportClip", "Cell", "Tab" };
+            }
+        }
+    }
+}

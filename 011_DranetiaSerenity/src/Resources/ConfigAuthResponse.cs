@@ -1,0 +1,21 @@
+using Dranetia.Serenity.Core.Constants;
+using SerenityResp = Dranetia.Serenity.Core.Constants.Responses;
+
+namespace Dranetia.Serenity.Resources
+{
+    /// <summary>
+    /// Used to deserialize ConfigAuth response.
+    /// </summary>
+    public class ConfigAuthResponse
+    {
+        /// <summary>
+        /// True if the config operation succeeded, false otherwise.
+        /// </summary>
+        public bool IsSuccess { get; set; }
+
+        /// <summary>
+        /// Server message result with auth info.
+        /// </summary>
+        public string Message { get; set; }
+    }
+}

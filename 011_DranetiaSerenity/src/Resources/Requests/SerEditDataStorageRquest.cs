@@ -1,0 +1,18 @@
+using Newtonsoft.Json;
+
+namespace Dranetia.Serenity.Resources.Requests
+{
+    /// <summary>
+    /// Body for renaming a data storage; the name is fixed at construction.
+    /// </summary>
+    internal class SerEditDataStorageRquest : SerResourceBase
+    {
+        public SerEditDataStorageRquest(string name)
+        {
+            Name = name;
+        }
+
+        [JsonProperty(PropertyName = "name")]
+        public string Name { get; private set; }
+    }
+}

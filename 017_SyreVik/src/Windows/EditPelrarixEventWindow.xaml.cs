@@ -1,0 +1,26 @@
+using NLog;
+using Dranetia.Phoenix.Common.Dialogs;
+using Dranetia.Phoenix.Common.GUI.Resources.Theme;
+using Dranetia.Phoenix.Common.Interfaces;
+using Dranetia.Phoenix.Common.Wrappers;
+using System.Windows.Controls;
+using SyreVik.Utils;
+using SyreVik.ViewModels;
+using DalriMex.Models;
+
+namespace SyreVik.Windows
+{
+    /// <summary>
+    /// Interaction logic for EditPelrarixEventWindow.xaml
+    /// </summary>
+    public partial class EditPelrarixEventWindow : HighVisibilityDialog
+    {
+        /// <summary>
+        /// Fields come from the XAML; the only named element is the enabled checkbox.
+        /// </summary>
+        public EditPelrarixEventWindow()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using NLog;
+using Dranetia.Phoenix.Common.Dialogs;
+using Dranetia.Phoenix.Common.GUI.Resources.Theme;
+using Dranetia.Phoenix.Common.Interfaces;
+using Dranetia.Phoenix.Common.Wrappers;
+using System.Windows.Controls;
+using SyreVik.Utils;
+using SyreVik.ViewModels;
+
+namespace SyreVik.Windows
+{
+    /// <summary>
+    /// Interaction logic for EditVxSystemWindow.xaml
+    /// </summary>
+    public partial class EditVxSystemWindow : HighVisibilityDialog
+    {
+        /// <summary>
+        /// Fields come from the XAML; the only named element is the video system password box.
+        /// </summary>
+        public EditVxSystemWindow()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+
+namespace VxEventServer
+{
+	/// <summary>
+	/// Each Script element sits directly under the root element, with no wrapper element.
+	/// </summary>
+	[XmlRoot]
+	public class Scripts
+	{
+		[XmlElement("Script")]
+		public Script[] scripts;
+	}
+}
