@@ -79,7 +79,6 @@ namespace NortaVex
 		#region IDisposable Members
 		public void Dispose()
 		{
-			Finalize();
 			GC.SuppressFinalize(this);
 		}
 		#endregion

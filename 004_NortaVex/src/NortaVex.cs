@@ -176,4 +176,26 @@ namespace NortaVex
 			m_triggerEventDelegate = null;
 		}
 	}
+	
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
+	public sealed class IFTMessages_SinkHelper : IFTMessages
+	{
+		public int m_dwCookie;
+		public IFTMessages_displayMessageEventHandler m_displayMessageDelegate;
+		public void  displayMessage(string a, string b, int c, int d, string[] e)
+		{
+			if (m_displayMessageDelegate != null)
+			{
+				m_displayMessageDelegate(a, b, c, d, e);
+				return ;
+			}
+		}
+		
+		internal IFTMessages_SinkHelper()
+		{
+			m_dwCookie = 0;
+			m_displayMessageDelegate = null;
+		}
+	}
 }
