@@ -7,6 +7,8 @@ using Microsoft.Win32;
 using System;
 using System.IO;
 using System.Diagnostics;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace CustomBundleUI.ViewModels
 {
@@ -76,14 +78,14 @@ namespace CustomBundleUI.ViewModels
             }
         }
 
-        protected override void OnActivate()
+        protected override Task OnActivateAsync(CancellationToken cancellationToken)
         {
             InitializeProperties();
 
-            base.OnActivate();
+            return base.OnActivateAsync(cancellationToken);
         }
 
-        protected override void OnDeactivate(bool close)
+        protected override Task OnDeactivateAsync(bool close, CancellationToken cancellationToken)
         {
             // Start the Migration/cleanup process
             if (LaunchTool)
@@ -114,7 +116,7 @@ namespace CustomBundleUI.ViewModels
                 p?.WaitForExit();
             }
 
-            base.OnDeactivate(close);
+            return base.OnDeactivateAsync(close, cancellationToken);
         }
 
         private void InitializeProperties()
