@@ -16,6 +16,14 @@ namespace Prism.Ioc
         }
 
         /// <summary>
+        /// The same, under the given navigation name instead of the class name.
+        /// </summary>
+        public static void RegisterForNavigation<TView>(this IContainerRegistry containerRegistry, string name)
+        {
+            NavigationRegistrations.Add(name, typeof(TView), null);
+        }
+
+        /// <summary>
         /// The view and its view model are built by the container on navigation; the view model
         /// becomes the view's DataContext unless the view set one.
         /// </summary>
