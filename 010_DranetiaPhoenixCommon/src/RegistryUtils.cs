@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using Dranetia.Phoenix.Common.Interfaces;
 using Dranetia.Phoenix.Common.Logging;
 using System;
+using System.Collections.Generic;
 
 namespace Dranetia.Phoenix.Common
 {
@@ -104,6 +105,36 @@ namespace Dranetia.Phoenix.Common
                 }
             }
             return valueColor;
+        }
+
+        public IDictionary<string, string> GetValues(RegistryHive hive, string subKey, Func<string, bool> nameFilterFunc)
+        {
+            // The values whose names pass the filter (all of them without one), as text; a
+            // missing subkey gives an empty dictionary.
+            var values = new Dictionary<string, string>();
+            using (RegistryKey startKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry64))
+            using (RegistryKey key = startKey.OpenSubKey(subKey, false))
+            {
+                if (key == null)
+                    return values;
+
+                foreach (var valueName in key.GetValueNames())
+                {
+                    if (nameFilterFunc == null || nameFilterFunc(valueName))
+                        values[valueName] = key.GetValue(valueName)?.ToString();
+                }
+            }
+            return values;
+        }
+
+        public void DeleteValue(RegistryHive hive, string subKey, string valueName)
+        {
+            // A missing subkey or value is not an error.
+            using (RegistryKey startKey = RegistryKey.OpenBaseKey(hive, RegistryView.Registry64))
+            using (RegistryKey key = startKey.OpenSubKey(subKey, true))
+            {
+                key?.DeleteValue(valueName, false);
+            }
         }
         #endregion
     }

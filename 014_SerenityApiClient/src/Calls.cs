@@ -74,7 +74,7 @@ namespace SerenityApiClient
                      return true;
                  }
 
-                 // If System.Type = Unconfigured or VxCluster.Status = NoLicense
+                 // If System.Type = Unconfigured or VxCluster.Status = Unconfigured
                  // the user should be permitted to add the SUP hours so the user must be able to edit the license resource
                  if (await isSystemUnlicensedOrUnconfigured(_serLicense, _serSystem))
                  {
@@ -117,7 +117,7 @@ namespace SerenityApiClient
                      return false;
              }
              var cluster = await serSystem.GetConfigVxClusterAsync();
-             return cluster.Status != Dranetia.Serenity.Enums.ClusterStatus.NoLicense;
+             return cluster.Status == Dranetia.Serenity.Interfaces.VxConfigStatus.UNCONFIGURED;
          }
 
          public async Task<bool> CheckSUP(string username, string password, string ipAddress, string port)
@@ -138,7 +138,7 @@ namespace SerenityApiClient
                  if (sup == null)
                  {
                      // SUP1s can't authenticate to a supported 5.2 system
-                     if (new Version(_serenityClient.Version) >= new Version("5.2"))
+                     if (_serenityClient.Version >= new Version("5.2"))
                      {
                          _logger.Log("User is not authorized for License.Sup resource");
                          return false;
@@ -172,7 +172,7 @@ namespace SerenityApiClient
                  }
 
                  // only SUP2s can authenticate to a 5.2 system
-                 if (new Version(_serenityClient.Version) == new Version("5.2"))
+                 if (_serenityClient.Version == new Version("5.2"))
                  {
                      return _serLicense.Features.All(
                          feature =>

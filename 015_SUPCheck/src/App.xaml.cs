@@ -162,6 +162,12 @@ namespace SUPCheck
                     }
                 }
 
+                // IsValid has shown the message and set Error for a blank value: stop before the checks.
+                if (_errorCode == Error)
+                {
+                    return;
+                }
+
                 // Created only after parsing because the log path comes from the arguments. Before
                 // this point, problems are shown in message boxes.
                 _logger = new Logger(_data.LogFileName);
@@ -306,11 +312,11 @@ namespace SUPCheck
                     return true;
                 }
 
-                _logger.Log(Properties.Resources.strSupLicenseExpiredText);
+                _logger.Log(SUPCheck.Properties.Resources.strSupLicenseExpiredText);
                 return false;
             }
 
-            _logger.Log(Properties.Resources.strInvalidCredentials);
+            _logger.Log(SUPCheck.Properties.Resources.strInvalidCredentials);
             return false;
         }
 

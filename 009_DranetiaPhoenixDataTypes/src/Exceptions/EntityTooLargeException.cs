@@ -7,7 +7,7 @@ namespace Dranetia.Phoenix.DataTypes.Exceptions
     /// </summary>
     public class EntityTooLargeException : Exception
     {
-        public EntityTooLargeException(string message, Exception innerException): base(message, innerException)
+        public EntityTooLargeException(string message = "", Exception ex = null): base(message, ex)
         {
             
         }

@@ -55,7 +55,7 @@ namespace Dranetia.Phoenix.DataTypes.Extensions
             // A null parameter or a live one yields the clock time itself, so the difference is
             // zero and the result is true.
             var currentTime = GetCurrentPlaybackTime(param, clock);
-            return (clock.Now - currentTime < closeThreshold);
+            return (clock.GetCurrentInstant() - currentTime < closeThreshold);
         }
 
         public static bool IsPaused(this IPlayParameter param)
@@ -145,7 +145,7 @@ namespace Dranetia.Phoenix.DataTypes.Extensions
         {
             // Falls back to the system clock when no clock is given, which makes results depend on
             // real time.
-            var now = clock?.Now ?? SystemClock.Instance.Now;
+            var now = clock?.GetCurrentInstant() ?? SystemClock.Instance.GetCurrentInstant();
             if (playbackParam == null || playbackParam.IsLive())
             {
                 return now;
@@ -159,7 +159,7 @@ namespace Dranetia.Phoenix.DataTypes.Extensions
 
             // The cast truncates toward zero, so fractional milliseconds from non-integer speeds
             // are dropped.
-            return Instant.FromMillisecondsSinceUnixEpoch((long)((now.ToMillisSinceEpoch() - initiatedTime) * speed) + anchor);
+            return Instant.FromUnixTimeMilliseconds((long)((now.ToMillisSinceEpoch() - initiatedTime) * speed) + anchor);
         }
 
         public static bool IsCurrentPlayTimeWithinRange(this PlayParameter param, IClock clock, DateTime startTime, DateTime endTime)

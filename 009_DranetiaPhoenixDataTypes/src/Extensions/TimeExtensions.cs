@@ -20,7 +20,7 @@ namespace Dranetia.Phoenix.DataTypes.Extensions
         {
             // Instant ticks are counted from the Unix epoch, so dividing by ticks per millisecond
             // gives epoch milliseconds; integer division truncates toward zero.
-            return instant.Ticks / TimeSpan.TicksPerMillisecond;
+            return instant.ToUnixTimeTicks() / TimeSpan.TicksPerMillisecond;
         }
 
         /// <summary>

@@ -78,8 +78,8 @@ namespace Dranetia.Phoenix.DataTypes.Streaming
 		public PlayParameter()
 			: this(
 				0,
-				Instant.FromMillisecondsSinceUnixEpoch(0),
-				Instant.FromMillisecondsSinceUnixEpoch(0),
+				Instant.FromUnixTimeMilliseconds(0),
+				Instant.FromUnixTimeMilliseconds(0),
 				DecoderOperation.Normal,
 				1)
 		{

@@ -17,7 +17,7 @@ namespace Dranetia.Phoenix.DataTypes.Streaming
 		/// the epoch.
 		/// </summary>
 		public StreamTime(int id, long timeInMsSinceEpoch)
-			: this(id, Instant.FromMillisecondsSinceUnixEpoch(timeInMsSinceEpoch))
+			: this(id, Instant.FromUnixTimeMilliseconds(timeInMsSinceEpoch))
 		{
 		}
 

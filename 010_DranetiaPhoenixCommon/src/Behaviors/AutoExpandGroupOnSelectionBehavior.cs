@@ -1,5 +1,5 @@
 using Dranetia.Phoenix.Common.Extensions;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

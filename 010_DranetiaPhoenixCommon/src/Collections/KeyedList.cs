@@ -3,7 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using Dranetia.Phoenix.Common.Diagnostics;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 using Dranetia.Phoenix.Common.Logging;
 
 namespace Dranetia.Phoenix.Common.Collections

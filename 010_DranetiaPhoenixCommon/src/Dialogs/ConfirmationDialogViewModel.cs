@@ -246,7 +246,7 @@ namespace Dranetia.Phoenix.Common.Dialogs
         /// <param name="buttons">Optional. The buttons to display on the dialog. Pass nothing for an "OK" button.
         ///     The last "default" button is displayed as the default (enter-key) button.</param>
         public ConfirmationDialogViewModel(string dialogTitle, string dialogText, params DialogButtonModel[] buttons) :
-            this(dialogTitle, dialogText, null, buttons)
+            this(dialogTitle, dialogText, (string)null, buttons)
         {
         }
 

@@ -8,7 +8,7 @@ namespace Dranetia.Phoenix.Common.Events
     using System.Reflection;
     using System.Resources;
     using Extensions;
-    using Interfaces.Events;
+    using Dranetia.Phoenix.Interfaces.Events;
     using Resources;
     using Log = Dranetia.Phoenix.Common.Logging.Log;
 

@@ -433,6 +433,47 @@ namespace Dranetia.Phoenix.Common.Extensions
         }
 
         /// <summary>
+        /// The items as text, joined by <paramref name="delimiter"/>.
+        /// </summary>
+        public static string ToDelimitedString<T>(this IEnumerable<T> source, string delimiter)
+        {
+            return string.Join(delimiter, source);
+        }
+
+        /// <summary>
+        /// Splits the items into consecutive batches of at most <paramref name="size"/> items.
+        /// </summary>
+        public static IEnumerable<IEnumerable<T>> Batch<T>(this IEnumerable<T> source, int size)
+        {
+            var batch = new List<T>(size);
+            foreach (var item in source)
+            {
+                batch.Add(item);
+                if (batch.Count == size)
+                {
+                    yield return batch;
+                    batch = new List<T>(size);
+                }
+            }
+            if (batch.Count > 0)
+                yield return batch;
+        }
+
+        /// <summary>
+        /// True when the two lists, each ordered by <paramref name="keySelector"/>, do not hold
+        /// equal items in the same order (so the stored order itself does not count).
+        /// </summary>
+        public static bool IsDifferentOrderBy<T, TKey>(this IList<T> list, IList<T> other, Func<T, TKey> keySelector)
+        {
+            if (ReferenceEquals(list, other))
+                return false;
+            if (list == null || other == null || list.Count != other.Count)
+                return true;
+
+            return !list.OrderBy(keySelector).SequenceEqual(other.OrderBy(keySelector));
+        }
+
+        /// <summary>
         /// Returns true if the given <paramref name="value"/> is not null; false otherwise.
         /// </summary>
         /// <param name="value"></param>

@@ -34,6 +34,31 @@ namespace Dranetia.Phoenix.Common.Extensions
         /// <summary>
         /// Specifies that the DateTime will be truncated to whole hours.
         /// </summary>
-        WHOLE_HOURS
+        WHOLE_HOURS,
+
+        /// <summary>The name callers of the REST client use for <see cref="WHOLE_MINUTES"/>.</summary>
+        MINUTE = WHOLE_MINUTES
+    }
+
+    public static class DateTimeExtensions
+    {
+        /// <summary>The time with the parts below the given unit set to zero; the kind is kept.</summary>
+        public static DateTime Truncate(this DateTime dateTime, TruncateType truncateType)
+        {
+            long unit;
+            switch (truncateType)
+            {
+                case TruncateType.WHOLE_SECONDS:
+                    unit = TimeSpan.TicksPerSecond;
+                    break;
+                case TruncateType.WHOLE_MINUTES:
+                    unit = TimeSpan.TicksPerMinute;
+                    break;
+                default:
+                    unit = TimeSpan.TicksPerHour;
+                    break;
+            }
+            return new DateTime(dateTime.Ticks - dateTime.Ticks % unit, dateTime.Kind);
+        }
     }
 }

@@ -27,7 +27,7 @@ namespace Dranetia.Phoenix.Common.Extensions
 
             // CreateBitmapSourceFromHBitmap copies the pixels, so deleting the handle right after
             // is allowed.
-            ImageSource source = Imaging.CreateBitmapSourceFromHBitmap(handle, IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            ImageSource source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(handle, IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
             if (!DeleteObject(handle))
             {
                 throw new Win32Exception();

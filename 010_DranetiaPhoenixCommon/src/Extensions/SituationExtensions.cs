@@ -15,7 +15,7 @@ namespace Dranetia.Phoenix.Common.Extensions
         /// Gets the friendly caption text for the given <paramref name="situationType"/>.
         /// </summary>
         /// <param name="isForEvent">If true then caption is for an event instead of an alarm.</param>
-        public static string SituationTypeToCaption(string situationType, bool isForEvent, ISituationProperties properties = null)
+        public static string SituationTypeToCaption(this string situationType, bool isForEvent, ISituationProperties properties = null)
         {
             return _situationResourceHelper.SituationTypeToCaption(situationType, isForEvent, properties);
         }
@@ -38,12 +38,12 @@ namespace Dranetia.Phoenix.Common.Extensions
 
         }
 
-        public static bool IsAdvancedAnalyticSituation(string situationType)
+        public static bool IsAdvancedAnalyticSituation(this string situationType)
         {
             return _situationResourceHelper.IsAdvancedAnalyticSituation(situationType);
         }
 
-        public static bool IsKnownSituationType(string situationType)
+        public static bool IsKnownSituationType(this string situationType)
         {
             return _situationResourceHelper.IsKnownSituationType(situationType);
         }

@@ -21,6 +21,11 @@ namespace Dranetia.Phoenix.Common.Model
 		/// ALL = 0|1|2 = 3. UNKNOWN is 0, so it adds no bit to ALL.
 		/// </summary>
 		[Description("All")]
-		ALL = UNKNOWN | ONLINE | OFFLINE
+		ALL = UNKNOWN | ONLINE | OFFLINE,
+
+		// The names the REST client's connections use: a connection that passed its test is
+		// enabled (online), one that failed is disabled (offline).
+		Enabled = ONLINE,
+		Disabled = OFFLINE
     }
 }

@@ -35,6 +35,13 @@ namespace Dranetia.Phoenix.Common.Model
         [Description("Primary + Secondary")]
         PRIMARY_SECONDARY = 0x0A,
         [Description("None")]
-        NONE = 0x0B
+        NONE = 0x0B,
+
+        // The names the REST client's storage settings use for the same values.
+        Null = NONE,
+        Primary = PRIMARY,
+        Secondary = SECONDARY,
+        Tertiary = TERTIARY,
+        PrimarySecondary = PRIMARY_SECONDARY
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
 namespace Dranetia.Phoenix.Common.Paging
@@ -40,7 +41,7 @@ namespace Dranetia.Phoenix.Common.Paging
         /// <param name="callerPath">The source path for debugging, set as 'callerPath: string = ""'.</param>
         /// <param name="callerMember">The source method for debugging, set as 'callerMember: string = ""'.</param>
         /// <param name="callerLine">The source line for debugging, set as 'callerLine: int = 0'.</param>
-        Task<IList<T>> LoadAsync(bool reload, string callerPath = "", string callerMember = "", int callerLine = 0);
+        Task<IList<T>> LoadAsync(bool reload = false, [CallerFilePath] string callerPath = "", [CallerMemberName] string callerMember = "", [CallerLineNumber] int callerLine = 0);
 
         /// <summary>
         /// Cancels incomplete loads.

@@ -1,3 +1,5 @@
+using Dranetia.Phoenix.Interfaces.Common;
+
 namespace Dranetia.Phoenix.Common.Serialization
 {
     /// <summary>

@@ -1,4 +1,4 @@
-using Dranetia.Phoenix.Common.FileIO;
+using Dranetia.Phoenix.Common.Windows;
 using Dranetia.Phoenix.Interfaces.Common;
 
 namespace Dranetia.Phoenix.Common.Serialization

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 
 namespace Dranetia.Phoenix.Common.Threading
 {

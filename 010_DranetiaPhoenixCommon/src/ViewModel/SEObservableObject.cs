@@ -9,7 +9,6 @@ using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Dranetia.Phoenix.Interfaces;
 using Dranetia.Phoenix.Common.Events;
-using Dranetia.Phoenix.Interfaces.Services;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;

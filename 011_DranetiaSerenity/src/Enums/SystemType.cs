@@ -40,5 +40,11 @@ namespace Dranetia.Serenity.Enums
         /// </summary>
         [EnumMember(Value = "cam")]
         Camera,
+
+        [EnumMember(Value = "unconfigured")]
+        Unconfigured,
+
+        [EnumMember(Value = "xcluster_master")]
+        xClusterMaster,
     }
 }

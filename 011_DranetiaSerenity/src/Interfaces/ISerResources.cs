@@ -1,23 +1,15 @@
-using Flurl.Http;
+using AnalyticObjectType = Dranetia.Serenity.Enums.AnalyticObjectType;
+using ClusterAvailabilityMode = Dranetia.Serenity.Enums.ClusterAvailabilityMode;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Dranetia.Api.Resources;
 using Dranetia.Phoenix.Common.Model;
 using Dranetia.Phoenix.DataTypes;
 using Dranetia.Phoenix.Interfaces.Events;
-using Dranetia.Phoenix.Interfaces.PTZConfiguration;
 using Dranetia.Phoenix.Interfaces.Streaming;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Exceptions;
-using Dranetia.Serenity.Impl.Interfaces;
-using Dranetia.Serenity.Impl.Resources;
 using Dranetia.Serenity.Interfaces.Custom;
-using Dranetia.Serenity.QueryParameterObjects;
 using Dranetia.Serenity.Resources;
-using Dranetia.Serenity.Resources.AnalyticEvents;
-using Dranetia.Serenity.Resources.AnalyticObjects;
-using Dranetia.Serenity.Resources.PhoenixResources;
-using Dranetia.Serenity.Resources.TelemetrySources;
 using Dranetia.Serenity.Utils;
 using System;
 using System.Collections.Generic;
@@ -27,7 +19,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
-using static Dranetia.Serenity.Utils.SerenityRestApi;
 
 namespace Dranetia.Serenity.Interfaces
 {
@@ -574,7 +565,7 @@ namespace Dranetia.Serenity.Interfaces
         /// <summary>
         /// The VMS if the system is not from a special cardinal for its hardware or other criteria
         /// </summary>
-        SystemType System_Type { get; set; }
+        Enums.SystemType System_Type { get; set; }
 
         /// <summary>
         /// The support license details if they are present
@@ -987,36 +978,6 @@ namespace Dranetia.Serenity.Interfaces
         void SubscribeForNotifications();
 
         void UnsubscribeForNotifications();
-    }
-
-    public interface ISerDataSource
-        : ISerResourceBase
-        , IModifiableResource
-    {
-        /// <summary>
-        /// Maps each link name to its target, as returned with the data source.
-        /// </summary>
-        Dictionary<string, string> Links { get; set; }
-
-        string Name { get; set; }
-
-        Uri Url { get; set; }
-
-        /// <summary>
-        /// The remote address, host and port describe where the data source is reached from.
-        /// </summary>
-        string RemoteAddr { get; set; }
-
-        string RemoteHost { get; set; }
-
-        string RemotePort { get; set; }
-
-        /// <summary>
-        /// Start and Stop bound the time range the data source covers.
-        /// </summary>
-        DateTime Start { get; set; }
-
-        DateTime Stop { get; set; }
     }
 
     public interface ISerDriver
@@ -1912,13 +1873,6 @@ namespace Dranetia.Serenity.Interfaces
         /// The permission granted and its priority.
         /// </summary>
         PermissionId PermissionId { get; set; }
-        int Priority { get; set; }
-    }
-
-    public interface ISerPrivilege
-    {
-        PermissionId PermissionId { get; set; }
-
         int Priority { get; set; }
     }
 

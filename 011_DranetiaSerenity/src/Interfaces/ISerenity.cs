@@ -1,3 +1,4 @@
+using RelayState = Dranetia.Serenity.Enums.RelayState;
 using System;
 using System.Collections.Generic;
 using System.IO;

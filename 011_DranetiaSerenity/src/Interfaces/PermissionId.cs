@@ -187,6 +187,9 @@ namespace Dranetia.Serenity.Interfaces
         [EnumMember(Value = "/usr/roles")]
         Usr_Roles,
 
+        [EnumMember(Value = "/usr/pincode")]
+        Pin_Code,
+
         [EnumMember(Value = "/dev/tags")]
         Dev_Tags,
 

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json.Schema;
+using NJsonSchema;
 using Dranetia.Serenity.Utils;
 
 namespace Dranetia.Serenity.JsonValidators
@@ -33,7 +33,7 @@ namespace Dranetia.Serenity.JsonValidators
         /// against the schema defined in SerClientDataObject.v3.0.0
         /// </summary>
         /// <returns></returns>
-        protected override JSchema GetJsonSchema()
+        protected override JsonSchema GetJsonSchema()
         {
             string schema = string.Empty;
             Assembly assembly = Assembly.GetExecutingAssembly();
@@ -53,7 +53,7 @@ namespace Dranetia.Serenity.JsonValidators
             }
             // Parse without a resolver, so this schema must not reference any other embedded
             // schema.
-            return JSchema.Parse(schema);
+            return JsonSchema.FromJsonAsync(schema).GetAwaiter().GetResult();
         }
 
         private string GetSchemaFileName()

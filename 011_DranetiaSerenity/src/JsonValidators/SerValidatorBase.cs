@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json.Schema;
+using NJsonSchema;
 using System.Linq;
 using System.IO;
 using System.Reflection;
@@ -52,13 +52,11 @@ namespace Dranetia.Serenity.JsonValidators
         /// Reads all embedded schema files and adds the ones needed to the schema.
         /// </summary>
         /// <returns>The root schema if loading was successful</returns>
-        protected override JSchema GetJsonSchema()
+        protected override JsonSchema GetJsonSchema()
         {
-            // Only the schema loaded last is returned. Earlier schemas are reachable only through
-            // the resolver, so GetSchemasNeeded must list dependencies before the schemas that
-            // reference them.
-            JSchema result = null;
-            JSchemaPreloadedResolver resolver = new JSchemaPreloadedResolver();
+            // Only the schema loaded last is returned, so the root schema has to be listed last.
+            // Each schema file stands alone: none refers to another by $ref.
+            JsonSchema result = null;
             Assembly assembly = Assembly.GetExecutingAssembly();
             // Get the json schema resource name(s)
             var resourceNames = assembly.GetManifestResourceNames().Where(t => t.EndsWith(SchemaFileExtension)).ToList();
@@ -77,13 +75,8 @@ namespace Dranetia.Serenity.JsonValidators
                     Log.DebugFormat1("There is no schema definition file name {0}", schemaFileName);
                 }
                 using (StreamReader resourceStream = new StreamReader(assembly.GetManifestResourceStream(resourceName)))
-                using (JsonTextReader reader = new JsonTextReader(resourceStream))
                 {
-                    // Loading with the shared resolver lets this schema's $ref entries point at
-                    // the pieces added on earlier iterations.
-                    result = JSchema.Load(reader, new JSchemaReaderSettings() { Resolver = resolver });
-                    // Add this piece of the schema to the resolver (mapping of URI to actual schema content)
-                    resolver.Add(new Uri("file://" + schemaFileName), result.ToString());
+                    result = JsonSchema.FromJsonAsync(resourceStream.ReadToEnd()).GetAwaiter().GetResult();
                 }
             }
             return result;

@@ -1,5 +1,3 @@
-using Dranetia.Serenity.Core.Constants;
-using SerenityResp = Dranetia.Serenity.Core.Constants.Responses;
 
 namespace Dranetia.Serenity.Resources
 {

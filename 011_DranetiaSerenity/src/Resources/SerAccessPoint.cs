@@ -1,3 +1,5 @@
+using AccessStatus = Dranetia.Serenity.Interfaces.AccessStatus;
+using AccessPointType = Dranetia.Serenity.Interfaces.AccessPointType;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System.Collections.Generic;
@@ -10,6 +12,7 @@ using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
 using Dranetia.Serenity.Resources.Custom;
 using Dranetia.Serenity.Resources.Requests;
+using Dranetia.Serenity.Utils;
 
 namespace Dranetia.Serenity.Resources
 {

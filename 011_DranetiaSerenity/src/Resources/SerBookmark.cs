@@ -5,7 +5,6 @@ using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Resources.Custom;
 using System;
 using System.Linq.Expressions;
-using SerenityResp = Dranetia.Serenity.Core.Constants.Responses;
 using System.Collections.Generic;
 using Dranetia.Serenity.Interfaces.Transport;
 

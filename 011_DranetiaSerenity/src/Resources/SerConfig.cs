@@ -118,7 +118,7 @@ namespace Dranetia.Serenity.Resources
                 {
                     // Loads the current storage settings first, so fields this method does not
                     // assign are saved back unchanged.
-                    var configVxStorageData = await Client.GetSerenityResourceAsync<SerConfigVxStorage>(link, transport: Transport.ResponseType.JSON);
+                    var configVxStorageData = await Client.GetSerenityResourceAsync<SerConfigVxStorage>(link, transport: ResponseType.JSON);
                     configVxStorageData.GapFiller = configVxStorage.IsGapFillerEnabled;
                     configVxStorageData.GapFillerAttempts = configVxStorage.GapFillerAttempts;
                     configVxStorageData.GapFillerDownloads = configVxStorage.GapFillerDownloads;
@@ -181,7 +181,7 @@ namespace Dranetia.Serenity.Resources
             {
                 try
                 {
-                    return await Client.GetSerenityResourceAsync<SerConfigBookmark>(link, transport: Transport.ResponseType.JSON);
+                    return await Client.GetSerenityResourceAsync<SerConfigBookmark>(link, transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -202,7 +202,7 @@ namespace Dranetia.Serenity.Resources
             {
                 try
                 {
-                    var dbBackups = await Client.GetSerenityResourceAsync<SerDbBackups>(link, transport: Transport.ResponseType.JSON);
+                    var dbBackups = await Client.GetSerenityResourceAsync<SerDbBackups>(link, transport: ResponseType.JSON);
                     // Each entry is cast to SerDbBackup, so an entry of another ISerDbBackup type
                     // would throw here and the method returns null.
                     foreach (SerDbBackup backup in dbBackups.Backups)
@@ -231,7 +231,7 @@ namespace Dranetia.Serenity.Resources
             {
                 try
                 {
-                    return await Client.GetSerenityResourceAsync<SerConfigVxStorage>(link, transport: Transport.ResponseType.JSON);
+                    return await Client.GetSerenityResourceAsync<SerConfigVxStorage>(link, transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -257,7 +257,7 @@ namespace Dranetia.Serenity.Resources
                 try
                 {
                     analyticConfig = await Client.GetSerenityResourceAsync<SerConfigAnalytic>(link,
-                                                transport: Transport.ResponseType.JSON);
+                                                transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -280,7 +280,7 @@ namespace Dranetia.Serenity.Resources
                 try
                 {
                     ldapConfig = await Client.GetSerenityResourceAsync<SerConfigLdap>(link,
-                                                transport: Transport.ResponseType.JSON);
+                                                transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -303,7 +303,7 @@ namespace Dranetia.Serenity.Resources
                 try
                 {
                     configTime = await Client.GetSerenityResourceAsync<SerConfigTime>(link,
-                                                transport: Transport.ResponseType.JSON);
+                                                transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -325,7 +325,7 @@ namespace Dranetia.Serenity.Resources
                 ISerConfigServer configServer = null;
                 try
                 {
-                    configServer = await Client.GetSerenityResourceAsync<SerConfigServer>(link, transport: Transport.ResponseType.JSON);
+                    configServer = await Client.GetSerenityResourceAsync<SerConfigServer>(link, transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -346,7 +346,7 @@ namespace Dranetia.Serenity.Resources
                 ISerConfigAuth configAuth = null;
                 try
                 {
-                    configAuth = await Client.GetSerenityResourceAsync<SerConfigAuth>(link, transport: Transport.ResponseType.JSON);
+                    configAuth = await Client.GetSerenityResourceAsync<SerConfigAuth>(link, transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -367,7 +367,7 @@ namespace Dranetia.Serenity.Resources
                 ISerConfigSmtp configSmtp = null;
                 try
                 {
-                    configSmtp = await Client.GetSerenityResourceAsync<SerConfigSmtp>(link, transport: Transport.ResponseType.JSON);
+                    configSmtp = await Client.GetSerenityResourceAsync<SerConfigSmtp>(link, transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -388,7 +388,7 @@ namespace Dranetia.Serenity.Resources
                ISerConfigTwilio configTwilio = null;
                 try
                 {
-                    configTwilio = await Client.GetSerenityResourceAsync<SerConfigTwilio>(link, transport: Transport.ResponseType.JSON);
+                    configTwilio = await Client.GetSerenityResourceAsync<SerConfigTwilio>(link, transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -409,7 +409,7 @@ namespace Dranetia.Serenity.Resources
                 ISerConfigVxConnection config = null;
                 try
                 {
-                    config = await Client.GetSerenityResourceAsync<SerConfigVxConnection>(link, transport: Transport.ResponseType.JSON);
+                    config = await Client.GetSerenityResourceAsync<SerConfigVxConnection>(link, transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -432,7 +432,7 @@ namespace Dranetia.Serenity.Resources
                 {
                     configExport = await Client.GetSerenityResourceAsync<SerConfigExport>(
                         link,
-                        transport: Transport.ResponseType.JSON);
+                        transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -455,7 +455,7 @@ namespace Dranetia.Serenity.Resources
                 {
                     configExport = await Client.GetSerenityResourceAsync<SerConfigEvent>(
                         link,
-                        transport: Transport.ResponseType.JSON);
+                        transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -477,7 +477,7 @@ namespace Dranetia.Serenity.Resources
                 try
                 {
                     serConfigThermalEtd = await Client.GetSerenityResourceAsync<SerConfigThermalEtd>(link,
-                                                transport: Transport.ResponseType.JSON);
+                                                transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {
@@ -501,7 +501,7 @@ namespace Dranetia.Serenity.Resources
                 {
                     configResourceMeta = await Client.GetSerenityResourceAsync<SerConfigResourceMeta>(
                         link,
-                        transport: Transport.ResponseType.JSON);
+                        transport: ResponseType.JSON);
                 }
                 catch (Exception ex)
                 {

@@ -39,7 +39,7 @@ namespace Dranetia.Serenity.Resources
             {
                 var resource = (SerConfigExport) GetEditResource();
                 // Links are copied from the edit copy, which was built without them.
-                var response =  await SaveAsyncCore(resource, patch: true);
+                var response =  await SaveAsyncCore(resource, true);
 
                 // The server May not always send back the links when we make the request, therefore
                 // to be safe we should restore them.

@@ -8,7 +8,6 @@ namespace Dranetia.Serenity.Resources
     using Dranetia.Phoenix.Common.Logging;
     using Dranetia.Phoenix.Common.Model;
     using Dranetia.Serenity.Interfaces;
-    using Dranetia.Serenity.Interfaces.Config;
     using Dranetia.Serenity.Interfaces.Transport;
     using Dranetia.Serenity.Resources.Custom;
     using Dranetia.Serenity.Utils;

@@ -23,7 +23,7 @@ namespace Dranetia.Serenity.Resources
             try
             {
                 var resource = (SerConfigResourceMeta) GetEditResource();
-                var response =  await SaveAsyncCore(resource, patch: true);
+                var response =  await SaveAsyncCore(resource, true);
 
                 EditLink = resource.EditLink;
                 DeleteLink = resource.DeleteLink;

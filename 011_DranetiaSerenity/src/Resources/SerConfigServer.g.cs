@@ -14,11 +14,8 @@ namespace Dranetia.Serenity.Resources
     using Newtonsoft.Json;
     using Serenity.Exceptions;
     using Dranetia.Phoenix.DataTypes.Exceptions;
-    using Serenity.Interfaces.Notifications;
     using Dranetia.Serenity.Interfaces.Custom;
     using Dranetia.Serenity.Interfaces;
-    using Dranetia.Serenity.Interfaces.Config;
-    using Dranetia.Serenity.Interfaces.Notifications;
     using Dranetia.Serenity.Interfaces.Transport;
 
     internal class SerConfigServer : ModifiableResource, ISerConfigServer, IModifiableResource, ISerResourceBase

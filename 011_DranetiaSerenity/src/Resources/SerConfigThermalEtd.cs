@@ -48,7 +48,7 @@ namespace Dranetia.Serenity.Resources
 
                 // Patch save. Unlike the export and meta resources, links are not restored
                 // afterwards.
-                return await SaveAsyncCore(resource, patch: true);
+                return await SaveAsyncCore(resource, true);
             }
             catch (Exception ex)
             {

@@ -9,7 +9,6 @@ namespace Dranetia.Serenity.Resources
     using System.Collections.Generic;
     using Serenity.Resources.Custom;
     using Serenity.Resources.Requests;
-    using Serenity.Interfaces.Config;
 
     public class SerConfigTime : ModifiableResource, ISerConfigTime, IModifiableResource
     {

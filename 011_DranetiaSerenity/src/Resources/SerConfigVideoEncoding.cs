@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Interfaces.CustomerObjects;
 using Dranetia.Serenity.Interfaces.Custom;
 using Dranetia.Serenity.Primitives;
 using Dranetia.Serenity.Resources.Custom;

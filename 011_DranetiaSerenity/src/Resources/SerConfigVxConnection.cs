@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using Dranetia.Phoenix.Common.Collections;
 using Dranetia.Phoenix.Common.Extensions;
 using Dranetia.Phoenix.Common.Logging;
-using Dranetia.Phoenix.Interfaces.DynamicProperties;
-using Dranetia.Phoenix.DataTypes.Constants;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Properties;

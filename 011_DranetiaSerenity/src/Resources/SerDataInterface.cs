@@ -106,7 +106,7 @@ namespace Dranetia.Serenity.Resources
 
 			// Only HTTP_MJPEG endpoints can open MJPEG sessions. Any other protocol throws before
 			// a request is sent.
-			if (Protocol != StreamProtocol.HTTP_MJPEG)
+			if (Protocol != StreamProtocol.MJPEG)
 			{
 				throw new InvalidOperationException($"Can't start session with {Protocol} protocol.");
 			}

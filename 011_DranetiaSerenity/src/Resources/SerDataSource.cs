@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using Dranetia.Phoenix.Common.Imaging;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Interfaces.Devices;
-using Dranetia.Phoenix.Interfaces.SystemProperties;
 using Dranetia.Serenity.Exceptions;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
@@ -983,8 +982,8 @@ namespace Dranetia.Serenity.Resources
             var newPixelSearch = new SerNewPixelSearch { Zones = zones.Select(r => new SerRect { Height = r.Height, Width = r.Width, Top = r.Y, Left = r.X }).ToList(), Columns = columns, Rows = rows, SearchStartTime = startTime, SearchEndTime = endTime };
             // The pixel search link is required. Request errors throw to the caller instead of
             // being logged.
-            return await this.ActOnRequiredLinkAsync(LinkKeys.PIXEL_SEARCH,
-                async link => await Client.PostAndGetSerenityResourceAsync<ISerNewPixelSearch, SerPixelSearch>(link, newPixelSearch, addTransactionGuid: true, throwExceptionOnBadHttpStatus: true, transactionLoggingEnabled: true));
+            return (await this.ActOnRequiredLinkAsync(LinkKeys.PIXEL_SEARCH,
+                async link => await Client.PostAndGetSerenityResourceAsync<ISerNewPixelSearch, SerPixelSearch>(link, newPixelSearch, addTransactionGuid: true, throwExceptionOnBadHttpStatus: true, transactionLoggingEnabled: true))).Value;
         }
 
         /// <summary>
@@ -1185,7 +1184,7 @@ namespace Dranetia.Serenity.Resources
                 // DataInterfaces. Failures are logged as warnings and the current interfaces stay
                 // as they were.
                 DataInterfaces = (await this.ActOnRequiredLinkAsync("self",
-                                      async (link) => await Client.GetSerenityResourceAsync<SerDataSource>(link)))
+                                      async (link) => await Client.GetSerenityResourceAsync<SerDataSource>(link))).Value
                     .DataInterfaces;
             }
             catch (Exception ex)

@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
-using Dranetia.Phoenix.Common.Contracts;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Interfaces.Reporting;
-using Dranetia.Serenity.Resources.Custom.Reporting;
 using Dranetia.Serenity.Utils;
 using System.Collections.Generic;
 

@@ -1,9 +1,7 @@
-using Dranetia.Serenity.Extensions;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Common.Logging;
-using Dranetia.Serenity.Options;
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

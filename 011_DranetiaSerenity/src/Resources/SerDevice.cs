@@ -1,5 +1,6 @@
 namespace Dranetia.Serenity.Resources
 {
+    using DeviceType = Dranetia.Serenity.Interfaces.DeviceType;
     using System;
     using System.Collections.Generic;
     using System.Linq;

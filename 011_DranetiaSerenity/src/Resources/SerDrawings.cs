@@ -1,6 +1,5 @@
 namespace Dranetia.Serenity.Resources
 {
-    using Dranetia.Serenity.Constants;
     using Dranetia.Serenity.Filter;
     using Dranetia.Serenity.Interfaces;
     using Dranetia.Serenity.Interfaces.Transport;
@@ -71,7 +70,7 @@ namespace Dranetia.Serenity.Resources
         /// </summary>
         public async Task<ISerDrawing> AddDrawing(ISerNewDrawing newDrawing)
         {
-            return ((Option<ISerDrawing>)(await ActOnRequiredLinkAsync<SerDrawing>(LinkKeys.ADD_DRAWING, async (link) =>
+            return ((await ActOnRequiredLinkAsync<SerDrawing>(LinkKeys.ADD_DRAWING, async (link) =>
             {
                 var response = await Client.PostSerenityResourceAsync(link, newDrawing);
                 if(response == null || !response.IsSuccessStatusCode)

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Interfaces;
-using Dranetia.Serenity.Extensions;
-using Dranetia.Serenity.Protocol;
 using Dranetia.Serenity.Resources.Custom;
 
 namespace Dranetia.Serenity.Resources

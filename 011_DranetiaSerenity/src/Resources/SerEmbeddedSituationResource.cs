@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Resources;
-using Dranetia.Phoenix.DataTypes.Messages;
 using Dranetia.Serenity.Resources;
 using static Dranetia.Serenity.Resources.SerNotification;
 

@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Common.Model;
+using FeatureName = Dranetia.Serenity.Interfaces.FeatureName;
 using Dranetia.Serenity.Exceptions;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Custom;
@@ -370,7 +371,7 @@ namespace Dranetia.Serenity.Resources
                         return Phoenix.Common.Resources.PhoenixStrings.VX_SKU_ECONNECT_Description;
                     case FeatureName.VX_SKU_PLATESMART:
                         return Phoenix.Common.Resources.PhoenixStrings.VX_SKU_PLATESMART_Description;
-                    case FeatureName.VX_SKU_ZENRIRIA:
+                    case FeatureName.VX_SKU_FRESNOPD:
                         return Phoenix.Common.Resources.PhoenixStrings.VX_SKU_ZENRIRIA_Description;
                     case FeatureName.VX_SKU_SECOECONTINUUM:
                         return Phoenix.Common.Resources.PhoenixStrings.VX_SKU_SECOECONTINUUM_Description;

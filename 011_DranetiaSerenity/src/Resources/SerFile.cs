@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Interfaces.CustomerObjects;
 using Dranetia.Serenity.Resources.Custom;
 using Dranetia.Serenity.Utils;
 using System.IO;

@@ -110,9 +110,9 @@ namespace Dranetia.Serenity.Resources
                 var parameters = new Dictionary<string, string>();
                 // Newest clips come first.
                 parameters["sort"] = "start_time-desc";
-                if(type != ClipType.Any)
+                if(type != ClipType.All)
                 {
-                    // The event filter is omitted for Any, so all clip types match.
+                    // The event filter is omitted for All, so all clip types match.
                     parameters["event"] = type.ToString();
                 }
                 parameters["search_start_time"] = startTimeUTC.ToSerenityUTCString();
@@ -191,7 +191,7 @@ namespace Dranetia.Serenity.Resources
             }
             catch(Exception e)
             {
-                return new SerenityResponse(success: false, clientException: e);
+                return new SerenityResponse(false, e);
             }
         }
 

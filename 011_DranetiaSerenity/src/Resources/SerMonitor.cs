@@ -3,14 +3,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Common.Extensions;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Exceptions;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Model.Serenity;
 using Dranetia.Serenity.Resources.Custom;
 using Dranetia.Serenity.Resources.Transport;
+using Dranetia.Serenity.Resources.Requests;
 
 namespace Dranetia.Serenity.Resources
 {

@@ -45,7 +45,7 @@ namespace Dranetia.Serenity.Resources
         {
             get { return _time; }
             // Changes smaller than a millisecond do not mark the time as changed.
-            set { SetTracked(ref _time, value, NullableDateTimeEqualityWithMsPrecision.INSTANCE); }
+            set { SetTracked(ref _time, value, comparer: NullableDateTimeEqualityWithMsPrecision.INSTANCE); }
         }
         private DateTime? _time;
 

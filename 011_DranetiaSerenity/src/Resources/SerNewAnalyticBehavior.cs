@@ -1,3 +1,4 @@
+using AnalyticObjectType = Dranetia.Serenity.Enums.AnalyticObjectType;
 using System;
 using System.Net.Http;
 using Newtonsoft.Json;
@@ -7,7 +8,6 @@ using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
 using Dranetia.Serenity.Utils;
-using static Dranetia.Serenity.Utils.SerTransportUtilities;
 
 namespace Dranetia.Serenity.Resources
 {

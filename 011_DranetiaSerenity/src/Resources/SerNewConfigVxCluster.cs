@@ -1,3 +1,4 @@
+using ClusterAvailabilityMode = Dranetia.Serenity.Enums.ClusterAvailabilityMode;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Dranetia.Serenity.Enums;

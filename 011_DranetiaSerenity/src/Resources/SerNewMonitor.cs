@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Model.Serenity;
 
 namespace Dranetia.Serenity.Resources
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Dranetia.Serenity.Interfaces.Constants;
 using System;
 using System.Linq;
 

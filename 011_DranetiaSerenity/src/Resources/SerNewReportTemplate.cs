@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Dranetia.Phoenix.DataTypes.IdTypes;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Primitives;
 using System.Collections.Generic;

@@ -57,11 +57,11 @@ namespace Dranetia.Serenity.Resources
         /// </summary>
         public async Task<PixelSearchStatus?> RefreshStatus()
         {
-            Status = await ActOnRequiredLinkAsync("self", async link =>
+            Status = (await ActOnRequiredLinkAsync("self", async link =>
             {
                 var item = await Client.GetSerenityResourceAsync<SerPixelSearch>(link);
                 return item.Status;
-            });
+            })).ValueOrDefault;
             return Status;
         }
     }

@@ -1,6 +1,6 @@
 using Functional.Option;
 using Newtonsoft.Json;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Common.Units;
 using Dranetia.Serenity.Interfaces;

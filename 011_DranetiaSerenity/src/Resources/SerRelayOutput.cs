@@ -1,3 +1,4 @@
+using RelayState = Dranetia.Serenity.Enums.RelayState;
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Serenity.Enums;

@@ -1,3 +1,4 @@
+using RelayState = Dranetia.Serenity.Enums.RelayState;
 using Newtonsoft.Json;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Interfaces;

@@ -1,7 +1,7 @@
 using Functional.Option;
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Common;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
@@ -284,17 +284,17 @@ namespace Dranetia.Serenity.Resources
         /// <param name="link">link to use</param>
         /// <param name="action">Action to be executed on val given link exists</param>
         /// <exception cref="InvalidOperationException">When Link doesn't exist</exception>
-        protected Task<T> ActOnRequiredLinkAsync<T>(string link, Func<string, Task<T>> action)
+        protected async Task<Option<T>> ActOnRequiredLinkAsync<T>(string link, Func<string, Task<T>> action)
         {
-            return ActOnLink(link, action, false);
+            return await ActOnLink(link, action, false);
         }
 
         protected async Task<T> GetSelf<T>()
         {
-            return await ActOnRequiredLinkAsync("self", link =>
+            return (await ActOnRequiredLinkAsync("self", link =>
             {
                 return Client.GetSerenityResourceAsync<T>(link);
-            });
+            })).Value;
         }
 
         private bool ActOnLink(string link, Action<string> action, bool isOptional)

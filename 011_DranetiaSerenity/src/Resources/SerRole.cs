@@ -1,17 +1,13 @@
 using Functional.Option;
 using GalaSoft.MvvmLight.Messaging;
 using Dranetia.Phoenix.Common.Logging;
-using Dranetia.Phoenix.DataTypes.Messages;
 using Dranetia.Serenity;
-using Dranetia.Serenity.Attributes;
 using Dranetia.Serenity.Exceptions;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Interfaces.Exceptions;
 using Dranetia.Serenity.Interfaces.Transport;
 using Dranetia.Serenity.Resources;
 using Dranetia.Serenity.Resources.Custom;
 using Dranetia.Serenity.Resources.Requests;
-using Dranetia.Serenity.Resources.Results;
 using Dranetia.Serenity.Utils;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
 using Dranetia.Serenity.Utils;
-using static Dranetia.Serenity.Utils.SerTransportUtilities;
 
 namespace Dranetia.Serenity.Resources
 {

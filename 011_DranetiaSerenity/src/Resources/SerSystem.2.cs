@@ -8,8 +8,6 @@ namespace Dranetia.Serenity.Resources
     using Dranetia.Serenity.Interfaces.Transport;
     using Dranetia.Serenity.Resources.Custom;
     using Dranetia.Serenity.Resources.Transport;
-    using Dranetia.Serenity.Rest;
-    using Dranetia.Serenity.Tests.IntegrationTests.FrameworkTests;
     using Dranetia.Serenity.Utils;
     using System;
     using System.Collections.Generic;

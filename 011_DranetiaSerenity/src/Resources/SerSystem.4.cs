@@ -1,6 +1,6 @@
 using Dranetia.Phoenix.Common;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
-using Dranetia.Phoenix.Common.Extensions.StringExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.StringExtensions;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Common.Paging;
 using Dranetia.Serenity.Exceptions;
@@ -18,7 +18,6 @@ using System.Net;
 using System.Net.Http;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
-using Option;
 
 namespace Dranetia.Serenity.Resources
 {

@@ -1,6 +1,5 @@
 using Functional.Option;
 using Newtonsoft.Json;
-using Dranetia.Phoenix.Common.Http;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
 using Dranetia.Serenity.Resources.Custom;
@@ -13,14 +12,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using static System.String;
-using HttpMethod = Dranetia.Phoenix.Common.Http.HttpMethod;
 using Dranetia.Phoenix.Common.Logging;
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 using System.Net.Http;
-using Dranetia.Serenity.Resources.Custom.Edits;
-using Dranetia.Serenity.Transport.Schemas;
 using Dranetia.Serenity.Filter;
-using static Dranetia.Serenity.Interfaces.Transport.Client;
 using Dranetia.Phoenix.Common.Extensions;
 
 namespace Dranetia.Serenity.Resources

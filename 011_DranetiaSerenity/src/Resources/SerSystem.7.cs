@@ -6,28 +6,13 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Schema;
 using Dranetia.Phoenix.Common.Logging;
-using Dranetia.Serenity.Clients;
-using Dranetia.Serenity.Events;
 using Dranetia.Serenity.Exceptions;
-using Dranetia.Serenity.Extensions;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Interfaces.Analytics;
-using Dranetia.Serenity.Interfaces.Drawings;
-using Dranetia.Serenity.Interfaces.Events;
-using Dranetia.Serenity.Interfaces.Media;
 using Dranetia.Serenity.Interfaces.Transport;
-using Dranetia.Serenity.Json.Schemas;
-using Dranetia.Serenity.Models;
-using Dranetia.Serenity.Models.Drawings;
-using Dranetia.Serenity.Parsers;
 using Dranetia.Serenity.Resources.Custom;
 using Dranetia.Serenity.Resources.Transport;
-using Dranetia.Serenity.SchemaInfo;
 using Dranetia.Serenity.Utils;
-using Dranetia.Phoenix.Utility;
 using Functional.Option;
-using SubSystem = Dranetia.Phoenix.DataTypes.SubSystem;
-
 namespace Dranetia.Serenity.Resources
 {
     partial class SerSystem : ModifiableResource, ISerSystemInternal
@@ -125,10 +110,10 @@ namespace Dranetia.Serenity.Resources
             // than rethrown.
             try
             {
-                // With no callback supplied the lambda yields false for every page, so paging runs
-                // to the end and the pager never sees a null decision.
+                // With no callback supplied the lambda yields true for every page, so paging runs
+                // to the end.
                 var list = await new RequestPager<SerAlarmInput, ISerAlarmInput, SerAlarmInputs>(Client, link,
-                    queryParams, true, (pdata) => pageCallback?.Invoke(pdata) ?? false).PageAllData();
+                    queryParams, true, (pdata) => pageCallback?.Invoke(pdata) ?? true).PageAllData();
                 // The result carries the system's client so the collection can issue follow-up
                 // requests.
                 return new SerAlarmInputs
@@ -158,6 +143,14 @@ namespace Dranetia.Serenity.Resources
             // A null from a failed fetch and a missing link both end here as an empty collection.
             return res.ValueOr(new SerAlarmInputs());
 
+        }
+
+        /// <summary>
+        /// The form ISerSystem names; the alarm inputs are always read anew.
+        /// </summary>
+        public Task<ISerAlarmInputs> GetSerAlarmInputs(bool refresh = false, Func<PageData<ISerAlarmInput>, bool> pageCallback = null, IDictionary<string, string> queryParams = null)
+        {
+            return GetSerAlarmInputsAsync(queryParams, pageCallback);
         }
 
     }

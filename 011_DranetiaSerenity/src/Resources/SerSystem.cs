@@ -4,22 +4,17 @@ using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Serialization;
 using Dranetia.Phoenix.Common.Collections;
-using Dranetia.Phoenix.Common.Comparers;
-using Dranetia.Phoenix.Common.Exceptions;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Common.Paging;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Custom;
 using Dranetia.Serenity.Interfaces.Transport;
-using Dranetia.Serenity.Managers;
 using Dranetia.Serenity.Resources.Custom;
 using Dranetia.Serenity.Resources.Managers;
 using Dranetia.Serenity.Resources.Transport;
-using Dranetia.Serenity.Services;
 using Dranetia.Serenity.Utils;
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Common;
-using Dranetia.Serenity.Interfaces.Managers;
 
 namespace Dranetia.Serenity.Resources
 {
@@ -261,7 +256,7 @@ namespace Dranetia.Serenity.Resources
                     try
                     {
                         var ds = await GetAllDataSourcesAsync(link, queryParams,
-                            forceRefresh: forceRefresh, pageCallback: page => false);
+                            refresh: forceRefresh, pageCallback: page => false);
                         return ds.FirstOrDefault();
                     }
                     catch (Exception e)
@@ -591,7 +586,7 @@ namespace Dranetia.Serenity.Resources
                         }
 
                         // Tag queries always skip the cache, so a changed tag set is seen at once.
-                        result = await GetAllDataSourcesAsync(dataSourceLink, queryParams, forceRefresh: true, pageCallback: pageCallback);
+                        result = await GetAllDataSourcesAsync(dataSourceLink, queryParams, refresh: true, pageCallback: pageCallback);
                     }
                     catch (Exception e)
                     {
@@ -625,8 +620,8 @@ namespace Dranetia.Serenity.Resources
                     {"search_end_time", endTimeUTC.ToSerenityUTCString()},
                 };
 
-                // ClipType.unknown means no event filter, so clips of every type are returned.
-                if (type != ClipType.unknown)
+                // ClipType.All means no event filter, so clips of every type are returned.
+                if (type != ClipType.All)
                 {
                     queryParams["event"] = type.ToString();
                 }

@@ -8,12 +8,7 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.DataTypes;
-using Dranetia.Phoenix.Interfaces.Media;
-using Dranetia.Phoenix.Utility;
-using Dranetia.Serenity.Clients;
-using Dranetia.Serenity.Extensions;
 using Dranetia.Serenity.Interfaces;
-using Dranetia.Serenity.Models;
 using Dranetia.Serenity.Resources.Transport;
 using Dranetia.Serenity.Exceptions;
 
@@ -66,6 +61,14 @@ namespace Dranetia.Serenity.Resources
         /// </summary>
         [JsonIgnore]
         public bool HasAddFolderTagPermission => HasPermission(LinkKeys.ADD_FOLDER_TAG);
+
+        bool ISerTags.HasAddTagPermission => HasAddPublicTagPermission;
+
+        List<ISerTag> ISerTags.Items
+        {
+            get => Items?.Cast<ISerTag>().ToList();
+            set => Items = value?.Cast<SerTag>().ToList();
+        }
 
         /// <summary>
         /// Method to add a public tag

@@ -17,6 +17,7 @@ using Dranetia.Serenity.Resources.Custom;
 using Dranetia.Serenity.Resources.Requests;
 using Dranetia.Serenity.Resources.Transport;
 using Dranetia.Serenity.Utils;
+using Constants = Dranetia.Phoenix.Common.Constants;
 
 namespace Dranetia.Serenity.Resources
 {

@@ -107,7 +107,7 @@ namespace Dranetia.Serenity.Transport
             // instead.
             try
             {
-                return ConnectionStore.GetConnections().First(conn => conn.SerSystem.ID == systemId).SerSystem.BookmarkManager.GetBookmarkAsync(dataSourceId: dataSourceId, time: time);
+                return ConnectionStore.GetConnections().First(conn => conn.SerSystem.ID == systemId).SerSystem.BookmarkManager.GetBookmarkAsync(dataSourceId, time);
             }
             catch(Exception e)
             {

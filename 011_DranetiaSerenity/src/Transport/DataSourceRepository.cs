@@ -1,7 +1,6 @@
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Interfaces.Transport;
-using Dranetia.Serenity.Models;
 using Dranetia.Serenity.Utils;
 using System;
 using System.Collections.Generic;
@@ -114,9 +113,9 @@ namespace Dranetia.Serenity.Transport
             // This result is not stored in RequestResult, so it never replaces the cached list
             // used by the lookup methods.
             var tasks = ConnectionStore.GetConnections().Select(
-                connection => (connection.SerSystem as ISerSystem).GetAllDataSourcesAsync(  videoOnly: true, 
-                                                                                            perPageAction: pageData => PerPageAction(pageData, totalResultsPerConnection, connection, subject, CancellationToken.None),
-                                                                                            forceRefresh: refresh
+                connection => (connection.SerSystem as ISerSystem).GetAllDataSourcesAsync(  type: "video", 
+                                                                                            pageCallback: pageData => PerPageAction(pageData, totalResultsPerConnection, connection, subject, CancellationToken.None),
+                                                                                            refresh: refresh
                                                                                         )
                 );
 

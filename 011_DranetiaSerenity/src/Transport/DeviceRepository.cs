@@ -42,10 +42,10 @@ namespace Dranetia.Serenity.Transport
 
             var tasks = ConnectionStore.GetConnections().Select(
                 connection => connection.SerSystem.GetDevicesAsync(
-                    type: null,
-                    deviceType: null,
+                    null,
+                    null,
                     embedOptions: DeviceEmbedOptions.None,
-                    nextPageInvoked: pd => !cancelToken.IsCancellationRequested)
+                    pageCallback: pd => !cancelToken.IsCancellationRequested)
                     .ContinueWith(task =>
                     {
                         // All pages are combined into one list, so subscribers see a single page

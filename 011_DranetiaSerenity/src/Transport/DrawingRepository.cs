@@ -10,8 +10,6 @@ using System.Threading.Tasks;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Resources;
-using Dranetia.Serenity.Transport.Objects;
-using Dranetia.Serenity.Intents;
 
 namespace Dranetia.Serenity.Transport
 {

@@ -87,7 +87,7 @@ namespace Dranetia.Serenity.Transport
         /// recorded once, from its first page that carries one, and every page reports the running
         /// sum, e.g. totals 40 and 25 give TotalItems 65.
         /// </summary>
-        protected bool PerPageAction<U>(PageData<U> pageData, Dictionary<IPEndPoint, int> totalResultsPerConnection,
+        protected bool PerPageAction<U>(PageData<U> pageData, IDictionary<IPEndPoint, int> totalResultsPerConnection,
             SerenityConnection connection, ISubject<PageData<U>> subject, CancellationToken cancelToken = default)
         {
             if (cancelToken.IsCancellationRequested)

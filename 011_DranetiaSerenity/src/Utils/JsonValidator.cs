@@ -1,5 +1,6 @@
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json.Schema;
+using NJsonSchema;
+using System.Linq;
 using Dranetia.Phoenix.Common.Logging;
 using System;
 using System.Collections.Generic;
@@ -12,22 +13,13 @@ namespace Dranetia.Serenity.Utils
     /// </summary>
     public abstract class JsonValidator : IDataValidator
     {
-        const string SCHEMA_QUOTA_EXCEPTION_KEYWORD = "free-quota limit";
-        static readonly TimeSpan DISABLE_PERIOD = TimeSpan.FromMinutes(10);
-
         private JObject _jData;
         /// <summary>
         /// Static, so one quota hit pauses validation for every validator instance and subclass,
         /// not just the one that hit it.
         /// </summary>
-        private static DateTimeOffset _disableUntil = DateTimeOffset.MinValue;
 
-        protected abstract JSchema GetJsonSchema();
-
-        static JsonValidator()
-        {
-            JsonSchemaLicenseHandler.Register();
-        }
+        protected abstract JsonSchema GetJsonSchema();
 
         protected JsonValidator(object data)
         {
@@ -51,7 +43,7 @@ namespace Dranetia.Serenity.Utils
             }
         }
 
-        public JSchema JSchema { get; set; }
+        public JsonSchema JSchema { get; set; }
 
         public IList<string> ErrorMessages { get; private set; }
 
@@ -67,28 +59,11 @@ namespace Dranetia.Serenity.Utils
                 if (JData == null)
                 {   return true;                    }
 
-                if (DateTimeOffset.UtcNow < _disableUntil) // temporarily disabled
-                {   return true;                    }
-
                 try
                 {   
-                    IList<string> schemaMessages;
-                    valid = JData.IsValid(JSchema, out schemaMessages);
-                    if (null != schemaMessages)
-                    {	messages.AddRange(schemaMessages);    }
-                }
-                catch (JSchemaException jsex)
-                {
-                    // A quota error is treated as a pass and pauses all validation for
-                    // DISABLE_PERIOD, e.g. a hit at 12:00 skips checks until 12:10.
-                    if (null != jsex.Message && jsex.Message.IndexOf(SCHEMA_QUOTA_EXCEPTION_KEYWORD, StringComparison.OrdinalIgnoreCase) >= 0)
-                    {   // schema quota exceeded exception, disabling validation
-                        valid = true;
-                        _disableUntil = DateTimeOffset.UtcNow.Add(DISABLE_PERIOD);
-                        Log.Info(string.Format("JsonValidator has been disabled for {0} minutes.", DISABLE_PERIOD.TotalMinutes));
-                    }
-                    else
-                    {   messages.Add(jsex.ToString());                  }
+                    var schemaMessages = JSchema.Validate(JData);
+                    valid = schemaMessages.Count == 0;
+                    messages.AddRange(schemaMessages.Select(error => error.ToString()));
                 }
                 catch (Exception ex)
                 {   messages.Add(ex.ToString());                }

@@ -47,7 +47,7 @@ namespace Dranetia.Serenity.Utils {
 		/// <param name="queryParams">Any optional query string parameters to append to the link</param>
 		/// <param name="refresh">Determines whether the pager is refreshing without using cached data</param>
 		/// <param name="pageCallback">Invoked after each page; returning false stops the paging</param>
-		public RequestPager(ISerenityClient client, string initialLink, IDictionary<string, string> queryParams, bool refresh, PageCallback<TInterface> pageCallback) {
+		public RequestPager(ISerenityClient client, string initialLink, IDictionary<string, string> queryParams, bool refresh = false, PageCallback<TInterface> pageCallback = null) {
 			this._client = client;
 			this._initialLink = initialLink;
 			this._queryParams = queryParams;

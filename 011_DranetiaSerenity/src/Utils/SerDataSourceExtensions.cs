@@ -32,7 +32,7 @@ namespace Dranetia.Serenity.Utils
             }
 
             // Without a number every option falls back to the name alone.
-            if (!dataSource.Number.HasValue || displayOption == CameraInfoDisplayOptions.NoInfo)
+            if (!dataSource.Number.HasValue || displayOption == CameraInfoDisplayOptions.Name)
             {
                 return isLive ? dataSource.Name : dataSource.GetNameAtDate(playbackTime);
             }

@@ -1,6 +1,5 @@
 using Dranetia.Phoenix.DataTypes.Enum;
 using Dranetia.Serenity.Enums;
-using Dranetia.Serenity.Events;
 using Dranetia.Serenity.Interfaces.Transport;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Dranetia.Serenity.Infrastructure.Requests;
 using Dranetia.Serenity.Resources;
 using System.Collections.Generic;
 using System.Linq;
@@ -95,7 +94,7 @@ namespace Dranetia.Serenity.Resources.Custom
                 return true;
             }
 
-            SerResponse result = await SaveAsync();
+            var result = await SaveAsync();
 
             return result.IsSuccess;
         }

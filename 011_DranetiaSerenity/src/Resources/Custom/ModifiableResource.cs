@@ -71,7 +71,7 @@ namespace Dranetia.Serenity.Resources.Custom
         // 
         // Core implementation of Save, for access with a custom edit resource
         // Useful for subclasses with complex data structures for GET and PATCH. 
-        protected virtual async Task<SerenityResponse> SaveAsyncCore(object editResource, bool ignoreNulls, bool needsToBeLogged = true, ResponseType? responseType = null, bool ignoreUnauthenticatedError = false)
+        protected virtual async Task<SerenityResponse> SaveAsyncCore(object editResource, bool ignoreNulls = true, bool needsToBeLogged = true, ResponseType? responseType = null, bool ignoreUnauthenticatedError = false)
         {
             // With no "edit" link the delegate never runs and the result falls through to the
             // failure default below.

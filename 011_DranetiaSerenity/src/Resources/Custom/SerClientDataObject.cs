@@ -2,7 +2,7 @@ namespace Dranetia.Serenity.Resources.Custom
 {
     using System;
     using System.Collections.Generic;
-    using DataTypes.Enum;
+    using Dranetia.Phoenix.DataTypes.Enum;
     using Interfaces;
     using Phoenix.Common.Logging;
     using Newtonsoft.Json;

@@ -4,6 +4,7 @@ namespace Dranetia.Serenity.Resources.Custom
     using System.Collections.Generic;
     using System.Linq;
     using Phoenix.Common.Constants;
+    using Dranetia.Phoenix.DataTypes.Enum;
     using Interfaces.Custom;
     using Newtonsoft.Json.Converters;
 

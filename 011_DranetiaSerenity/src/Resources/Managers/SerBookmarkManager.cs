@@ -11,7 +11,6 @@ using Dranetia.Serenity.Interfaces.Transport;
 using Dranetia.Serenity.Resources.Requests;
 using Dranetia.Serenity.Resources.Transport;
 using Dranetia.Serenity.Utils;
-using Dranetia.Serenity.Utils.Metrics;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -287,7 +286,7 @@ namespace Dranetia.Serenity.Resources.Managers
                     // The cast assumes GetDataSourceAsync returns a SerDataSource. A different
                     // type, or a null source, throws, which is caught and yields null, meaning no
                     // permission.
-                    SerDataSource source = (SerDataSource)await _system.GetDataSourceAsync(dataSourceId, useCache: false);
+                    SerDataSource source = (SerDataSource)await _system.GetDataSourceAsync(dataSourceId, forceRefresh: true);
                     string relStr;
                     if (source.Links.TryGetValue("/dranetia/rel/bookmarks", out relStr))
                     {

@@ -7,6 +7,7 @@ namespace Dranetia.Phoenix.Common.Components.ObjectDetectionDesignerControl.Shap
     {
         Object,
         Person,
-        Vehicle
+        Vehicle,
+        Face
     }
 }

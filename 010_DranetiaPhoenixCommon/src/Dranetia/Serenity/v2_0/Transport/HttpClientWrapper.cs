@@ -15,6 +15,14 @@ namespace Dranetia.Serenity.v2_0.Transport
     {
         private const string PATCH_METHOD = "PATCH";
 
+        public HttpClientWrapper()
+        {
+        }
+
+        public HttpClientWrapper(HttpMessageHandler handler) : base(handler)
+        {
+        }
+
         public async Task<HttpResponseMessage> PatchAsync(string requestUri, HttpContent content)
         {
             // HttpMethod has no static Patch member here, so the method is created from the verb

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Timers;
 
-namespace VxEventServer
+namespace Dranetia.Serenity.Transport
 {
 	public interface IWebSocketManagerCallbacks
 	{

@@ -1,0 +1,9 @@
+namespace Dranetia.Phoenix.Interfaces.Plugins
+{
+    /// <summary>
+    /// Kind of a plug-in.
+    /// </summary>
+    public enum PluginType
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Dranetia.Phoenix.DataTypes.Enum
+{
+    /// <summary>
+    /// Kind of a client tab.
+    /// </summary>
+    public enum TabType
+    {
+        Video,
+    }
+}

@@ -1,0 +1,12 @@
+using Dranetia.Phoenix.Common.ViewModel;
+
+namespace Dranetia.Phoenix.Common.Model
+{
+    /// <summary>
+    /// The device an analytic behavior is associated with
+    /// (<see cref="Analytics.AnalyticBehaviorModel"/>); the callers only pass it on.
+    /// </summary>
+    public class DeviceModel : SeObservableObject
+    {
+    }
+}

@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using Dranetia.Phoenix.Common.Collections;
+using Xunit;
+
+namespace Dranetia.Phoenix.Common.Tests
+{
+    public class KeyedCollectionTests
+    {
+        private class Item
+        {
+            public Item(string id, string text)
+            {
+                Id = id;
+                Text = text;
+            }
+
+            public string Id { get; }
+            public string Text { get; }
+        }
+
+        [Fact]
+        public void KeyedListFindsByKeyAndIgnoresADuplicateKey()
+        {
+            var list = new KeyedList<string, Item>(item => item.Id);
+            list.Add(new Item("a", "first"));
+            list.Add(new Item("b", "second"));
+            list.Add(new Item("a", "duplicate"));
+
+            Assert.Equal(2, list.Count);
+            Assert.Equal("first", list["a"].Text);
+            Assert.True(list.ContainsKey("b"));
+
+            Assert.True(list.RemoveKey("a"));
+            Assert.False(list.ContainsKey("a"));
+            Assert.Null(list.Find("a"));
+            Assert.Equal(new[] { "b" }, list.Select(i => i.Id));
+        }
+
+        [Fact]
+        public void MergeReplacesItemsWithTheSameKeyWhileMergeIntoKeepsThem()
+        {
+            var list = new KeyedList<string, Item>(item => item.Id, new[] { new Item("a", "old"), new Item("b", "old") });
+
+            var added = list.MergeInto(new List<Item> { new Item("a", "new"), new Item("c", "new") });
+            Assert.Equal(new[] { "c" }, added.Select(i => i.Id));
+            Assert.Equal("old", list["a"].Text);
+
+            list.Merge(new Item("a", "new"));
+            Assert.Equal("new", list["a"].Text);
+            Assert.Equal(3, list.Count);
+        }
+
+        [Fact]
+        public void ObservableKeyedListReportsAddsAndRemovesAndResetsAfterClearAndLoad()
+        {
+            var list = new ObservableKeyedList<string, Item>(item => item.Id);
+            var changes = new List<NotifyCollectionChangedEventArgs>();
+            list.CollectionChanged += (sender, e) => changes.Add(e);
+
+            list.Add(new Item("a", "x"));
+            list.Add(new Item("b", "y"));
+            list.RemoveKey("a");
+
+            Assert.Equal(new[] { NotifyCollectionChangedAction.Add, NotifyCollectionChangedAction.Add, NotifyCollectionChangedAction.Remove },
+                changes.Select(c => c.Action).ToArray());
+            Assert.Equal(1, changes[1].NewStartingIndex);
+            Assert.Equal(0, changes[2].OldStartingIndex);
+
+            changes.Clear();
+            list.Clear();
+            list.Load(new[] { new Item("c", "z"), new Item("d", "z") });
+
+            Assert.Equal(new[] { NotifyCollectionChangedAction.Reset, NotifyCollectionChangedAction.Reset }, changes.Select(c => c.Action).ToArray());
+            Assert.Equal(new[] { "c", "d" }, list.Select(i => i.Id));
+        }
+
+        [Fact]
+        public void SuspendedNotificationsEndInOneReset()
+        {
+            var list = new ObservableKeyedList<string, Item>(item => item.Id);
+            var changes = new List<NotifyCollectionChangedEventArgs>();
+            list.CollectionChanged += (sender, e) => changes.Add(e);
+
+            using (list.SuspendNotifications())
+            {
+                list.Add(new Item("a", "x"));
+                list.Add(new Item("b", "y"));
+                Assert.Empty(changes);
+            }
+
+            Assert.Equal(NotifyCollectionChangedAction.Reset, Assert.Single(changes).Action);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using Dranetia.Phoenix.DataTypes.Enum;
+using Dranetia.Phoenix.DataTypes.Extensions;
+using Dranetia.Phoenix.DataTypes.Video;
+using Dranetia.Phoenix.Services.Video;
+using Xunit;
+
+namespace Dranetia.Phoenix.DataTypes.Tests
+{
+    public class BandwidthQualityTests
+    {
+        [Theory]
+        [InlineData(ServerConnectionBandwidth.OneMbps, Quality.Low)]
+        [InlineData(ServerConnectionBandwidth.FiveMbps, Quality.Medium)]
+        [InlineData(ServerConnectionBandwidth.TenMbps, Quality.High)]
+        [InlineData((ServerConnectionBandwidth)99, Quality.Low)]
+        public void BandwidthGivesQuality(ServerConnectionBandwidth bandwidth, Quality expected)
+        {
+            Assert.Equal(expected, bandwidth.ConvertBandwidthToQuality());
+        }
+
+        [Fact]
+        public void LowBandwidthEndsAtFiftyMbps()
+        {
+            Assert.True(ServerConnectionBandwidth.FiftyMbps.IsLowBandwidth());
+            Assert.False(ServerConnectionBandwidth.OneHundredMbps.IsLowBandwidth());
+        }
+
+        [Fact]
+        public void LowestOfTwoQualitiesIsTheLowerOne()
+        {
+            Assert.Equal(VideoQuality.SIFStream, VideoQuality.HighQuality.Lowest(VideoQuality.SIFStream));
+        }
+    }
+}
