@@ -44,7 +44,7 @@ namespace IxdeNor.Services.VxSdk
 		/// <param name="func">Function</param>
 		/// <param name="force">Ignore checking whether we're logged in. Used for logging in/out</param>
 		/// <returns>T</returns>
-		private async Task<T> Run<T>(Func<T> func, bool force = false)
+		internal async Task<T> Run<T>(Func<T> func, bool force = false)
 		{
 			T returnValue = default(T);
 
@@ -803,7 +803,7 @@ namespace IxdeNor.Services.VxSdk
 			var vxEvent = new VxEvent(this, evt);
 
 			// Only fire our VxEvent handler if it's an PelnoNix event
-			if (Const.PelnoNixSituationTypes.Any(kv => kv.Value == vxEvent.EventType))
+			if (Types.Const.PelnoNixSituationTypes.Any(kv => kv.Value == vxEvent.EventType))
 			{
 				this.PelnoNixVxEvent?.Invoke(this, vxEvent);
 			}
@@ -811,7 +811,7 @@ namespace IxdeNor.Services.VxSdk
 
 		private async Task<List<Situation>> GetPelnoNixSituations()
 		{
-			var situationTypes = Const.PelnoNixSituationTypes.Select(kv => kv.Value);
+			var situationTypes = Types.Const.PelnoNixSituationTypes.Select(kv => kv.Value);
 
 			var situations  = new List<Situation>();
 

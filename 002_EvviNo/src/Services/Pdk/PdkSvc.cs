@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Dranetia.Phoenix.PluginHostInterfaces;
 using Dranetia.Phoenix.PluginHostInterfaces.Drawing;
 using System;
+using System.Configuration;
 using System.Threading.Tasks;
 using System.Windows.Media;
 
@@ -73,13 +74,15 @@ namespace EvviNo.Services.Pdk
             else
             {
                 // This is the fallback login by user name and password, used whenever the host
-                // gives no token or address.
+                // gives no token or address (the FakeHost of a run on its own). The settings
+                // EVVINO_VX_HOST, EVVINO_VX_USER and EVVINO_VX_PASSWORD (environment variables, else
+                // appSettings keys) take the place of the fixed values.
                 vxInfo = new VxInfo
                 {
-                    Host = "vxserver.example",
+                    Host = Setting("EVVINO_VX_HOST") ?? "vxserver.example",
                     Port = 443,
-                    Username = "demo.user",
-                    Password = "<password>"
+                    Username = Setting("EVVINO_VX_USER") ?? "demo.user",
+                    Password = Setting("EVVINO_VX_PASSWORD") ?? "<password>"
                 };
             }
 
@@ -146,6 +149,11 @@ namespace EvviNo.Services.Pdk
             await Task.Delay(5000);
 
             _drawingService.RemoveOverlay(overlay.ID);
+        }
+
+        private static string Setting(string name)
+        {
+            return Environment.GetEnvironmentVariable(name) ?? ConfigurationManager.AppSettings[name];
         }
 
         #endregion Methods
