@@ -18,6 +18,7 @@ namespace VelbeVio {
     using Timer = System.Timers.Timer;
     using VxSdkNet;
     using VxEventServer;
+    using Results = VxSdkNet.Results;
 
     /// <summary>
     /// Bridges the access-control COM API and VideoXpert. Inbound COM callbacks and video-event
@@ -76,7 +77,7 @@ namespace VelbeVio {
         /// </summary>
         private static System.Timers.Timer      _refreshDataTimer;
 
-        private CardaxFTEIAPI                   iAPI;
+        private FTEIAPI                         iAPI;
         private IFTExternalEventInput3          iEventInput3;
         /// <summary>
         /// -1 means not advised. GetStatus and the finalizer rely on this value.
@@ -91,6 +92,8 @@ namespace VelbeVio {
         private Boolean                         _shuttingDown = false;
         private String                          _integrationId = String.Empty;
         private int                             _integrationPort = 0;
+        private int                             _serenityPort = 443;
+        private bool                            _serenitySsl = true;
 
         public ZalmelinEventHandler(VxEventServerSettings settings, CustomSituations customSits, Scripts scripts)
         {
@@ -100,6 +103,8 @@ namespace VelbeVio {
                 _vxSystem_User = settings.VxUsername;
                 _vxSystem_Pass = settings.VxPassword;
                 _integrationPort = settings.IntegrationPort;
+                _serenityPort = settings.SerenityPort;
+                _serenitySsl = settings.SerenitySsl;
 
                 // A null custom situation set leaves _customSituations null. Triggers can then
                 // inject events only for situations already in Vx.
@@ -109,7 +114,7 @@ namespace VelbeVio {
                     _scripts = scripts.scripts.ToList();
 
                 // Initialize the API
-                iAPI = new CardaxFTEIAPI();
+                iAPI = new FTEIAPI();
                 // This cast is the outbound interface used by logEvent and notifyStatus.
                 iEventInput3 = (IFTExternalEventInput3)iAPI;
 
@@ -2180,7 +2185,7 @@ namespace VelbeVio {
 
             // Authenticate creates the Serenity client only once. Later calls reuse _serSystem, so
             // the credentials in use are those of the first successful call.
-            await Authenticate(_vxSystem_Ip, _vxSystem_User, _vxSystem_Pass, 443, true);
+            await Authenticate(_vxSystem_Ip, _vxSystem_User, _vxSystem_Pass, _serenityPort, _serenitySsl);
 
             // On failure the flag is set again but _nextSubscriptionTime is left as it is, so the
             // next tick retries.

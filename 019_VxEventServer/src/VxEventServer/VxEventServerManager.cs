@@ -107,22 +107,22 @@ namespace VxEventServer
 
 		public static string GetConfigFileFullPath()
 		{
-			return GetCurrentPath() + "\\" + configFileName;
+			return Path.Combine( GetCurrentPath(), configFileName );
 		}
 
 		public static string GetDefaultConfigFileFullPath()
 		{
-			return GetCurrentPath() + "\\" + defaultConfigFileName;
+			return Path.Combine( GetCurrentPath(), defaultConfigFileName );
 		}
 
 		public static string GetCustomSituationsFileFullPath()
 		{
-			return GetCurrentPath() + "\\" + customSituationsFileName;
+			return Path.Combine( GetCurrentPath(), customSituationsFileName );
 		}
 
 		public static string GetScriptsFileFullPath()
 		{
-			return GetCurrentPath() + "\\" + scriptsFileName;
+			return Path.Combine( GetCurrentPath(), scriptsFileName );
 		}
 
 		public static string GetCurrentPath()
