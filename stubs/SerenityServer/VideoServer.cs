@@ -19,6 +19,7 @@ using System.Net.Sockets;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Web;
 using Newtonsoft.Json;
@@ -276,12 +277,20 @@ namespace SerenityServer
             }
             else if (_data["resources"]?[path] is JObject single)
             {
-                if (method == "PATCH" && body != null)
+                if (method == "PATCH" && path.StartsWith("/license"))
                 {
-                    Merge(single, body);
+                    // The licence is served as the data file has it; no request changes it.
+                    result = NotAllowed();
                 }
+                else
+                {
+                    if (method == "PATCH" && body != null)
+                    {
+                        Merge(single, body);
+                    }
 
-                result = new Result(200, Decorate(single, path));
+                    result = new Result(200, Decorate(single, path));
+                }
             }
             else if (Collection(segments[0]) is JObject collection)
             {
@@ -339,7 +348,8 @@ namespace SerenityServer
                 // A silence with no wakeup delay ends the silence: the event waits for its acknowledge again.
                 var silence = (string)body?["_type"] == "Event.Silence";
                 item["ack_state"] = !silence ? "acked" : (int?)body["wakeup"] > 0 ? "silenced" : "ack_needed";
-                item["ack_user"] = user["name"];
+                // The user as the clients name users in events: name@domain (their UPN).
+                item["ack_user"] = user["domain"] == null ? (string)user["name"] : $"{user["name"]}@{user["domain"]}";
                 item["ack_time"] = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
                 if (silence)
                 {
@@ -465,9 +475,14 @@ namespace SerenityServer
             {
                 links["edit"] = links["edit"] ?? self;
                 links["/dranetia/rel/delete"] = links["/dranetia/rel/delete"] ?? self;
+                // "{self}" and "{field}" take the item's own values; a link whose field the item lacks is left out.
                 foreach (var link in (collection["item_links"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
                 {
-                    links[link.Name] = ((string)link.Value).Replace("{id}", (string)item["id"]).Replace("{self}", self);
+                    var href = Regex.Replace((string)link.Value, @"\{(\w+)\}", m => m.Groups[1].Value == "self" ? self : (string)item[m.Groups[1].Value] ?? "\0");
+                    if (!href.Contains("\0"))
+                    {
+                        links[link.Name] = href;
+                    }
                 }
             }
 

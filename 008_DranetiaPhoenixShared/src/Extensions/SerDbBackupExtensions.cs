@@ -14,9 +14,9 @@ namespace Dranetia.Phoenix.Shared.Extensions
             serDbBackup.Completed = dbBackupModel.Completed;
             serDbBackup.Initiated = dbBackupModel.Initiated;
             // Status enums are cast by numeric value, so both enum pairs must keep matching
-            // values. A missing status becomes Unknown.
-            serDbBackup.Status = dbBackupModel.Status.HasValue ? (SerenityBackupStatus)dbBackupModel.Status.Value : SerenityBackupStatus.Unknown;
-            serDbBackup.StatusReason = dbBackupModel.StatusReason.HasValue ? (SerenityBackupStatusReason)dbBackupModel.StatusReason.Value : SerenityBackupStatusReason.Unknown;
+            // values. A missing status becomes UNKNOWN.
+            serDbBackup.Status = dbBackupModel.Status.HasValue ? (SerenityBackupStatus)dbBackupModel.Status.Value : SerenityBackupStatus.UNKNOWN;
+            serDbBackup.StatusReason = dbBackupModel.StatusReason.HasValue ? (SerenityBackupStatusReason)dbBackupModel.StatusReason.Value : SerenityBackupStatusReason.UNKNOWN;
 
             // Returns the same instance it was given, which lets callers cast the result back to
             // the concrete type.
@@ -30,8 +30,8 @@ namespace Dranetia.Phoenix.Shared.Extensions
                 Id = serDbBackup.Id,
                 Completed = serDbBackup.Completed,
                 Initiated = serDbBackup.Initiated,
-                Status = (Dranetia.Phoenix.Common.Model.BackupStatus)((int)(serDbBackup.Status ?? SerenityBackupStatus.Unknown)),
-                StatusReason = (Dranetia.Phoenix.Common.Model.BackupStatusReason)((int)(serDbBackup.StatusReason ?? SerenityBackupStatusReason.Unknown))
+                Status = (Dranetia.Phoenix.Common.Model.BackupStatus)((int)(serDbBackup.Status ?? SerenityBackupStatus.UNKNOWN)),
+                StatusReason = (Dranetia.Phoenix.Common.Model.BackupStatusReason)((int)(serDbBackup.StatusReason ?? SerenityBackupStatusReason.UNKNOWN))
             };
             return dbBackupModel;
         }

@@ -1,4 +1,4 @@
-using Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
+using static Dranetia.Phoenix.Common.Extensions.CollectionExtensions;
 using Dranetia.Phoenix.Common.Model;
 using Dranetia.Serenity.Interfaces;
 using Dranetia.Serenity.Resources;

@@ -9,7 +9,7 @@ namespace Dranetia.Phoenix.Shared.Extensions
     public static class SerDeviceStatusExtensions
     {
         /// <summary>
-        /// Only Connecting and Unauthenticated get a label; every other status yields an empty
+        /// Only Initializing and Unauthenticated get a label; every other status yields an empty
         /// string, so callers should treat empty as "nothing to show".
         /// </summary>
         public static string GetUserFriendlyName(this DeviceStatus deviceStatus)
@@ -18,8 +18,7 @@ namespace Dranetia.Phoenix.Shared.Extensions
 
             switch (deviceStatus)
             {
-                case DeviceStatus.Connecting:
-                    // Connecting is shown to the user with the initializing label.
+                case DeviceStatus.Initializing:
                     status = PhoenixStrings.DeviceStatusInitializingLabel;
                     break;
                 case DeviceStatus.Unauthenticated:

@@ -13,7 +13,7 @@ namespace Dranetia.Phoenix.Shared.Extensions
         /// Builds the display name for an event, preferring a caption derived from the situation
         /// type unless a usable custom name is given.
         /// </summary>
-        public static string SerEventToToDisplayName(ISerEvent serEvent, string customName, string situationType = null)
+        public static string SerEventToToDisplayName(this ISerEvent serEvent, string customName, string situationType = null)
         {
             // An empty or null situation type falls back to the event's own situation type.
             if (situationType.IsNullOrEmpty())

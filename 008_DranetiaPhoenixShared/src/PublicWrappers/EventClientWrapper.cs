@@ -1,7 +1,8 @@
 using Dranetia.Phoenix.Common.Logging;
-using Dranetia.Phoenix.Shared.Alerts;
+using Dranetia.Serenity.Transport;
 using Dranetia.Serenity.Interfaces;
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 
 namespace Dranetia.Phoenix.Shared.PublicWrappers
@@ -33,6 +34,8 @@ namespace Dranetia.Phoenix.Shared.PublicWrappers
             try
             {
                 ClearWebSocket();
+                _webSocketManager = new WebSocketManager(_serenityAccessWrapper.SecurityManager.SerSystem, new List<IWebSocketManagerCallbacks> { this }, userNotification, allEvents);
+                _webSocketManager.Enabled = true;
             }
             catch (Exception ex) { Log.DebugException(ex); }
         }

@@ -12,7 +12,7 @@ namespace Dranetia.Phoenix.Shared.PublicWrappers
     public class SerenityAccessWrapper : IDisposable
     {
         public Dranetia.Phoenix.Shared.Util.ISecurityManager SecurityManager { get; } =
-            new Dranetia.Phoenix.Shared.Util.SecurityManager();
+            new Dranetia.Phoenix.Shared.Util.SecurityManager(new SerRepository(new SerenityConnectionStore(new SerClientFactory(new HttpClientFactory(), new SerenitySerializer()))));
 
         public SerenityAccessWrapper()
         {
@@ -55,9 +55,6 @@ namespace Dranetia.Phoenix.Shared.PublicWrappers
                 return false;
             }
         }
-        /// <summary>
-        /// port and ssl are accepted but not passed to the client factory.
-        /// </summary>
         public async Task<bool> Authenticate(string address, string userName, string password, int port = 443, bool ssl = true)
         {
             if (IsAuthenticated)
@@ -70,7 +67,7 @@ namespace Dranetia.Phoenix.Shared.PublicWrappers
                 var httpClientFactory = new HttpClientFactory();
                 var serSerializer = new SerenitySerializer();
                 var factory = new SerClientFactory(httpClientFactory, serSerializer);
-                var serSystem = await (await factory.CreateClientAsync(address, userName, password)).GetSystemAsync();
+                var serSystem = await (await factory.CreateClientAsync(address, userName, password, port, ssl, null)).GetSystemAsync();
                 var serUser = await serSystem.GetUserAsync();
                 SecurityManager.SerSystem = serSystem;
                 SecurityManager.SerUser = serUser;

@@ -1,5 +1,4 @@
 using Dranetia.Phoenix.Common;
-using Dranetia.Phoenix.Common.Settings;
 using Dranetia.Serenity.Interfaces;
 using System.Security.Cryptography.X509Certificates;
 

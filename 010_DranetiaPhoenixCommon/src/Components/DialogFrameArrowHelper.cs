@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using Dranetia.Phoenix.Common.Instrumentation.Dispatcher;
-using Dranetia.Phoenix.Common.Controls;
 
 namespace Dranetia.Phoenix.Common.Components
 {

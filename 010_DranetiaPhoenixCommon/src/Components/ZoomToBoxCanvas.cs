@@ -7,7 +7,7 @@ namespace Dranetia.Phoenix.Common.Components
     using System.Windows.Media;
     using System.Windows.Shapes;
     using Extensions.NumericExtensions;
-    using Interfaces.Ptz;
+    using Dranetia.Phoenix.Interfaces.Ptz;
     using Extensions;
 
     [TemplatePart(Name = "PART_Canvas", Type = typeof(Canvas))]

@@ -1,4 +1,3 @@
-using Dranetia.Phoenix.Common.Components.TreeView.Interfaces;
 
 namespace Dranetia.Phoenix.Common.Dialogs
 {

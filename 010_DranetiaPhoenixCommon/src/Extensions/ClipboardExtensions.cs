@@ -47,7 +47,7 @@ namespace Dranetia.Phoenix.Common.Extensions
         /// Copy element's text to clipboard.
         /// </summary>
         /// <returns>True if element's text has been copied to the Clipboard.</returns>
-        public static bool CopyToClipboard(DependencyObject element)
+        public static bool CopyToClipboard(this DependencyObject element)
         {
             try
             {
@@ -137,7 +137,7 @@ namespace Dranetia.Phoenix.Common.Extensions
         /// <param name="menuItem">The instance to set the header.</param>
         /// <param name="element">The source dependency object to get the copyable text.</param>
         /// <returns>True if menu header has been set.</returns>
-        public static bool SetMenuItemHeader(MenuItem menuItem, DependencyObject element)
+        public static bool SetMenuItemHeader(this MenuItem menuItem, DependencyObject element)
         {
             if (menuItem != null)
             {

@@ -12,6 +12,22 @@ namespace Dranetia.Phoenix.Common.Extensions
     public static class CollectionExtensions
     {
         /// <summary>
+        /// The first item of the untyped sequence that is a T, or the given default.
+        /// </summary>
+        public static T FirstOrDefault<T>(this IEnumerable source, T defaultValue)
+        {
+            foreach (var item in source)
+            {
+                if (item is T match)
+                {
+                    return match;
+                }
+            }
+
+            return defaultValue;
+        }
+
+        /// <summary>
         /// Adds the given item to the top of the list.
         /// </summary>
         /// <typeparam name="T"></typeparam>

@@ -14,6 +14,11 @@ namespace Dranetia.Phoenix.Common.Extensions
 
         public static bool IsNullOrWhitespace(this string value) => string.IsNullOrWhiteSpace(value);
 
+        /// <summary>
+        /// The path with one backslash at its end (C:\Data gives C:\Data\).
+        /// </summary>
+        public static string IncludeTrailingBackslash(this string path) => path.EndsWith(@"\") ? path : path + @"\";
+
         /// <summary>Cuts the string to at most <paramref name="maxLength"/> characters; null stays null.</summary>
         public static string Truncate(this string value, int maxLength)
         {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Dranetia.Phoenix.Common.Extensions;
 
 namespace Dranetia.Phoenix.Common.Model
 {
@@ -9,6 +10,9 @@ namespace Dranetia.Phoenix.Common.Model
     public class SituationModel
     {
         public string Name { get; set; }
+
+        /// <summary>The name shown for the situation: its own name, else the caption of its type.</summary>
+        public string UserFriendlyName => string.IsNullOrEmpty(Name) ? EventType.SituationTypeToCaption(true) : Name;
 
         public string EventType { get; set; }
 

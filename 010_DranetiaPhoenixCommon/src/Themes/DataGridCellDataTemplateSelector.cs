@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Dranetia.Phoenix.Interfaces.Controls;
-using Dranetia.Phoenix.Interfaces.Services;
 
 namespace Dranetia.Phoenix.Common.Themes
 {

@@ -5,7 +5,6 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using Dranetia.Phoenix.Common.Instrumentation.Dispatcher;
 using Dranetia.Phoenix.Common.Annotations;
-using Dranetia.Phoenix.Common.LifeCycle;
 using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Common.PerMonitorDpi;
 using Dranetia.Phoenix.Common.Extensions;

@@ -4,6 +4,7 @@ using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Common.Processes;
 using Dranetia.Phoenix.Common.Serialization;
 using Dranetia.Phoenix.DataTypes.Enum;
+using Dranetia.Phoenix.Interfaces.Common;
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -33,15 +33,15 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Converters
             double compactGridWidth = width - offset;
             if (compactGridWidth < this.WrapJustOneMinWidth)
             {
-                return ViewModels.EventItem.ItemsToWrap.ALL;
+                return ItemsToWrap.ALL;
             }
 
             if (compactGridWidth < this.WrapNoneMinWidth)
             {
-                return ViewModels.EventItem.ItemsToWrap.ONE;
+                return ItemsToWrap.ONE;
             }
 
-            return ViewModels.EventItem.ItemsToWrap.NONE;
+            return ItemsToWrap.NONE;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

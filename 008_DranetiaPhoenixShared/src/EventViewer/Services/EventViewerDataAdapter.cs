@@ -1,7 +1,7 @@
 using Dranetia.Phoenix.Common.Extensions;
 using Dranetia.Phoenix.Common.Threading;
 using Dranetia.Phoenix.Interfaces.Log;
-using Dranetia.Phoenix.Shared.Alerts;
+using Dranetia.Serenity.Transport;
 using Dranetia.Phoenix.Shared.EventViewer.Data;
 using Dranetia.Phoenix.Shared.EventViewer.Models;
 using Dranetia.Phoenix.Shared.PublicWrappers;

@@ -11,7 +11,7 @@ using Dranetia.Phoenix.Common.Extensions;
 using Dranetia.Phoenix.Common.Model;
 using Dranetia.Phoenix.Common.Resources;
 using Dranetia.Phoenix.Interfaces.Log;
-using Dranetia.Phoenix.Shared.Alerts;
+using Dranetia.Serenity.Transport;
 using Dranetia.Phoenix.Shared.EventViewer.Data;
 using Dranetia.Phoenix.Shared.EventViewer.Models;
 using Dranetia.Phoenix.Shared.EventViewer.Utilities;

@@ -382,6 +382,14 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
 
         #endregion ListView Event Handlers
 
+        /// <summary>
+        /// Scrolling to the end of the list loads the next page (the view model's ScrollChangedCommand).
+        /// </summary>
+        private void eListView_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            (this.DataContext as EventViewerViewModel)?.ScrollChangedCommand.ExecuteIfCan(e);
+        }
+
         private void eListView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             // A double click shows details only while either Alt key is held; a plain double click

@@ -1,4 +1,6 @@
 using Dranetia.Phoenix.Common.Components.ComboBoxes;
+using Dranetia.Phoenix.Shared.EventViewer.Models;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -31,6 +33,18 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
         #endregion
 
         #region Private
+
+        /// <summary>
+        /// A source picked from the search results joins the sources that filter the events;
+        /// clearing the filters empties them.
+        /// </summary>
+        private void sourcesList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            foreach (var source in e.AddedItems.OfType<EventSourceModel>().Where(s => MainViewModel?.SelectedEventSourcesTextList.Contains(s) == false))
+            {
+                MainViewModel.SelectedEventSourcesTextList.Add(source);
+            }
+        }
 
         #endregion
     }

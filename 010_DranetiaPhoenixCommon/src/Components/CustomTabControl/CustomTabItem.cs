@@ -227,12 +227,12 @@ namespace Dranetia.Phoenix.Common.Components.CustomTabControl
         {
             // The view model is passed only when DataContext is a CommonViewModelBase, otherwise
             // null; the last argument is null for a close and the tab itself for a click.
-            CustomTabEventArgs args = new CustomTabEventArgs(CloseTabEvent, this, DataContext as CommonViewModelBase, null);
+            CloseTabEventArgs args = new CloseTabEventArgs(CloseTabEvent, this, DataContext as CommonViewModelBase, null);
             RaiseEvent(args);
         }
         private void CustomTabItem_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            CustomTabEventArgs args = new CustomTabEventArgs(TabClickEvent, this, DataContext as CommonViewModelBase, this);
+            CloseTabEventArgs args = new CloseTabEventArgs(TabClickEvent, this, DataContext as CommonViewModelBase, this);
             RaiseEvent(args);
         }
 

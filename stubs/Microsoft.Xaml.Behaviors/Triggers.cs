@@ -1,0 +1,154 @@
+// Stand-in for the Microsoft.Xaml.Behaviors.Wpf package (not served): triggers that run their
+// actions when an event of the associated object is raised, and the actions they run.
+using System;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Markup;
+using System.Windows.Media.Animation;
+
+namespace Microsoft.Xaml.Behaviors
+{
+    public abstract class TriggerAction : Animatable, IAttachedObject
+    {
+        public DependencyObject AssociatedObject { get; private set; }
+
+        public void Attach(DependencyObject dependencyObject)
+        {
+            AssociatedObject = dependencyObject;
+            OnAttached();
+        }
+
+        public void Detach()
+        {
+            OnDetaching();
+            AssociatedObject = null;
+        }
+
+        internal void CallInvoke(object parameter)
+        {
+            Invoke(parameter);
+        }
+
+        protected abstract void Invoke(object parameter);
+
+        protected virtual void OnAttached()
+        {
+        }
+
+        protected virtual void OnDetaching()
+        {
+        }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return (Freezable)Activator.CreateInstance(GetType());
+        }
+    }
+
+    /// <summary>An action on a target: TargetObject when set, else the object the trigger is on.</summary>
+    public abstract class TargetedTriggerAction<T> : TriggerAction where T : class
+    {
+        public static readonly DependencyProperty TargetObjectProperty =
+            DependencyProperty.Register("TargetObject", typeof(object), typeof(TargetedTriggerAction<T>));
+
+        public object TargetObject
+        {
+            get { return GetValue(TargetObjectProperty); }
+            set { SetValue(TargetObjectProperty, value); }
+        }
+
+        protected T Target => (TargetObject ?? AssociatedObject) as T;
+    }
+
+    [ContentProperty("Actions")]
+    public abstract class TriggerBase : Animatable, IAttachedObject
+    {
+        private static readonly DependencyPropertyKey ActionsPropertyKey =
+            DependencyProperty.RegisterReadOnly("Actions", typeof(AttachableCollection<TriggerAction>), typeof(TriggerBase), new PropertyMetadata(null));
+
+        protected TriggerBase()
+        {
+            SetValue(ActionsPropertyKey, new AttachableCollection<TriggerAction>());
+        }
+
+        public AttachableCollection<TriggerAction> Actions => (AttachableCollection<TriggerAction>)GetValue(ActionsPropertyKey.DependencyProperty);
+
+        public DependencyObject AssociatedObject { get; private set; }
+
+        public void Attach(DependencyObject dependencyObject)
+        {
+            AssociatedObject = dependencyObject;
+            Actions.Attach(dependencyObject);
+            OnAttached();
+        }
+
+        public void Detach()
+        {
+            OnDetaching();
+            foreach (var action in Actions)
+                action.Detach();
+            AssociatedObject = null;
+        }
+
+        /// <summary>Runs every action with the given parameter.</summary>
+        protected void InvokeActions(object parameter)
+        {
+            foreach (var action in Actions)
+                action.CallInvoke(parameter);
+        }
+
+        protected virtual void OnAttached()
+        {
+        }
+
+        protected virtual void OnDetaching()
+        {
+        }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return (Freezable)Activator.CreateInstance(GetType());
+        }
+    }
+
+    /// <summary>
+    /// Runs its actions when the associated object raises the event that GetEventName names. A
+    /// derived class that hooks the event itself overrides OnAttached and calls OnEvent.
+    /// </summary>
+    public abstract class EventTriggerBase<T> : TriggerBase where T : class
+    {
+        private Delegate _handler;
+        private EventInfo _event;
+
+        protected new T AssociatedObject => base.AssociatedObject as T;
+
+        protected abstract string GetEventName();
+
+        protected virtual void OnEvent(EventArgs eventArgs)
+        {
+            InvokeActions(eventArgs);
+        }
+
+        protected override void OnAttached()
+        {
+            var source = base.AssociatedObject;
+            _event = source?.GetType().GetEvent(GetEventName());
+            if (_event == null)
+                return;
+            var method = typeof(EventTriggerBase<T>).GetMethod(nameof(OnSourceEvent), BindingFlags.NonPublic | BindingFlags.Instance);
+            _handler = Delegate.CreateDelegate(_event.EventHandlerType, this, method);
+            _event.AddEventHandler(source, _handler);
+        }
+
+        protected override void OnDetaching()
+        {
+            _event?.RemoveEventHandler(base.AssociatedObject, _handler);
+            _event = null;
+        }
+
+        private void OnSourceEvent(object sender, EventArgs eventArgs)
+        {
+            OnEvent(eventArgs);
+        }
+    }
+}

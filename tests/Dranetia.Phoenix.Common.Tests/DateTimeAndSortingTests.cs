@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using Dranetia.Phoenix.Common.Collections;
+using Dranetia.Phoenix.Common.Components;
+using Dranetia.Phoenix.Common.Components.ObjectDetectionDesignerControl.ShapeModels;
+using Xunit;
+
+namespace Dranetia.Phoenix.Common.Tests
+{
+    public class DateTimeAndSortingTests
+    {
+        private class Camera
+        {
+            public string Name { get; set; }
+        }
+
+        [Fact]
+        public void TheDateTimeFieldUnderTheCaretStepsWithinItsLimits()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                var helper = new DranetiaDateTimeHelper();
+                var value = new DateTime(2024, 1, 31, 23, 59, 30);
+
+                Assert.Equal(new DateTime(2024, 2, 29, 23, 59, 30), helper.IncrementValue(1, 1, value, "MM/dd/yyyy", "/", null, null, out var part));
+                Assert.Equal("MM", part.Pattern);
+                Assert.Equal(new DateTime(2024, 2, 1, 23, 59, 30), helper.IncrementValue(4, 1, value, "MM/dd/yyyy", "/", null, null, out part));
+                // A step past the maximum stops at the maximum.
+                var max = new DateTime(2024, 6, 1);
+                Assert.Equal(max, helper.IncrementValue(9, 1, value, "MM/dd/yyyy", "/", null, max, out part));
+                Assert.Equal("yyyy", part.Pattern);
+
+                Assert.Equal(new DateTime(2024, 2, 1, 0, 0, 30), helper.IncrementValue(4, 1, value, "HH:mm:ss", ":", null, null, out part));
+                Assert.Equal(new DateTime(2024, 1, 31, 11, 59, 30), helper.IncrementValue(7, 1, value, "hh:mm tt", ":", null, null, out part));
+                Assert.Null(helper.GetPatternPart("2024", 0, "yyyy", "/"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ColumnSorterComparesThePropertyNaturallyInEitherDirection()
+        {
+            var cameras = new[] { "Cam 10", "Cam 2", "Cam 1" }.Select(n => new Camera { Name = n }).ToList();
+            var sorter = new DataGridColumnSorter { Comparer = new StringNaturalComparer(), PropertyName = nameof(Camera.Name) };
+
+            cameras.Sort(sorter.Compare);
+            Assert.Equal(new[] { "Cam 1", "Cam 2", "Cam 10" }, cameras.Select(c => c.Name));
+
+            sorter.SortDirection = System.ComponentModel.ListSortDirection.Descending;
+            cameras.Sort(sorter.Compare);
+            Assert.Equal(new[] { "Cam 10", "Cam 2", "Cam 1" }, cameras.Select(c => c.Name));
+        }
+
+        [Fact]
+        public void ADesignerShapeGivesEachPointItsNeighboursAndMovesAsAWhole()
+        {
+            var shape = new ObjectDetectionItemModel(new List<Point> { new Point(10, 10), new Point(30, 10), new Point(20, 40) },
+                ObjectShapeType.Polygon, ObjectDetectionType.Person, 2.0);
+
+            Assert.Equal(20, shape.Left);
+            Assert.Equal(20, shape.Top);
+            var points = shape.RelativePoints;
+            Assert.Equal(new Point(40, 0), points[1].ToPoint());
+            Assert.Equal(new Point(60, 20), points[1].ToAbsolutePoint());
+            // The outline is closed, so the first point's neighbours are the last and the second.
+            Assert.Equal(new[] { points[2].ToPoint(), points[1].ToPoint() }, shape.GetSiblings(points[0]).Select(p => p.ToPoint()));
+
+            shape.Left = 30;
+            Assert.Equal(new Point(15, 10), shape.AbsolutePoints[0]);
+            Assert.Equal(points[1].ToPoint(), shape.RelativePoints[1].ToPoint());
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using Dranetia.Phoenix.Common.Events;
+using Dranetia.Phoenix.Common.Resources;
+using Dranetia.Phoenix.DataTypes.Serenity;
+using Dranetia.Phoenix.Interfaces.Events;
+using Xunit;
+
+namespace Dranetia.Phoenix.Common.Tests
+{
+    public class SituationResourceTests
+    {
+        // PhoenixStrings' own ResourceManager reads the assembly's attributes, which Mono cannot
+        // do for WPF's ThemeInfo; this one serves the same embedded resources.
+        private sealed class EmbeddedStrings : ResourceManager
+        {
+            private readonly ResourceSet _set = new ResourceSet(typeof(PhoenixStrings).Assembly
+                .GetManifestResourceStream("Dranetia.Phoenix.Common.Resources.PhoenixStrings.resources"));
+
+            public override ResourceSet GetResourceSet(CultureInfo culture, bool createIfNotExists, bool tryParents) => _set;
+
+            public override string GetString(string name, CultureInfo culture) => _set.GetString(name);
+        }
+
+        private sealed class Properties : ISituationProperties
+        {
+            public string Name;
+
+            public string GetAnalyticBehaviorName() => Name;
+
+            public string GetCountThreshold() => "5";
+
+            public string GetAnalyticObjectType() => "PERSON";
+        }
+
+        private static SituationResourceHelper CreateHelper()
+        {
+            typeof(PhoenixStrings).GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new EmbeddedStrings());
+            return new SituationResourceHelper();
+        }
+
+        [Fact]
+        public void EverySituationTypeFindsTheKeysBuiltFromItsClassAndFieldName()
+        {
+            var helper = CreateHelper();
+
+            var types = new[] { typeof(SerSituationTypes.Admin), typeof(SerSituationTypes.Analytic), typeof(SerSituationTypes.Client),
+                typeof(SerSituationTypes.Hardware), typeof(SerSituationTypes.System) }
+                .SelectMany(t => t.GetFields().Where(f => f.IsLiteral)).Select(f => (string)f.GetValue(null)).Distinct().ToList();
+            Assert.NotEmpty(types);
+            Assert.All(types, type => Assert.True(helper.IsKnownSituationType(type)));
+            Assert.Equal("", string.Join(" ", types.Where(type => helper.SituationTypeToCaption(type, false) == type)));
+
+            Assert.Equal("SituationType_Hardware_CpuLoad", helper.SituationTypeToCaption(SerSituationTypes.Hardware.CpuLoad, false));
+            Assert.Equal("SituationTypeDescriptionHardwareCpuLoad", helper.SituationTypeToDescription(SerSituationTypes.Hardware.CpuLoad));
+            // The event caption falls back to the name; a type without a description text gets none.
+            Assert.Equal("SituationType_Hardware_CpuLoad", helper.SituationTypeToCaption(SerSituationTypes.Hardware.CpuLoad, true));
+            Assert.Equal("", helper.SituationTypeToDescription(SerSituationTypes.Hardware.SdCardFault));
+            // External types show their own name, custom types have no description.
+            Assert.Equal("Door forced", helper.SituationTypeToCaption("external/Door forced", true));
+            Assert.Equal("", helper.SituationTypeToDescription("custom/mine"));
+        }
+
+        [Fact]
+        public void AdvancedAnalyticCaptionsFillTheirPlaceholders()
+        {
+            var helper = CreateHelper();
+            const string caption = "\"{AnalyticBehaviorName}\" {ObjectType} over {CountThreshold}";
+
+            Assert.Equal("\"Gate\" PersonLabel over 5",
+                helper.SituationCustomNameToCaption("analytic/object_in_zone", caption, new Properties { Name = "Gate" }));
+            // Without a behaviour name its quotes go too.
+            Assert.Equal("PersonLabel over 5", helper.SituationCustomNameToCaption("analytic/object_in_zone", caption, new Properties()));
+            Assert.Equal(caption, helper.SituationCustomNameToCaption("hw/cpu_load", caption, new Properties()));
+        }
+    }
+}
