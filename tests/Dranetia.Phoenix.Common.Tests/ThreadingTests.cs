@@ -8,6 +8,33 @@ namespace Dranetia.Phoenix.Common.Tests
 {
     public class ThreadingTests
     {
+        static ThreadingTests()
+        {
+            // Mono has no WPF: ActionDelayer's timer handler names Application, which WpfStandIn.cs stands in for.
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+                args.Name.StartsWith("PresentationFramework,") ? typeof(ThreadingTests).Assembly : null;
+        }
+
+        [Fact]
+        public async Task ActionDelayerRunsOnlyTheLastActionWithTheCountOfCalls()
+        {
+            var runs = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            using (var delayer = new ActionDelayer(TimeSpan.FromMilliseconds(200), dispatchOnUiThread: false))
+            {
+                delayer.Execute(count => runs.Enqueue("first " + count));
+                delayer.Execute(count => runs.Enqueue("second " + count));
+                delayer.Execute(count => runs.Enqueue("third " + count));
+
+                await Task.Delay(1000);
+                Assert.Equal(new[] { "third 3" }, runs);
+
+                delayer.Execute(count => runs.Enqueue("again " + count));
+                delayer.Stop();
+                await Task.Delay(500);
+                Assert.Equal(new[] { "third 3" }, runs);
+            }
+        }
+
         [Fact]
         public async Task AsyncGateLetsOneWaiterThroughPerOpening()
         {
