@@ -9,6 +9,7 @@ using BribeRa.Services.FiberDefender;
 using BribeRa.Services.Settings;
 using BribeRa.ViewModels;
 using BribeRa.Views;
+using DalriMex.Services.VxApi;
 
 namespace BribeRa
 {
@@ -25,12 +26,14 @@ namespace BribeRa
             containerRegistry.RegisterSingleton<IApuSvc, ApuSvc>();
             containerRegistry.RegisterSingleton<IFiberDefenderSvc, FiberDefenderSvc>();
             containerRegistry.RegisterSingleton<ISettingsSvc, SettingsSvc>();
+            containerRegistry.RegisterInstance<IVxApiSvc>(new VxApiSvc { SituationTypes = Const.GalneVelSituationTypes });
 
             // Views
             containerRegistry.RegisterForNavigation<ActivityView, ActivityViewModel>();
             // Each view is registered under its class name, which is the name navigation requests
             // pass, as in nameof(PrimaryView).
             containerRegistry.RegisterForNavigation<DiscoverApusView, DiscoverApusViewModel>();
+            containerRegistry.RegisterForNavigation<EditApuView, EditApuViewModel>();
             containerRegistry.RegisterForNavigation<ManageApusView, ManageApusViewModel>();
             containerRegistry.RegisterForNavigation<PrimaryView, PrimaryViewModel>();
         }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using BribeRa.Extensions;
+using DalriMex.Extensions;
 using BribeRa.Models;
 using BribeRa.Services.FiberDefender;
 using BribeRa.Services.Settings;

@@ -9,6 +9,7 @@ using BribeRa.Services.FiberDefender;
 using BribeRa.Services.Settings;
 using BribeRa.Utils.Logging;
 using BribeRa.Views;
+using Dranetia.Phoenix.Common.Extensions;
 using Prism.Commands;
 using Prism.Regions;
 

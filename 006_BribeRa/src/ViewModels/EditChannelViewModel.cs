@@ -1,4 +1,4 @@
-using BribeRa.Extensions;
+using DalriMex.Extensions;
 using BribeRa.Models;
 using Dranetia.Phoenix.Common.Interfaces;
 using Prism.Commands;

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using BribeRa.Extensions;
+using DalriMex.Extensions;
 using BribeRa.Messages;
 using BribeRa.Models;
 using BribeRa.Services.FiberDefender;
 using BribeRa.Services.Settings;
-using BribeRa.Services.VxApi;
-using BribeRa.Services.VxApi.Types;
+using DalriMex.Services.VxApi;
+using DalriMex.Services.VxApi.Types;
 using BribeRa.Utils.Logging;
 using FSI.DeviceSDK;
 using FSI.DeviceSDK.FiberDefenderDevice;
@@ -158,7 +158,7 @@ namespace BribeRa.ViewModels
                 await _vxApiSvc.LoginForever(vxInfo);
                 // Waits up to 10 seconds for the login to take effect before marking VideoXpert as
                 // valid.
-                var isVxValid = await BribeRa.Extensions.TaskExtensions.WaitForTruth(() => _vxApiSvc.IsLoggedIn, TimeSpan.FromSeconds(10));
+                var isVxValid = await DalriMex.Extensions.TaskExtensions.WaitForTruth(() => _vxApiSvc.IsLoggedIn, TimeSpan.FromSeconds(10));
                 IsVxValid = isVxValid;
             });
 

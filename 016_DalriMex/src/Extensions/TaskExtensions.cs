@@ -25,7 +25,7 @@ namespace DalriMex.Extensions
 		/// <param name="func">Lambda to determine status</param>
 		/// <param name="timeout">Max time to wait</param>
 		/// <returns>True if wait was successful, false if times out</returns>
-		public static async Task <bool> WaitForTruth(Func<bool> func, TimeSpan timeout)
+		public static async Task <bool> WaitForTruth(this Func<bool> func, TimeSpan timeout)
 		{
 			var startTime = DateTime.Now;
 			var isTruth = false;

@@ -118,14 +118,14 @@ namespace PelrarixPlugin.ViewModels
 
             try
             {
-                var info = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dranetia\\PelrarixPlugin\\config.xml");
+                var info = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "PelrarixPlugin", "config.xml"));
                 if (!info.Exists)
                 {
                     return new SettingsModel();
                 }
 
          
-                var xdoc = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dranetia\\PelrarixPlugin\\config.xml");
+                var xdoc = XDocument.Load(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "PelrarixPlugin", "config.xml"));
                 xdoc.Descendants().Where(e => string.IsNullOrEmpty(e.Value)).Remove();
 
                 var serializer = new XmlSerializer(typeof(SettingsModel));
@@ -151,7 +151,7 @@ namespace PelrarixPlugin.ViewModels
         {
             try
             {
-                var fileInfo = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dranetia\\PelrarixPlugin\\config.xml");
+                var fileInfo = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "PelrarixPlugin", "config.xml"));
                 if (fileInfo.Directory?.Exists == false)
                 {
                     fileInfo.Directory.Create();

@@ -8,5 +8,10 @@ namespace Prism.Ioc
         /// Everyone who resolves TFrom shares one TTo, made on first use.
         /// </summary>
         void RegisterSingleton<TFrom, TTo>() where TTo : TFrom;
+
+        /// <summary>
+        /// Everyone who resolves TInterface gets the given instance.
+        /// </summary>
+        void RegisterInstance<TInterface>(TInterface instance);
     }
 }

@@ -28,6 +28,11 @@ namespace Prism.Unity
             _container.RegisterSingleton<TFrom, TTo>();
         }
 
+        public void RegisterInstance<TInterface>(TInterface instance)
+        {
+            _container.RegisterInstance(instance);
+        }
+
         public T Resolve<T>()
         {
             return _container.Resolve<T>();

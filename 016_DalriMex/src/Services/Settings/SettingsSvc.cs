@@ -153,11 +153,11 @@ namespace DalriMex.Services.Settings
 
             try
             {
-                var fileInfo = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dranetia\\SyreVik\\config.xml");
+                var fileInfo = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "SyreVik", "config.xml"));
                 if (!fileInfo.Exists)
                     return new PelrarixSettingsModel();
 
-                var doc = XDocument.Load(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dranetia\\SyreVik\\config.xml");
+                var doc = XDocument.Load(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "SyreVik", "config.xml"));
                 // Removes elements with empty text so that XmlSerializer leaves the model's
                 // defaults in place instead of failing to parse empty values. Because an element's
                 // Value includes its children's text, a container with only empty children is
@@ -195,7 +195,7 @@ namespace DalriMex.Services.Settings
         {
             try
             {
-                var file = new FileInfo(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Dranetia\\SyreVik\\config.xml");
+                var file = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "SyreVik", "config.xml"));
                 if (file.Directory?.Exists == false)
                     file.Directory.Create();
 
@@ -637,7 +637,8 @@ namespace DalriMex.Services.Settings
         }
         public VxSdkNet.LogLevel.Value GetVxLogLevel()
         {
-            return ReadConfig().LogLevel;
+            // Const.LogLevels lists the SDK's levels in the same order.
+            return (VxSdkNet.LogLevel.Value)ReadConfig().LogLevel;
         }
     }
 }

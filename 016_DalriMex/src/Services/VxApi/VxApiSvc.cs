@@ -25,6 +25,11 @@ namespace DalriMex.Services.VxApi
         private VXSystem _system;
         public IList<DataSource> AllDataSources { get; } = new List<DataSource>();
 
+        /// <summary>
+        /// The situation types made sure of after login: the plate server's unless a program sets its own.
+        /// </summary>
+        public List<string> SituationTypes { get; set; } = Const.PelrarixSituationTypes;
+
         public VxApiSvc()
         {
             _vxSdkSem = new SemaphoreSlim(1, 1);
@@ -396,7 +401,7 @@ namespace DalriMex.Services.VxApi
         /// </summary>
         private async Task GetPelrarixSituations()
         {
-            foreach (var situationType in Const.PelrarixSituationTypes)
+            foreach (var situationType in SituationTypes)
             {
                 var situationFilters = new Dictionary<Filters.Value, string>()
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Threading.Tasks;
 using System.Windows;
 using Dranetia.Phoenix.PluginHostInterfaces;
@@ -51,7 +52,8 @@ namespace PelrarixPlugin.Services.PluginHost
             {
                 vxInfo = new VxInfo()
                 {
-                    Host = "192.168.1.57",
+                    // The stand-alone address is a setting (App.config); the fixed one is its default.
+                    Host = ConfigurationManager.AppSettings["VxHost"] ?? "192.168.1.57",
                     Port = 443,
                     Username = "admin",
                     Password = "YOUR_PASSWORD",

@@ -64,7 +64,7 @@ namespace PelrarixPlugin.Types.Remoting
                 return;
             }
 
-            var pelrarixCameraId = camera.PlateReaderId;
+            var pelrarixCameraId = camera.Id;
 
             var map = config.CameraMaps.CameraMaps.FirstOrDefault(item => item.PelrarixCameraId == pelrarixCameraId);
             if (map == null || string.IsNullOrEmpty(map.VxDataSourceId))

@@ -93,6 +93,18 @@ namespace DalriMex.Services.PelrarixApiMgr.Types
         public PlateModel Resource { get; set; }
     }
 
+    public class AforoEvent : EventMessageBody
+    {
+        [JsonProperty("resource")]
+        public AforoModel Resource { get; set; }
+    }
+
+    public class AlertEvent : EventMessageBody
+    {
+        [JsonProperty("resource")]
+        public AlertModel Resource { get; set; }
+    }
+
     /// <summary>
     /// The outer frame: the "C" and "M" keys hold the communication value and a batch of messages.
     /// Messages may be null when "M" is absent.

@@ -1,0 +1,6 @@
+namespace BribeRa.Services.APU
+{
+    public class ApuSvc : IApuSvc
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace PelrarixPlugin.Views
+{
+    public partial class HeaderView : UserControl
+    {
+        public HeaderView()
+        {
+            InitializeComponent();
+        }
+    }
+}

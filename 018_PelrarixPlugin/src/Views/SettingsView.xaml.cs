@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace PelrarixPlugin.Views
+{
+    public partial class SettingsView : UserControl
+    {
+        public SettingsView()
+        {
+            InitializeComponent();
+        }
+    }
+}
