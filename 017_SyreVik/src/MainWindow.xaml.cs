@@ -2,7 +2,6 @@ using GalaSoft.MvvmLight.Ioc;
 using GalaSoft.MvvmLight.Threading;
 using NLog;
 using Dranetia.Phoenix.Common.Dialogs;
-using Dranetia.Phoenix.Common.GUI.Resources.Theme;
 using Prism.Commands;
 using System;
 using System.ComponentModel;
@@ -43,10 +42,10 @@ namespace SyreVik
             // if SingleInstance throws, the error is logged and the application exits.
             this.EnsureSingleInstance();
             this.InitializeComponent();
-            this.DataContext = this;
             this.ShowCommand = new DelegateCommand(this.ExecuteShowCommand);
             this.CloseCommand = new DelegateCommand(this.ExecuteCloseCommand);
             this.LoadedCommand = new DelegateCommand(this.ExecuteLoadedCommand);
+            this.DataContext = this;
         }
 
         #region Private Methods

@@ -62,7 +62,10 @@ namespace DalriMex.Tests
             Assert.Equal(new object[] { "5678DEF", PlateModel.StatusTypes.NoAuth, true }, new object[] { stored.PlateNumber, stored.Status, stored.AdrAlarm });
             Assert.Null(await svc.GetPlateById(999));
 
+            var closed = new TaskCompletionSource<bool>();
+            svc.ConnectionChanged += (sender, model) => { if (!model.IsConnected) closed.TrySetResult(true); };
             svc.Disconnect(server);
+            await TestWait.For(closed.Task);
             Assert.False(server.IsConnected);
         }
 

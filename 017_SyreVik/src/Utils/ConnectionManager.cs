@@ -1,7 +1,6 @@
 using GalaSoft.MvvmLight.Messaging;
 
-using Microsoft.Practices.ServiceLocation;
-using Dranetia.Phoenix.Common.MessageBus.Messages;
+using CommonServiceLocator;
 
 using System;
 using System.Net;
@@ -10,7 +9,6 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 
 using DalriMex.Extensions;
-using DalriMex.Messages;
 using DalriMex.Services.Settings;
 using DalriMex.Services.PelrarixApiMgr;
 using DalriMex.Services.VxApi;

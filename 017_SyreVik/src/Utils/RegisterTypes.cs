@@ -1,10 +1,11 @@
 using System.Windows;
 
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Extension;
+using Unity.Lifetime;
 
 using Dranetia.Phoenix.Common.Services.ModalDialog;
 using Dranetia.Phoenix.Common.Threading;
-using Dranetia.Phoenix.Common.Utils;
 using Dranetia.Phoenix.Common.Windows;
 
 using DalriMex.Services.PelrarixApiMgr;

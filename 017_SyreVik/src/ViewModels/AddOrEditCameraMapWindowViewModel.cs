@@ -53,7 +53,7 @@ namespace SyreVik.ViewModels
 
 			// Lists fill in the background, so Save can run before they are complete and then
 			// finds no selection.
-			TaskExtensions.RunAsync(Init);
+			DalriMex.Extensions.TaskExtensions.RunAsync(Init);
 		}
 
 		#endregion Constructors
@@ -64,8 +64,8 @@ namespace SyreVik.ViewModels
 		public RelayCommand<SelectionItem<DataSource>> DataSourceCheckChangedCommand { get; }
 		public RelayCommand<ICloseable> SaveCommand { get; }
 
-		public static IPelrarixApiMgrSvc PelrarixApiMgr => Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IPelrarixApiMgrSvc>();
-		public static IVxApiSvc VxService => Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IVxApiSvc>();
+		public static IPelrarixApiMgrSvc PelrarixApiMgr => CommonServiceLocator.ServiceLocator.Current.GetInstance<IPelrarixApiMgrSvc>();
+		public static IVxApiSvc VxService => CommonServiceLocator.ServiceLocator.Current.GetInstance<IVxApiSvc>();
 
 		public SelectionObservableCollection<PelrarixCameraModel> CameraList
 		{

@@ -33,14 +33,14 @@ namespace SyreVik.ViewModels
 		{
 			// Connection loss restored and capacity alarm events carry no properties, so the
 			// property list is hidden for them.
-			HasProperties = eventModel.Name != Const.ConnectionLossRestored && eventModel.Name != Const.CapacityAlarm;
+			HasProperties = eventModel.Name != DalriMex.Const.ConnectionLossRestored && eventModel.Name != DalriMex.Const.CapacityAlarm;
 
 			HeaderText = $"{eventModel.Name} Settings";
 			IsEnabled = eventModel.IsEnabled;
 
 			// Every property type gets a row, checked when the event already includes it, so the
 			// list always covers the full enum in declaration order.
-			foreach (var eventPropertyType in Enum.GetValues(typeof(Const.EventPropertyTypes)).Cast<Const.EventPropertyTypes>())
+			foreach (var eventPropertyType in Enum.GetValues(typeof(DalriMex.Const.EventPropertyTypes)).Cast<DalriMex.Const.EventPropertyTypes>())
 				EventProperties.Add(new PropertyModel(eventPropertyType, eventModel.EventProperties.Contains(eventPropertyType)));
 
 			SaveCommand = new RelayCommand<ICloseable>(ExecuteSaveCommand);

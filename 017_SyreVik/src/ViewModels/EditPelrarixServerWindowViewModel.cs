@@ -1,5 +1,5 @@
-using GalaSoft.MvvmLight.Command;
-using Microsoft.Practices.ServiceLocation;
+using GalaSoft.MvvmLight.CommandWpf;
+using CommonServiceLocator;
 using NLog;
 using Dranetia.Phoenix.Common.Components;
 using Dranetia.Phoenix.Common.Extensions;

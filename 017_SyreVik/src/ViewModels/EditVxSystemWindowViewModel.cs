@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 
 using Dranetia.Phoenix.Common.Components;
 using Dranetia.Phoenix.Common.Extensions;
@@ -68,7 +68,7 @@ namespace SyreVik.ViewModels
 		public RelayCommand<object> SaveCommand { get; }
 		public RelayCommand<IHaveMaskedText> TestSettingsCommand { get; }
 
-		public static IVxApiSvc VxService => Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IVxApiSvc>();
+		public static IVxApiSvc VxService => CommonServiceLocator.ServiceLocator.Current.GetInstance<IVxApiSvc>();
 
 		public bool IsConnectionFailed
 		{

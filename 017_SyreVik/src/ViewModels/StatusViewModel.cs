@@ -9,12 +9,13 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using GalaSoft.MvvmLight.Command;
+using GalaSoft.MvvmLight.CommandWpf;
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using NLog;
 using Dranetia.Phoenix.Common;
 using Dranetia.Phoenix.Common.Dialogs;
+using Dranetia.Phoenix.Common.Extensions;
 using Dranetia.Phoenix.Common.Resources;
 using Dranetia.Phoenix.Common.Services.ModalDialog;
 using Dranetia.Phoenix.Common.ViewModel;
@@ -28,6 +29,7 @@ using DalriMex.Services.VxApi;
 using DalriMex.Services.VxApi.Types;
 using SyreVik.Windows;
 using VxSdkNet;
+using Results = VxSdkNet.Results;
 using static DalriMex.Const;
 
 namespace SyreVik.ViewModels
@@ -337,13 +339,13 @@ namespace SyreVik.ViewModels
                     case EventPropertyTypes.Signaled:
                         newEvent.Properties.Add(new KeyValuePair<string, string>("Signaled", plate.Signaled.ToString()));
                         break;
-                    case EventPropertyTypes.ProcessingTime:
+                    case EventPropertyTypes.ProcessingTimeOCR:
                         newEvent.Properties.Add(new KeyValuePair<string, string>("Processing_Time_OCR", plate.ProcessingTimeOCR.ToString(CultureInfo.InvariantCulture)));
                         break;
-                    case EventPropertyTypes.PlateId:
+                    case EventPropertyTypes.Id:
                         newEvent.Properties.Add(new KeyValuePair<string, string>("Id", plate.Id.ToString()));
                         break;
-                    case EventPropertyTypes.VehicleType:
+                    case EventPropertyTypes.VehicleClass:
                         newEvent.Properties.Add(new KeyValuePair<string, string>("Vehicle_Class", plate.VehicleClass));
                         break;
                     case EventPropertyTypes.Region:
@@ -447,8 +449,8 @@ namespace SyreVik.ViewModels
             catch (Exception ex)
             {
                 Log.Error("Failed to delete the camera map: " + ex.Message);
-                var error = new ErrorDialogViewModel(PhoenixStrings.FailedDialogTitle, "Failed to delete the camera map", exceptionMessage: ex.Message,
-                    width: 300);
+                var error = new ErrorDialogViewModel(PhoenixStrings.FailedDialogTitle, "Failed to delete the camera map", errorText: ex.Message,
+                    dialogWidth: 300);
                 WindowManager.ShowErrorDialog(error);
             }
         }
@@ -732,7 +734,7 @@ namespace SyreVik.ViewModels
                 return;
             }
 
-            if (alert.Type == AlertModel.AlarmType.Adr)
+            if (alert.Type == AlertModel.AlarmType.ADR)
             {
                 var plate = await PelrarixApiMgr.GetPlateById(alert.PlateId);
                 if (plate != null)
@@ -898,12 +900,12 @@ namespace SyreVik.ViewModels
                 sitType = "external/pelrarix/adr_alarm";
                 properties.AddRange(SettingsSvc.Instance.GetAdrAlarmEventProperties());
             }
-            else if (plate.Status == PlateModel.StatusTypes.Authorized && SettingsSvc.Instance.GetIsAuthorizedEventEnabled())
+            else if (plate.Status == PlateModel.StatusTypes.OK && SettingsSvc.Instance.GetIsAuthorizedEventEnabled())
             {
                 sitType = "external/pelrarix/authorized_plate_read";
                 properties.AddRange(SettingsSvc.Instance.GetAuthorizedEventProperties());
             }
-            else if (plate.Status == PlateModel.StatusTypes.NotAuthorized && SettingsSvc.Instance.GetIsNotAuthorizedEventEnabled())
+            else if (plate.Status == PlateModel.StatusTypes.NoAuth && SettingsSvc.Instance.GetIsNotAuthorizedEventEnabled())
             {
                 sitType = "external/pelrarix/not_authorized_plate_read";
                 properties.AddRange(SettingsSvc.Instance.GetNotAuthorizedEventProperties());

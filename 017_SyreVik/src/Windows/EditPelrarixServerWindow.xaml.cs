@@ -1,8 +1,6 @@
 using NLog;
 using Dranetia.Phoenix.Common.Dialogs;
-using Dranetia.Phoenix.Common.GUI.Resources.Theme;
 using Dranetia.Phoenix.Common.Interfaces;
-using Dranetia.Phoenix.Common.Wrappers;
 using System.Windows.Controls;
 using SyreVik.Utils;
 using SyreVik.ViewModels;

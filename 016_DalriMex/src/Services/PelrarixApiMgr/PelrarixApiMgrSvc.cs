@@ -106,8 +106,9 @@ namespace DalriMex.Services.PelrarixApiMgr
 				return;
 
 			target.WebClient = null;
-			// Run off the caller's context, so a UI thread waiting here cannot block the close.
-			Task.Run(() => client.DisconnectAsync()).Wait();
+			// Not waited for: the close raises ConnectionChanged, whose handlers may dispatch to the
+			// UI thread that calls here.
+			Task.Run(() => client.DisconnectAsync());
 		}
 
 		private async Task Connect(PelrarixServerModel server)

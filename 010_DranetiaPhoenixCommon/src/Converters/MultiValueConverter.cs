@@ -3,11 +3,11 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 
-namespace SUPCheck
+namespace Dranetia.Phoenix.Common.Converters
 {
     /// <summary>
-    /// Hands the values of a MultiBinding on as one object[], so the login command gets the window
-    /// and the password box together.
+    /// Hands a multi-binding's values on as one array, for command parameters that carry a dialog
+    /// and its password box together.
     /// </summary>
     public class MultiValueConverter : IMultiValueConverter
     {
