@@ -115,7 +115,6 @@ namespace NortaVex
 		#region IDisposable Members
 		public void Dispose()
 		{
-			// Keeps the finalizer from running the cleanup a second time.
 			GC.SuppressFinalize(this);
 		}
 		#endregion

@@ -29,6 +29,7 @@ namespace CPPCli
         {
         }
 
+        /// <summary>The in-memory server is never out of reach, so it sends no connection messages.</summary>
         public event InternalEventCallback InternalEvent;
         public event SystemEventCallback SystemEvent;
 
@@ -214,11 +215,6 @@ namespace CPPCli
             }
         }
 
-        internal void Deliver(InternalEvent internalEvent)
-        {
-            Queue(() => InternalEvent?.Invoke(internalEvent));
-        }
-
         private static Func<Event, bool> ParseFilter(string filter)
         {
             var tests = new List<Func<Event, bool>>();
@@ -267,7 +263,7 @@ namespace CPPCli
         private Results.Value Open(ServerState state, User user, bool byPassword)
         {
             Results.Value result;
-            if (!state.IsOnline || user == null)
+            if (user == null)
             {
                 result = Results.Value.Error;
             }
@@ -288,7 +284,7 @@ namespace CPPCli
             return result;
         }
 
-        /// <summary>Runs a call on the server's state; throws when not logged in or the server is offline.</summary>
+        /// <summary>Runs a call on the server's state; throws when not logged in.</summary>
         private T Call<T>(Func<ServerState, T> call)
         {
             var state = _state;
@@ -299,11 +295,6 @@ namespace CPPCli
 
             lock (state.Lock)
             {
-                if (!state.IsOnline)
-                {
-                    throw new InvalidOperationException("The server cannot be reached");
-                }
-
                 return call(state);
             }
         }

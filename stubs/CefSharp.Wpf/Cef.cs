@@ -35,7 +35,6 @@ namespace CefSharp
 
     public enum LogSeverity
     {
-        Default,
         Warning
     }
 

@@ -52,12 +52,6 @@ namespace MaterialDesignThemes.Wpf
             set { SetValue(DisplayModeProperty, value); }
         }
 
-        public event ClockChoiceMadeEventHandler ClockChoiceMade
-        {
-            add { AddHandler(ClockChoiceMadeEvent, value); }
-            remove { RemoveHandler(ClockChoiceMadeEvent, value); }
-        }
-
         public override void OnApplyTemplate()
         {
             if (_hourReadOutPartName != null)

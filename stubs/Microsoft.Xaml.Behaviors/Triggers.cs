@@ -1,7 +1,6 @@
 // Stand-in for the Microsoft.Xaml.Behaviors.Wpf package (not served): triggers that run their
 // actions when an event of the associated object is raised, and the actions they run.
 using System;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Media.Animation;
@@ -112,14 +111,11 @@ namespace Microsoft.Xaml.Behaviors
     }
 
     /// <summary>
-    /// Runs its actions when the associated object raises the event that GetEventName names. A
-    /// derived class that hooks the event itself overrides OnAttached and calls OnEvent.
+    /// A trigger on an event that GetEventName names. The derived class hooks the event itself in
+    /// OnAttached and calls OnEvent, which runs the actions.
     /// </summary>
     public abstract class EventTriggerBase<T> : TriggerBase where T : class
     {
-        private Delegate _handler;
-        private EventInfo _event;
-
         protected new T AssociatedObject => base.AssociatedObject as T;
 
         protected abstract string GetEventName();
@@ -127,28 +123,6 @@ namespace Microsoft.Xaml.Behaviors
         protected virtual void OnEvent(EventArgs eventArgs)
         {
             InvokeActions(eventArgs);
-        }
-
-        protected override void OnAttached()
-        {
-            var source = base.AssociatedObject;
-            _event = source?.GetType().GetEvent(GetEventName());
-            if (_event == null)
-                return;
-            var method = typeof(EventTriggerBase<T>).GetMethod(nameof(OnSourceEvent), BindingFlags.NonPublic | BindingFlags.Instance);
-            _handler = Delegate.CreateDelegate(_event.EventHandlerType, this, method);
-            _event.AddEventHandler(source, _handler);
-        }
-
-        protected override void OnDetaching()
-        {
-            _event?.RemoveEventHandler(base.AssociatedObject, _handler);
-            _event = null;
-        }
-
-        private void OnSourceEvent(object sender, EventArgs eventArgs)
-        {
-            OnEvent(eventArgs);
         }
     }
 }

@@ -31,6 +31,7 @@ namespace SerenityServer
     {
         private const string MEDIA_TYPE = "application/vnd.dranetia.resource+json";
         private const int DEFAULT_PAGE_SIZE = 100;
+        private static readonly TimeSpan HeartbeatInterval = TimeSpan.FromSeconds(30);
         private static readonly string[] ReservedQueryKeys = { "count", "start", "embed", "sort", "q", "qf", "fields", "search_start_time", "search_end_time" };
 
         private readonly HttpListener _listener = new HttpListener();
@@ -44,11 +45,6 @@ namespace SerenityServer
         {
             Port = port;
             _data = JObject.Parse(File.ReadAllText(dataFile));
-            foreach (var token in (_data["auth_tokens"] as JObject)?.Properties() ?? Enumerable.Empty<JProperty>())
-            {
-                _tokens[token.Name] = (string)token.Value;
-            }
-
             _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         }
 
@@ -64,8 +60,6 @@ namespace SerenityServer
         /// the Location that answers its notification request).
         /// </summary>
         public int EventPort { get; set; }
-
-        public TimeSpan HeartbeatInterval { get; set; } = TimeSpan.FromSeconds(30);
 
         public void Start()
         {

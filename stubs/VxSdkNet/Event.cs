@@ -1,8 +1,7 @@
-// Stand-in for the video server SDK VxSdkNet (not served): an event of the in-memory server, the
+// Stand-in for the video server SDK VxSdkNet (not served): an event that the server sends, the
 // event to inject, and the SDK's own connection messages.
 using System;
 using System.Collections.Generic;
-using Newtonsoft.Json;
 
 namespace VxSdkNet
 {
@@ -18,13 +17,13 @@ namespace VxSdkNet
             Ack_Silenced
         }
 
-        [JsonProperty] public string Id { get; internal set; }
-        [JsonProperty] public string SituationType { get; internal set; }
-        [JsonProperty] public string SourceDeviceId { get; internal set; }
-        [JsonProperty] public DateTime Time { get; internal set; }
-        [JsonProperty] public int Severity { get; internal set; }
-        [JsonProperty] public AckStates AckState { get; internal set; }
-        [JsonProperty] public List<KeyValuePair<string, string>> Properties { get; internal set; } = new List<KeyValuePair<string, string>>();
+        public string Id { get; internal set; }
+        public string SituationType { get; internal set; }
+        public string SourceDeviceId { get; internal set; }
+        public DateTime Time { get; internal set; }
+        public int Severity { get; internal set; }
+        public AckStates AckState { get; internal set; }
+        public List<KeyValuePair<string, string>> Properties { get; internal set; } = new List<KeyValuePair<string, string>>();
     }
 
     public class NewEvent

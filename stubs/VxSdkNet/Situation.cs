@@ -11,7 +11,6 @@ namespace VxSdkNet
         /// <summary>Seconds until an event is acknowledged by itself; -1 never.</summary>
         [JsonProperty] public int AutoAcknowledge { get; internal set; }
 
-        [JsonProperty] internal string Name { get; set; }
         [JsonProperty] internal int Severity { get; set; }
         [JsonProperty] internal bool IsAckNeeded { get; set; }
 

@@ -100,7 +100,6 @@ namespace VxSdkNet
                 s.Situations.Add(new Situation
                 {
                     Type = newSituation.Type,
-                    Name = newSituation.Name,
                     Severity = newSituation.Severity,
                     IsAckNeeded = newSituation.IsAckNeeded,
                     AutoAcknowledge = newSituation.AutoAcknowledge
@@ -111,7 +110,7 @@ namespace VxSdkNet
         }
 
         /// <summary>
-        /// Stores the event with the severity and ack rule of its situation and sends it to the
+        /// Gives the event the severity and ack rule of its situation and sends it to the
         /// subscribers; fails when the server has no situation of its type.
         /// </summary>
         public Results.Value InjectEvent(NewEvent newEvent)
@@ -134,7 +133,6 @@ namespace VxSdkNet
                     AckState = situation.IsAckNeeded ? Event.AckStates.AckNeeded : Event.AckStates.NoAckNeeded,
                     Properties = (newEvent.Properties ?? new List<KeyValuePair<string, string>>()).ToList()
                 };
-                s.Events.Add(systemEvent);
                 foreach (var session in s.Sessions)
                 {
                     session.Deliver(systemEvent);

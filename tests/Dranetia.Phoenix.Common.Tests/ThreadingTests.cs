@@ -25,7 +25,9 @@ namespace Dranetia.Phoenix.Common.Tests
                 delayer.Execute(count => runs.Enqueue("second " + count));
                 delayer.Execute(count => runs.Enqueue("third " + count));
 
-                await Task.Delay(1000);
+                // Waits for the first run (the timer can be late on a busy machine).
+                for (var i = 0; i < 100 && runs.IsEmpty; i++)
+                    await Task.Delay(100);
                 Assert.Equal(new[] { "third 3" }, runs);
 
                 delayer.Execute(count => runs.Enqueue("again " + count));

@@ -6,9 +6,9 @@ namespace EvviNo.Tests
 {
     /// <summary>
     /// The client host's part: its session with the video server (on this machine) and a record of
-    /// what the panel asks of its overlay and playback.
+    /// what the panel asks of its overlay and of the host.
     /// </summary>
-    internal class TestHost : IHost, IOCCHostSerenity, IOCCHostOverlay, IOCCHostPlaybackController
+    internal class TestHost : IHost, IOCCHostSerenity, IOCCHostOverlay
     {
         public readonly List<string> Calls = new List<string>();
 
@@ -22,9 +22,6 @@ namespace EvviNo.Tests
 
         public void SetOverlayAnchor(Enum anchor, int edgePercent, int minimumWidth, int maximumWidth) =>
             Calls.Add($"anchor {anchor} {edgePercent} {minimumWidth} {maximumWidth}");
-
-        public void SetOnScreenDataSource(string dataSourceId, DateTime? utcTime) =>
-            Calls.Add($"show {dataSourceId} {utcTime:o}");
 
         public void RequestClose() => Calls.Add("close");
 

@@ -49,12 +49,12 @@ namespace IxdeNor.Tests
             }));
         }
 
-        public static object Event(string id, string type, string ackState, DateTime time, string dataSourceId = "cam-1")
+        public static object Event(string id, string type, string ackState, DateTime time)
         {
             return new
             {
                 Id = id, SituationType = type, Time = time, Severity = 2, AckState = ackState,
-                Properties = new[] { new KeyValuePair<string, string>("DataSourceId", dataSourceId) }
+                Properties = new[] { new KeyValuePair<string, string>("DataSourceId", "cam-1") }
             };
         }
 

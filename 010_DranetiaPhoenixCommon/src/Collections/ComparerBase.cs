@@ -30,8 +30,6 @@ namespace Dranetia.Phoenix.Common.Collections
 
         protected abstract bool BaseEquals(object x, object y);
 
-        protected static bool IsNull<T>(T value) => value == null;
-
         protected static bool IsNotNull<T>(T value) => value != null;
 
         protected static bool BothNull<T>(T x, T y) => x == null && y == null;

@@ -59,8 +59,6 @@ namespace Dranetia.Phoenix.Common.Commands
         {
         }
 
-        public bool IsExecuting => _isExecuting;
-
         public override bool CanExecute(T parameter) => !_isExecuting && base.CanExecute(parameter);
 
         public override async Task ExecuteAsync(T parameter)

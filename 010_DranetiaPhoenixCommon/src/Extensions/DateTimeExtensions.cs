@@ -51,43 +51,11 @@ namespace Dranetia.Phoenix.Common.Extensions
         public static DateTimeFormatInfo GetDateFormat(this CultureInfo culture) => culture.DateTimeFormat;
 
         /// <summary>
-        /// The instants (in UTC) between start and end at which the local time zone's UTC offset
-        /// changes, in order: the daylight-saving transitions of the range.
+        /// The local time zone's daylight-saving transitions between start and end, as the
+        /// extension form of <see cref="TimeZoneInfoExtensions.GetDaylightSavingsTransitionsInRange"/>.
         /// </summary>
         public static List<DateTimeOffset> GetDaylightSavingsTransitionsInRange(this DateTimeOffset start, DateTimeOffset end)
-        {
-            var zone = TimeZoneInfo.Local;
-            var transitions = new List<DateTimeOffset>();
-            var step = TimeSpan.FromDays(1);
-            for (var from = start.UtcDateTime; zone.SupportsDaylightSavingTime && from < end.UtcDateTime; from += step)
-            {
-                var to = from + step < end.UtcDateTime ? from + step : end.UtcDateTime;
-                if (zone.GetUtcOffset(from) == zone.GetUtcOffset(to))
-                {
-                    continue;
-                }
-
-                // Halve the day until the first tick with the new offset is found.
-                var low = from;
-                var high = to;
-                while (high.Ticks - low.Ticks > 1)
-                {
-                    var middle = new DateTime(low.Ticks + (high.Ticks - low.Ticks) / 2, DateTimeKind.Utc);
-                    if (zone.GetUtcOffset(middle) == zone.GetUtcOffset(low))
-                    {
-                        low = middle;
-                    }
-                    else
-                    {
-                        high = middle;
-                    }
-                }
-
-                transitions.Add(new DateTimeOffset(high, TimeSpan.Zero));
-            }
-
-            return transitions;
-        }
+            => TimeZoneInfoExtensions.GetDaylightSavingsTransitionsInRange(start, end);
 
         /// <summary>The time with the parts below the given unit set to zero; the kind is kept.</summary>
         public static DateTime Truncate(this DateTime dateTime, TruncateType truncateType)

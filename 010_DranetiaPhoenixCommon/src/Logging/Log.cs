@@ -6,7 +6,7 @@ namespace Dranetia.Phoenix.Common.Logging
 {
     /// <summary>
     /// The static log that all code of the program writes to. Every call, with the caller's file,
-    /// member and line, goes to <see cref="Logger"/>; a host sets it at start (for example to a
+    /// member and line, goes to <see cref="Logger"/>; a host can set it at start (for example to a
     /// <see cref="TraceSourceLogger"/>). Until then the entries go to a <see cref="ConsoleLogger"/>.
     /// </summary>
     public static class Log

@@ -8,7 +8,7 @@ namespace Dranetia.Phoenix.Common.Model
     /// <summary>
     /// A value that is known at once or fetched on first read: the first read of
     /// <see cref="Value"/> starts the fetch and gives default(T); when the fetch ends, Value
-    /// changes (and raises PropertyChanged) and <see cref="IsLoaded"/> turns true.
+    /// changes (and raises PropertyChanged).
     /// </summary>
     public class LazyValueModel<T> : SeObservableObject
     {
@@ -38,12 +38,6 @@ namespace Dranetia.Phoenix.Common.Model
             }
         }
 
-        public bool IsLoaded
-        {
-            get { return _isLoaded; }
-            private set { Set(ref _isLoaded, value); }
-        }
-
         private async Task LoadAsync()
         {
             try
@@ -57,7 +51,7 @@ namespace Dranetia.Phoenix.Common.Model
             }
             finally
             {
-                IsLoaded = true;
+                _isLoaded = true;
             }
         }
     }

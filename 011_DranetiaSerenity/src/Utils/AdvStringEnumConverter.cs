@@ -12,10 +12,6 @@ namespace Dranetia.Serenity.Utils
     {
         private readonly object _defaultValue;
 
-        public AdvStringEnumConverter()
-        {
-        }
-
         public AdvStringEnumConverter(object defaultValue)
         {
             _defaultValue = defaultValue;

@@ -20,7 +20,6 @@ namespace CPPCli.StandIn
         private static readonly object CurrentLock = new object();
         private static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Utc };
         private static ServerState _current;
-        private bool _isOnline = true;
 
         [JsonProperty] internal DateTime? LicenseExpirationTime { get; set; }
         [JsonProperty] internal List<User> Users { get; set; } = new List<User>();
@@ -55,38 +54,6 @@ namespace CPPCli.StandIn
         public static ServerState FromJson(string json)
         {
             return JsonConvert.DeserializeObject<ServerState>(json, JsonSettings) ?? new ServerState();
-        }
-
-        /// <summary>
-        /// False while the server cannot be reached: logins fail, calls of logged-in systems throw,
-        /// and each logged-in system gets ConnectionLost, then ConnectionEstablished when it is back.
-        /// </summary>
-        public bool IsOnline
-        {
-            get
-            {
-                lock (Lock)
-                {
-                    return _isOnline;
-                }
-            }
-            set
-            {
-                lock (Lock)
-                {
-                    if (_isOnline == value)
-                    {
-                        return;
-                    }
-
-                    _isOnline = value;
-                    var type = value ? InternalEvent.EventType.ConnectionEstablished : InternalEvent.EventType.ConnectionLost;
-                    foreach (var session in Sessions)
-                    {
-                        session.Deliver(new InternalEvent(type));
-                    }
-                }
-            }
         }
 
         private static ServerState FromSetting()

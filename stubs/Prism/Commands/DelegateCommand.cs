@@ -26,13 +26,8 @@ namespace Prism.Commands
             _executeMethod();
         }
 
-        public bool CanExecute()
-        {
-            return _canExecuteMethod();
-        }
-
         protected override void ExecuteCommand(object parameter) => Execute();
 
-        protected override bool CanExecuteCommand(object parameter) => CanExecute();
+        protected override bool CanExecuteCommand(object parameter) => _canExecuteMethod();
     }
 }

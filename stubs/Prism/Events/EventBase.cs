@@ -22,16 +22,8 @@ namespace Prism.Events
             }
         }
 
-        protected void RemoveSubscriber(Delegate subscriber)
-        {
-            lock (_subscribers)
-            {
-                _subscribers.Remove(subscriber);
-            }
-        }
-
         /// <summary>
-        /// A copy of the list, so a subscriber may subscribe or unsubscribe while it is called.
+        /// A copy of the list, so a subscriber may subscribe while it is called.
         /// </summary>
         protected Delegate[] GetSubscribers()
         {

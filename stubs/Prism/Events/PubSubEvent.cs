@@ -11,11 +11,6 @@ namespace Prism.Events
             AddSubscriber(action);
         }
 
-        public void Unsubscribe(Action action)
-        {
-            RemoveSubscriber(action);
-        }
-
         public void Publish()
         {
             foreach (Action subscriber in GetSubscribers())

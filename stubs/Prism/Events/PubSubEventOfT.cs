@@ -11,11 +11,6 @@ namespace Prism.Events
             AddSubscriber(action);
         }
 
-        public void Unsubscribe(Action<TPayload> action)
-        {
-            RemoveSubscriber(action);
-        }
-
         public void Publish(TPayload payload)
         {
             foreach (Action<TPayload> subscriber in GetSubscribers())

@@ -1,5 +1,5 @@
 // Stand-in for Prism's navigation registrations (Prism is not served): a view that a region can be
-// navigated to, under its class name.
+// navigated to, under its class name or a given name.
 using Prism.Regions;
 
 namespace Prism.Ioc
@@ -7,16 +7,8 @@ namespace Prism.Ioc
     public static class IContainerRegistryExtensions
     {
         /// <summary>
-        /// The view is built by the container on navigation and keeps the DataContext it sets
-        /// itself.
-        /// </summary>
-        public static void RegisterForNavigation<TView>(this IContainerRegistry containerRegistry)
-        {
-            NavigationRegistrations.Add(typeof(TView).Name, typeof(TView), null);
-        }
-
-        /// <summary>
-        /// The same, under the given navigation name instead of the class name.
+        /// The view is built by the container on navigation, under the given navigation name, and
+        /// keeps the DataContext it sets itself.
         /// </summary>
         public static void RegisterForNavigation<TView>(this IContainerRegistry containerRegistry, string name)
         {

@@ -31,7 +31,6 @@ namespace VxSdkNet.StandIn
         [JsonProperty] internal List<DataSource> DataSources { get; set; } = new List<DataSource>();
         [JsonProperty] internal List<Situation> Situations { get; set; } = new List<Situation>();
         [JsonProperty] internal List<Monitor> Monitors { get; set; } = new List<Monitor>();
-        [JsonProperty] internal List<Event> Events { get; set; } = new List<Event>();
 
         internal readonly object Lock = new object();
         internal readonly List<VXSystem> Sessions = new List<VXSystem>();

@@ -483,17 +483,7 @@ namespace Dranetia.Serenity.Resources.Transport
                 return;
             }
 
-            SerError error = null;
-            try
-            {
-                var text = response.Content == null ? null : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                error = string.IsNullOrWhiteSpace(text) ? null : Serializer.Deserialize<SerError>(text);
-            }
-            catch (Exception ex)
-            {
-                Log.DebugException("The error body of the reply could not be read.", ex);
-            }
-
+            var error = await SerenityRequest.ReadErrorAsync(response, Serializer).ConfigureAwait(false);
             if (error != null)
             {
                 error.Client = this;

@@ -101,7 +101,7 @@ namespace Dranetia.Serenity.Resources.Transport
 
             if (response.StatusCode == HttpStatusCode.Unauthorized && !ignoreUnauthenticatedError)
             {
-                var error = await ReadErrorAsync(response).ConfigureAwait(false);
+                var error = await ReadErrorAsync(response, Serializer).ConfigureAwait(false);
                 throw error != null
                     ? new SerenityException(response.StatusCode, error)
                     : new SerenityException(response.StatusCode, SerenityCode.Unauthenticated);
@@ -130,12 +130,15 @@ namespace Dranetia.Serenity.Resources.Transport
             }
         }
 
-        private async Task<SerError> ReadErrorAsync(HttpResponseMessage response)
+        /// <summary>
+        /// The server's error in the body of a failed reply; null when there is none to read.
+        /// </summary>
+        internal static async Task<SerError> ReadErrorAsync(HttpResponseMessage response, ISerenitySerializer serializer)
         {
             try
             {
                 var text = response.Content == null ? null : await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                return string.IsNullOrWhiteSpace(text) ? null : Serializer.Deserialize<SerError>(text);
+                return string.IsNullOrWhiteSpace(text) ? null : serializer.Deserialize<SerError>(text);
             }
             catch (Exception ex)
             {
