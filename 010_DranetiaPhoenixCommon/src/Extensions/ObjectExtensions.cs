@@ -37,12 +37,12 @@ namespace Dranetia.Phoenix.Common.Extensions
                 command.Execute(parameter);
         }
 
-        /// <summary>The [Description] text of the enum value, else its name.</summary>
+        /// <summary>The [Description] text of the enum value; null when it has none.</summary>
         public static string GetDescription(this Enum value)
         {
             var field = value.GetType().GetField(value.ToString());
             var attribute = field?.GetCustomAttributes(typeof(DescriptionAttribute), false).OfType<DescriptionAttribute>().FirstOrDefault();
-            return attribute?.Description ?? value.ToString();
+            return attribute?.Description;
         }
 
         /// <summary>"Type.Method" of the calling method (or of the method named), for log and trace texts.</summary>
