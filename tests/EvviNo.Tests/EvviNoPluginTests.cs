@@ -4,6 +4,7 @@ using CommonServiceLocator;
 using CPPCli.StandIn;
 using EvviNo.Events;
 using EvviNo.Models;
+using EvviNo.Services.Pdk;
 using EvviNo.Services.Pdk.Types;
 using EvviNo.Types;
 using EvviNo.ViewModels;
@@ -83,6 +84,22 @@ namespace EvviNo.Tests
             Get<TopViewModel>().CloseCmd.Execute();
 
             Assert.Equal("close", _host.Calls[1]);
+        }
+
+        /// <summary>
+        /// Putting a camera on screen (jump to video) announces it, so the "current camera" filter
+        /// has that camera to match; the delayed bounding box part is not awaited.
+        /// </summary>
+        [Fact]
+        public async Task ShowVideoAnnouncesTheCameraPutOnScreen()
+        {
+            await StartPlugin();
+            string announced = null;
+            Get<IEventAggregator>().GetEvent<DataSourceChangedEvent>().Subscribe(id => announced = id);
+
+            _ = Get<IPdkSvc>().ShowVideo("camera-2", null);
+
+            Assert.Equal("camera-2", announced);
         }
     }
 }

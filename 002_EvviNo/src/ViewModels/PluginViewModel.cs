@@ -12,6 +12,7 @@ using IxdeNor.Extensions;
 using IxdeNor.Services.VxSdk;
 using IxdeNor.Services.VxSdk.Types;
 using EvviNo.Collections;
+using EvviNo.Events;
 using EvviNo.Interfaces;
 using EvviNo.Models;
 using EvviNo.Services.Pdk;
@@ -177,6 +178,7 @@ namespace EvviNo.ViewModels
             DoubleClickCmd = new DelegateCommand(OnDoubleClick);
             FilterChangedCmd = new DelegateCommand<ItemFilterModel>(OnFilterChanged);
             JumpToCmd = new DelegateCommand(OnJumpTo);
+            EventAggregator.GetEvent<DataSourceChangedEvent>().Subscribe(OnDataSourceChanged);
 
             // Started without awaiting; InitComplete is raised when loading finishes.
             Init().RunAsync();
@@ -247,6 +249,16 @@ namespace EvviNo.ViewModels
         private void OnFilterChanged(ItemFilterModel model)
         {
             UpdateFilter(model);
+        }
+
+        /// <summary>
+        /// The camera put on screen becomes the current one; the filter is applied again with it.
+        /// </summary>
+        private void OnDataSourceChanged(string dataSourceId)
+        {
+            Utils.I.CurrentDataSourceId = dataSourceId;
+            EventListCollection.Refresh();
+            RaiseCanExecuteChanged();
         }
 
         private async void OnJumpTo()

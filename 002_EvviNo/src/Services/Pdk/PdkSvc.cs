@@ -1,8 +1,11 @@
+using CommonServiceLocator;
+using EvviNo.Events;
 using IxdeNor.Extensions;
 using IxdeNor.Services.VxSdk.Types;
 using IxdeNor.Types;
 using EvviNo.Services.Pdk.Types;
 using Newtonsoft.Json;
+using Prism.Events;
 using Dranetia.Phoenix.PluginHostInterfaces;
 using Dranetia.Phoenix.PluginHostInterfaces.Drawing;
 using System;
@@ -117,6 +120,7 @@ namespace EvviNo.Services.Pdk
             _drawingService?.ClearOverlays();
 
             _playbackController?.SetOnScreenDataSource(dataSourceId, utctime);
+            ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<DataSourceChangedEvent>().Publish(dataSourceId);
 
             // Waits three seconds so playback can move to the new source and time before the box
             // is drawn.
