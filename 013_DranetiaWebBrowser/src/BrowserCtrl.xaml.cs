@@ -15,6 +15,9 @@ namespace Dranetia.WebBrowser
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
         public event EventHandler    BrowserLoaded;
 
+        /// <summary> The web page last asked for. </summary>
+        public string LastUrl { get; private set; }
+
         public BrowserCtrl()
         {
             try
@@ -63,6 +66,23 @@ namespace Dranetia.WebBrowser
             {
                 Log.Error(e, "Threw while Initializing browser");
             }
+        }
+
+        public void LoadWebPage(string url, string user)
+        {
+            Log.Info($"Loading {url} for {user}");
+            LastUrl = url;
+            Browser.Load(url);
+        }
+
+        public void LoadInvalidUrl()
+        {
+            Browser.LoadHtml(Types.Const.InvalidUrlHtml);
+        }
+
+        public void LoadLoadingUrl()
+        {
+            Browser.LoadHtml(Types.Const.LoadingHtml);
         }
     }
 }

@@ -6,6 +6,8 @@ using BriefCamCommon.Serializable;
 using BriefCamCommon.Serializable.Types;
 using CefSharp;
 using CefSharp.Wpf;
+using DalriMex.Types.Remoting;
+using Dranetia.WebBrowser.Types.Remoting;
 using NLog;
 using RedGate.AppHost.Interfaces;
 using Application = System.Windows.Application;
@@ -27,6 +29,14 @@ namespace Dranetia.WebBrowser
         {
             try
             {
+                var parentServices = services.GetService<IParentServices>();
+                if (parentServices != null)
+                {
+                    var childServices = new ChildServices();
+                    parentServices.ChildServices = childServices;
+                    return childServices.UIElement;
+                }
+
                 _browserSvc = services.GetService<IServerHost>();
 
                 _browserSvc.ClientHost = this;

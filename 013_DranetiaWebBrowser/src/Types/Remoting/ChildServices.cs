@@ -3,7 +3,7 @@ namespace Dranetia.WebBrowser.Types.Remoting
     using System;
     using System.Windows;
 
-    using AdvanceGuardCommon.Types.Remoting;
+    using DalriMex.Types.Remoting;
 
     using NLog;
 
@@ -11,7 +11,7 @@ namespace Dranetia.WebBrowser.Types.Remoting
     /// Service controller class for Browser interface
     /// </summary>
     /// <seealso cref="System.MarshalByRefObject" />
-    /// <seealso cref="AdvanceGuardCommon.Types.Remoting.IChildServices" />
+    /// <seealso cref="DalriMex.Types.Remoting.IChildServices" />
     /// <seealso cref="System.Runtime.Remoting.Lifetime.ISponsor" />
     internal class ChildServices : MarshalByRefObject, IChildServices, System.Runtime.Remoting.Lifetime.ISponsor
     {
@@ -63,7 +63,9 @@ namespace Dranetia.WebBrowser.Types.Remoting
         /// </summary>
         /// <param name="url">The URL.</param>
         /// <param name="user">The user.</param>
-        public void LoadWebPage(string url, string user)
+        /// <param name="password">The password; no login form is filled, so it goes no further.</param>
+        /// <param name="autoLogin">Whether to log in; no login form is filled, so it goes no further.</param>
+        public void LoadWebPage(string url, string user, string password, bool autoLogin)
         {
             _browserCtrl.LoadWebPage(url, user);
         }
