@@ -7,7 +7,6 @@ namespace Dranetia.Phoenix.Common.Components.ObjectDetectionDesignerControl.Shap
     {
         Object,
         Person,
-        Vehicle,
-        Face
+        Vehicle
     }
 }
