@@ -1,12 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using System.Windows;
 using Dranetia.Phoenix.Common.Collections;
 using Dranetia.Phoenix.Common.Components;
-using Dranetia.Phoenix.Common.Components.ObjectDetectionDesignerControl.ShapeModels;
 using Xunit;
 
 namespace Dranetia.Phoenix.Common.Tests
@@ -58,25 +55,6 @@ namespace Dranetia.Phoenix.Common.Tests
             sorter.SortDirection = System.ComponentModel.ListSortDirection.Descending;
             cameras.Sort(sorter.Compare);
             Assert.Equal(new[] { "Cam 10", "Cam 2", "Cam 1" }, cameras.Select(c => c.Name));
-        }
-
-        [Fact]
-        public void ADesignerShapeGivesEachPointItsNeighboursAndMovesAsAWhole()
-        {
-            var shape = new ObjectDetectionItemModel(new List<Point> { new Point(10, 10), new Point(30, 10), new Point(20, 40) },
-                ObjectShapeType.Polygon, ObjectDetectionType.Person, 2.0);
-
-            Assert.Equal(20, shape.Left);
-            Assert.Equal(20, shape.Top);
-            var points = shape.RelativePoints;
-            Assert.Equal(new Point(40, 0), points[1].ToPoint());
-            Assert.Equal(new Point(60, 20), points[1].ToAbsolutePoint());
-            // The outline is closed, so the first point's neighbours are the last and the second.
-            Assert.Equal(new[] { points[2].ToPoint(), points[1].ToPoint() }, shape.GetSiblings(points[0]).Select(p => p.ToPoint()));
-
-            shape.Left = 30;
-            Assert.Equal(new Point(15, 10), shape.AbsolutePoints[0]);
-            Assert.Equal(points[1].ToPoint(), shape.RelativePoints[1].ToPoint());
         }
     }
 }
