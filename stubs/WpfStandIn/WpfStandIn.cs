@@ -1,8 +1,11 @@
-// Stand-in for the WPF types that the client's non-visual path names, for runs under Mono, which has no WPF:
+// Stand-in for the WPF types that the non-visual paths name, for runs under Mono, which has no WPF:
 // SerBookmarkManager.ClientChanged reads Application.Current and calls BindingOperations.EnableCollectionSynchronization,
-// and SerDataSource keeps its last snapshot in a BitmapImage field. 019's start (under Mono) and the tests hand this
-// code over when PresentationFramework or PresentationCore is asked for; with no application the bookmark collection
-// is set up on the calling thread, as in a console host. Snapshots (images) are not drawn.
+// and SerDataSource keeps its last snapshot in a BitmapImage field; 017's status screen re-evaluates its commands on
+// Application.Current.Dispatcher, and the WPF RelayCommand asks CommandManager to requery. 019's start and the tests
+// call MonoHandOver.Start, which hands this code over when PresentationFramework or PresentationCore is asked for.
+// With no application the bookmark collection is set up on the calling thread, as in a console host; an application
+// created here has the dispatcher of the thread that creates it. Snapshots (images) are not drawn, no window is shown.
+using System;
 using System.Collections;
 using System.Windows.Threading;
 
@@ -10,7 +13,12 @@ namespace System.Windows
 {
     public class Application : DispatcherObject
     {
-        public static Application Current => null;
+        public Application()
+        {
+            Current = this;
+        }
+
+        public static Application Current { get; private set; }
     }
 }
 
@@ -24,6 +32,16 @@ namespace System.Windows.Data
     }
 }
 
+namespace System.Windows.Input
+{
+    public static class CommandManager
+    {
+        public static void InvalidateRequerySuggested()
+        {
+        }
+    }
+}
+
 namespace System.Windows.Media.Imaging
 {
     public class BitmapSource
@@ -32,5 +50,18 @@ namespace System.Windows.Media.Imaging
 
     public class BitmapImage : BitmapSource
     {
+    }
+}
+
+namespace WpfStandIn
+{
+    public static class MonoHandOver
+    {
+        public static void Start()
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+                    args.Name.StartsWith("PresentationFramework,") || args.Name.StartsWith("PresentationCore,") ? typeof(MonoHandOver).Assembly : null;
+        }
     }
 }

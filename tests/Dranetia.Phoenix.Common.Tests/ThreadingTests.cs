@@ -11,8 +11,7 @@ namespace Dranetia.Phoenix.Common.Tests
         static ThreadingTests()
         {
             // Mono has no WPF: ActionDelayer's timer handler names Application, which WpfStandIn.cs stands in for.
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
-                args.Name.StartsWith("PresentationFramework,") ? typeof(ThreadingTests).Assembly : null;
+            WpfStandIn.MonoHandOver.Start();
         }
 
         [Fact]

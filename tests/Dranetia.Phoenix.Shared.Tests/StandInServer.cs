@@ -23,8 +23,7 @@ namespace Dranetia.Phoenix.Shared.Tests
     {
         static TestsOnMono()
         {
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
-                args.Name.StartsWith("PresentationFramework,") || args.Name.StartsWith("PresentationCore,") ? typeof(TestsOnMono).Assembly : null;
+            WpfStandIn.MonoHandOver.Start();
         }
     }
 

@@ -23,8 +23,7 @@ namespace Dranetia.Serenity.Tests
         static ServerFixture()
         {
             // Mono has no WPF: WpfStandIn.cs of this assembly stands in for its types.
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
-                args.Name.StartsWith("PresentationFramework,") || args.Name.StartsWith("PresentationCore,") ? typeof(ServerFixture).Assembly : null;
+            WpfStandIn.MonoHandOver.Start();
         }
 
         public ServerFixture()

@@ -22,8 +22,7 @@ namespace SerenityApiClient.Tests
         static CallsTests()
         {
             // Mono has no WPF: WpfStandIn.cs (compiled into this assembly) stands in for the types the client names.
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
-                args.Name.StartsWith("PresentationFramework,") || args.Name.StartsWith("PresentationCore,") ? typeof(CallsTests).Assembly : null;
+            WpfStandIn.MonoHandOver.Start();
         }
 
         [Fact]

@@ -29,8 +29,7 @@ namespace VxEventServer.Tests
         static EventServerFixture()
         {
             // Mono has no WPF: as at the program's start, stubs/WpfStandIn stands in for the types the REST client names.
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
-                args.Name.StartsWith("PresentationFramework,") || args.Name.StartsWith("PresentationCore,") ? typeof(System.Windows.Data.BindingOperations).Assembly : null;
+            WpfStandIn.MonoHandOver.Start();
         }
 
         public EventServerFixture()

@@ -14,9 +14,7 @@ namespace VxEventServer
 			Console.CancelKeyPress += ( sender, e ) => { e.Cancel = true; stopped.Set(); };
 
 			// Mono has no WPF: stubs/WpfStandIn stands in for the WPF types the REST client's login path names.
-			if ( Type.GetType( "Mono.Runtime" ) != null )
-				AppDomain.CurrentDomain.AssemblyResolve += ( sender, e ) =>
-					e.Name.StartsWith( "PresentationFramework," ) || e.Name.StartsWith( "PresentationCore," ) ? typeof( System.Windows.Data.BindingOperations ).Assembly : null;
+			WpfStandIn.MonoHandOver.Start();
 
 			VxEventServerManager.Instance.Init( autoStart: true );
 			stopped.WaitOne();
