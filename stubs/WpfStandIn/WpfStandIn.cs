@@ -5,8 +5,11 @@
 // call MonoHandOver.Start, which hands this code over when PresentationFramework or PresentationCore is asked for.
 // With no application the bookmark collection is set up on the calling thread, as in a console host; an application
 // created here has the dispatcher of the thread that creates it. Snapshots (images) are not drawn, no window is shown.
+// 008's event viewer captions the situation categories through an IValueConverter, and reading 010's strings reads
+// that assembly's attributes, ThemeInfo among them.
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Windows.Threading;
 
 namespace System.Windows
@@ -20,10 +23,32 @@ namespace System.Windows
 
         public static Application Current { get; private set; }
     }
+
+    public enum ResourceDictionaryLocation
+    {
+        None,
+        SourceAssembly,
+        ExternalAssembly
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ThemeInfoAttribute : Attribute
+    {
+        public ThemeInfoAttribute(ResourceDictionaryLocation themeDictionaryLocation, ResourceDictionaryLocation genericDictionaryLocation)
+        {
+        }
+    }
 }
 
 namespace System.Windows.Data
 {
+    public interface IValueConverter
+    {
+        object Convert(object value, Type targetType, object parameter, CultureInfo culture);
+
+        object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
+    }
+
     public static class BindingOperations
     {
         public static void EnableCollectionSynchronization(IEnumerable collection, object lockObject)
