@@ -133,6 +133,7 @@ namespace Dranetia.Serenity.Tests
                 var system = (ISerSystemInternal)await client.GetSystemAsync();
                 var time = new DateTime(2024, 2, 3, 4, 5, 0, DateTimeKind.Utc);
                 var name = "Test " + Guid.NewGuid();
+                await system.BookmarkManager.GetBookmarksAsync("ds-2", null, null);
 
                 var result = await system.BookmarkManager.AddBookmark("ds-2", name, "added by a test", null, time, false, null, null);
                 var bookmarks = await system.BookmarkManager.GetBookmarksAsync("ds-2", null, null);
@@ -153,10 +154,12 @@ namespace Dranetia.Serenity.Tests
                 var waiting = events.Single(e => e.ID == "e-1");
 
                 var result = await waiting.AcknowledgeAsync();
+                var queried = (await system.EventManager.GetEventsAsync(null, null, 10)).Single(e => e.ID == "e-1");
 
                 Assert.True(result.Success);
                 Assert.Equal("acked", result.UpdatedEvent.Ack_State);
                 Assert.False(result.UpdatedEvent.Acknowledgeable());
+                Assert.Equal("acked", queried.Ack_State);
             }
         }
 

@@ -44,7 +44,7 @@ namespace Dranetia.Serenity.Interfaces.Transport
         Task<DateTimeOffset?> GetServerTimeAsync();
 
         Task<T> GetSerenityResourceAsync<T>(string link, IDictionary<string, string> queryParams = null, ResponseType transport = ResponseType.JSON,
-            bool useCache = true, bool cacheResults = true, bool expectCollectionHeader = false, bool useCreationLinks = false,
+            bool useCache = false, bool cacheResults = true, bool expectCollectionHeader = false, bool useCreationLinks = false,
             bool getAllItemsFromPaginatedResource = false, bool forceEmbeded = false);
 
         Task<T> GetSerenityResourceAsync<T>(string link, ResponseType responseType);

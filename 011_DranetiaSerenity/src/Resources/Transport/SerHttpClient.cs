@@ -123,7 +123,7 @@ namespace Dranetia.Serenity.Resources.Transport
         #region GET
 
         public async Task<T> GetSerenityResourceAsync<T>(string link, IDictionary<string, string> queryParams = null, ResponseType transport = ResponseType.JSON,
-            bool useCache = true, bool cacheResults = true, bool expectCollectionHeader = false, bool useCreationLinks = false,
+            bool useCache = false, bool cacheResults = true, bool expectCollectionHeader = false, bool useCreationLinks = false,
             bool getAllItemsFromPaginatedResource = false, bool forceEmbeded = false)
         {
             var uri = BuildUri(link, queryParams);
