@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Exceptions;
 using Dranetia.Serenity.Interfaces;
+using Dranetia.Serenity.Resources;
 using Dranetia.Serenity.Resources.Transport;
 using Dranetia.Serenity.Utils;
 using Xunit;
@@ -160,6 +161,22 @@ namespace Dranetia.Serenity.Tests
                 Assert.Equal("acked", result.UpdatedEvent.Ack_State);
                 Assert.False(result.UpdatedEvent.Acknowledgeable());
                 Assert.Equal("acked", queried.Ack_State);
+            }
+        }
+
+        [Fact]
+        public async Task AClientEventIsCreatedAndFound()
+        {
+            using (var client = await _server.LoginAsync())
+            {
+                var system = (ISerSystemInternal)await client.GetSystemAsync();
+                var user = "test " + Guid.NewGuid();
+
+                var added = await system.EventManager.AddClientEvent(new SerNewEvent { SituationType = "external/door_forced", SourceUserName = user, Time = DateTime.UtcNow });
+                var events = await system.EventManager.GetEventsAsync(null, null, 100);
+
+                Assert.True(added);
+                Assert.Equal("external/door_forced", Assert.Single(events, e => e.Source_User_Name == user).Situation_Type);
             }
         }
 
