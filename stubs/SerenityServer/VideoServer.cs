@@ -3,11 +3,14 @@
 // at "/user", singleton resources (such as the licence, served as the file has it) and collections
 // ("/users", "/roles", "/data_sources", ...) with paging, filters by field and embedding of linked
 // resources. A user name and password (HTTP Basic) found in the users of the file logs in and gets
-// "Set-Cookie: auth_token=..."; the token then stands for the user. Other credentials get 401.
+// "Set-Cookie: auth_token=..."; the token then stands for the user. So do the name and password in base64 in the
+// headers X-Serenity-User and X-Serenity-Password, as the video SDK's clients send them. Other credentials get 401.
 // POST, PATCH and DELETE change the data held in memory; POST {item}/ack acknowledges or silences an event.
 // Lists take the query language's "q" ("(field,field op 'value','value')" joined by and/or; eq, ne, lt, lte,
-// gt, gte, likei, exists), "sort" ("field-asc"/"field-desc") and, for events, search_start_time/search_end_time.
-// Events created or changed are pushed on the notification websocket (EventSocket.cs).
+// gt, gte, likei, exists), "sort" ("field-asc"/"field-desc") and search_start_time/search_end_time (the time of an
+// event or bookmark, the overlap of a clip's start_time and end_time).
+// Events created or changed are pushed on the notification websocket (EventSocket.cs). "{clip}/snapshots" answers
+// with the clip's JPEG snapshots (Snapshots.cs).
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -197,7 +200,7 @@ namespace SerenityServer
                     response.AddHeader("Location", result.Location);
                 }
 
-                Reply(request, response, result.Status, result.Json);
+                Reply(request, response, result.Status, result.Json, result.Body, result.ContentType);
             }
             catch (Exception ex)
             {
@@ -220,12 +223,15 @@ namespace SerenityServer
                 }
 
                 var authorization = request.Headers["Authorization"];
-                if (authorization == null || !authorization.StartsWith("Basic "))
+                var sdkUser = request.Headers["X-Serenity-User"];
+                if (sdkUser == null && (authorization == null || !authorization.StartsWith("Basic ")))
                 {
                     return null;
                 }
 
-                var pair = Encoding.UTF8.GetString(Convert.FromBase64String(authorization.Substring(6))).Split(new[] { ':' }, 2);
+                var pair = sdkUser != null
+                    ? new[] { sdkUser, request.Headers["X-Serenity-Password"] ?? string.Empty }.Select(h => Encoding.UTF8.GetString(Convert.FromBase64String(h))).ToArray()
+                    : Encoding.UTF8.GetString(Convert.FromBase64String(authorization.Substring(6))).Split(new[] { ':' }, 2);
                 var user = FindUser(pair[0]);
                 if (user == null || pair.Length < 2 || (string)user["password"] != pair[1])
                 {
@@ -353,6 +359,11 @@ namespace SerenityServer
                 return Changed(name, new Result(200, Decorate(item, self, collection)));
             }
 
+            if (segments.Length == 3 && segments[2] == "snapshots" && IsRead(method))
+            {
+                return new Result(200, null) { Body = Snapshots.Multipart(item, query), ContentType = "multipart/mixed; boundary=" + Snapshots.Boundary };
+            }
+
             if (segments.Length != 2)
             {
                 return new Result(404, Error("None", "No such resource."));
@@ -385,8 +396,8 @@ namespace SerenityServer
         private JObject List(string name, JObject collection, NameValueCollection query)
         {
             var matching = ((JArray)collection["items"]).OfType<JObject>().Where(item => Matches(item, query) && Query.Matches(item, query["q"])
-                && (query["search_start_time"] == null || Query.Matches(item, $"(time gte '{query["search_start_time"]}')"))
-                && (query["search_end_time"] == null || Query.Matches(item, $"(time lte '{query["search_end_time"]}')"))).ToList();
+                && (query["search_start_time"] == null || Query.Matches(item, $"(time,end_time gte '{query["search_start_time"]}')"))
+                && (query["search_end_time"] == null || Query.Matches(item, $"(time,start_time lte '{query["search_end_time"]}')"))).ToList();
             matching = Query.Sort(matching, query["sort"]);
             var start = int.TryParse(query["start"], out var s) ? s : 0;
             var count = int.TryParse(query["count"], out var c) ? c : (int?)collection["page_size"] ?? DEFAULT_PAGE_SIZE;
@@ -562,13 +573,13 @@ namespace SerenityServer
             return new JObject { ["_type"] = "Error", ["code"] = code, ["message"] = message };
         }
 
-        private static void Reply(HttpListenerRequest request, HttpListenerResponse response, int status, JObject json)
+        private static void Reply(HttpListenerRequest request, HttpListenerResponse response, int status, JObject json, byte[] body = null, string contentType = null)
         {
             response.StatusCode = status;
-            var bytes = json == null ? new byte[0] : Encoding.UTF8.GetBytes(json.ToString(Formatting.None));
-            if (json != null)
+            var bytes = body ?? (json == null ? new byte[0] : Encoding.UTF8.GetBytes(json.ToString(Formatting.None)));
+            if (json != null || contentType != null)
             {
-                response.ContentType = MEDIA_TYPE + "; charset=utf-8";
+                response.ContentType = contentType ?? MEDIA_TYPE + "; charset=utf-8";
             }
 
             response.ContentLength64 = bytes.Length;
@@ -596,6 +607,10 @@ namespace SerenityServer
             public string Location { get; }
 
             public JObject Event { get; set; }
+
+            public byte[] Body { get; set; }
+
+            public string ContentType { get; set; }
         }
     }
 }

@@ -181,6 +181,21 @@ namespace Dranetia.Serenity.Tests
         }
 
         [Fact]
+        public async Task AClipGivesOneSnapshotPerOffsetOfItsWindow()
+        {
+            using (var client = await _server.LoginAsync())
+            {
+                var system = await client.GetSystemAsync();
+                var start = new DateTime(2024, 1, 1, 10, 0, 0, DateTimeKind.Utc);
+                var clip = (await system.GetClipsAsync(ClipType.All, start, start.AddMinutes(1), "ds-1")).Single();
+
+                var snapshots = await clip.GetSnapShotsAsync(start, start.AddSeconds(5), 2, 320);
+
+                Assert.Equal(3, snapshots.Count);
+            }
+        }
+
+        [Fact]
         public async Task LoginTesterChecksTheCredentialsOverHttps()
         {
             var tester = new LoginTester(new TestCertificateHttpClientFactory(), new SerenitySerializer());

@@ -20,8 +20,9 @@ namespace IxdeNor.Tests
     /// </summary>
     internal static class VxServer
     {
+        // The operator of the video-server stand-in's data too, whose clip snapshots 001 reads with these credentials.
         public const string User = "operator";
-        public const string Password = "secret";
+        public const string Password = "operator-pass";
 
         public static void Seed(IEnumerable<object> events, string snapshotEndpoint = null)
         {
