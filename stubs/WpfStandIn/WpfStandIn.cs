@@ -1,15 +1,19 @@
 // Stand-in for the WPF types that the non-visual paths name, for runs under Mono, which has no WPF:
 // SerBookmarkManager.ClientChanged reads Application.Current and calls BindingOperations.EnableCollectionSynchronization,
-// and SerDataSource keeps its last snapshot in a BitmapImage field; 017's status screen re-evaluates its commands on
+// SerDataSource keeps its last snapshot in a BitmapImage field, and SerClip makes each snapshot a BitmapFrame whose
+// metadata takes the image time (DateTaken); 017's status screen re-evaluates its commands on
 // Application.Current.Dispatcher, and the WPF RelayCommand asks CommandManager to requery. 019's start and the tests
 // call MonoHandOver.Start, which hands this code over when PresentationFramework or PresentationCore is asked for.
 // With no application the bookmark collection is set up on the calling thread, as in a console host; an application
-// created here has the dispatcher of the thread that creates it. Snapshots (images) are not drawn, no window is shown.
+// created here has the dispatcher of the thread that creates it. Snapshots (images) are not decoded or drawn (a frame
+// keeps its metadata), no window is shown.
 // 008's event viewer captions the situation categories through an IValueConverter, and reading 010's strings reads
 // that assembly's attributes, ThemeInfo among them.
 using System;
 using System.Collections;
+using System.Collections.ObjectModel;
 using System.Globalization;
+using System.IO;
 using System.Windows.Threading;
 
 namespace System.Windows
@@ -67,10 +71,73 @@ namespace System.Windows.Input
     }
 }
 
+namespace System.Windows.Media
+{
+    public abstract class ImageSource
+    {
+        public virtual ImageMetadata Metadata => null;
+    }
+
+    public abstract class ImageMetadata
+    {
+    }
+
+    public class ColorContext
+    {
+    }
+}
+
 namespace System.Windows.Media.Imaging
 {
-    public class BitmapSource
+    public enum BitmapCreateOptions
     {
+        None = 0,
+        DelayCreation = 2
+    }
+
+    public enum BitmapCacheOption
+    {
+        Default = 0
+    }
+
+    public class BitmapSource : ImageSource
+    {
+    }
+
+    public class BitmapFrame : BitmapSource
+    {
+        private readonly BitmapMetadata _metadata;
+
+        private BitmapFrame(BitmapMetadata metadata)
+        {
+            _metadata = metadata;
+        }
+
+        public override ImageMetadata Metadata => _metadata;
+
+        public BitmapSource Thumbnail => null;
+
+        public ReadOnlyCollection<ColorContext> ColorContexts => null;
+
+        public static BitmapFrame Create(Stream bitmapStream, BitmapCreateOptions createOptions, BitmapCacheOption cacheOption)
+        {
+            return new BitmapFrame(new BitmapMetadata());
+        }
+
+        public static BitmapFrame Create(BitmapSource source, BitmapSource thumbnail, BitmapMetadata metadata, ReadOnlyCollection<ColorContext> colorContexts)
+        {
+            return new BitmapFrame(metadata);
+        }
+    }
+
+    public class BitmapMetadata : ImageMetadata
+    {
+        public string DateTaken { get; set; }
+
+        public BitmapMetadata Clone()
+        {
+            return new BitmapMetadata { DateTaken = DateTaken };
+        }
     }
 
     public class BitmapImage : BitmapSource

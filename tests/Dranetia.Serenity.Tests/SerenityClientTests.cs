@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Dranetia.Serenity.Enums;
 using Dranetia.Serenity.Exceptions;
 using Dranetia.Serenity.Interfaces;
+using Dranetia.Serenity.Resources;
 using Dranetia.Serenity.Resources.Transport;
 using Dranetia.Serenity.Utils;
 using Xunit;
@@ -133,6 +134,7 @@ namespace Dranetia.Serenity.Tests
                 var system = (ISerSystemInternal)await client.GetSystemAsync();
                 var time = new DateTime(2024, 2, 3, 4, 5, 0, DateTimeKind.Utc);
                 var name = "Test " + Guid.NewGuid();
+                await system.BookmarkManager.GetBookmarksAsync("ds-2", null, null);
 
                 var result = await system.BookmarkManager.AddBookmark("ds-2", name, "added by a test", null, time, false, null, null);
                 var bookmarks = await system.BookmarkManager.GetBookmarksAsync("ds-2", null, null);
@@ -153,10 +155,43 @@ namespace Dranetia.Serenity.Tests
                 var waiting = events.Single(e => e.ID == "e-1");
 
                 var result = await waiting.AcknowledgeAsync();
+                var queried = (await system.EventManager.GetEventsAsync(null, null, 10)).Single(e => e.ID == "e-1");
 
                 Assert.True(result.Success);
                 Assert.Equal("acked", result.UpdatedEvent.Ack_State);
                 Assert.False(result.UpdatedEvent.Acknowledgeable());
+                Assert.Equal("acked", queried.Ack_State);
+            }
+        }
+
+        [Fact]
+        public async Task AClientEventIsCreatedAndFound()
+        {
+            using (var client = await _server.LoginAsync())
+            {
+                var system = (ISerSystemInternal)await client.GetSystemAsync();
+                var user = "test " + Guid.NewGuid();
+
+                var added = await system.EventManager.AddClientEvent(new SerNewEvent { SituationType = "external/door_forced", SourceUserName = user, Time = DateTime.UtcNow });
+                var events = await system.EventManager.GetEventsAsync(null, null, 100);
+
+                Assert.True(added);
+                Assert.Equal("external/door_forced", Assert.Single(events, e => e.Source_User_Name == user).Situation_Type);
+            }
+        }
+
+        [Fact]
+        public async Task AClipGivesOneSnapshotPerOffsetOfItsWindow()
+        {
+            using (var client = await _server.LoginAsync())
+            {
+                var system = await client.GetSystemAsync();
+                var start = new DateTime(2024, 1, 1, 10, 0, 0, DateTimeKind.Utc);
+                var clip = (await system.GetClipsAsync(ClipType.All, start, start.AddMinutes(1), "ds-1")).Single();
+
+                var snapshots = await clip.GetSnapShotsAsync(start, start.AddSeconds(5), 2, 320);
+
+                Assert.Equal(3, snapshots.Count);
             }
         }
 
