@@ -30,6 +30,7 @@ namespace Dranetia.Phoenix.Common.Dialogs
         private DialogStatus _dialogStatus;
         private bool _doNotShowThisWarning;
         private DialogButtonModel _cancelButton;
+        private IList<DialogButtonModel> _buttons;
         private string _warningKey;
         private string _doNotShowWarningMessage;
         private bool _isCheckBoxVisible;
@@ -114,6 +115,16 @@ namespace Dranetia.Phoenix.Common.Dialogs
         {
             get { return _cancelButton; }
             private set { Set(ref _cancelButton, value); }
+        }
+
+        /// <summary>
+        /// Gets all the buttons of the dialog, in the order it was built with (the cancel button
+        /// in its place), for views that list them.
+        /// </summary>
+        public IList<DialogButtonModel> Buttons
+        {
+            get { return _buttons; }
+            private set { Set(ref _buttons, value); }
         }
 
         /// <summary>
@@ -458,6 +469,7 @@ namespace Dranetia.Phoenix.Common.Dialogs
             Button2 = null;
             Button3 = null;
             CancelButton = null;
+            Buttons = buttonList.ToList();
 
             // A cancel button moves to the separate cancel slot only when there are other buttons.
             // A lone button stays as Button1 even when it is flagged as cancel.
