@@ -1,6 +1,7 @@
 // Stand-in for the Microsoft.Xaml.Behaviors.Wpf package (not served): triggers that run their
-// actions when an event of the associated object is raised, and the actions they run.
+// actions when an event of the associated object (or of a source object) is raised, and the actions they run.
 using System;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Media.Animation;
@@ -124,5 +125,53 @@ namespace Microsoft.Xaml.Behaviors
         {
             InvokeActions(eventArgs);
         }
+    }
+
+    /// <summary>
+    /// Runs its actions when the event EventName of SourceObject is raised (of the associated object while
+    /// SourceObject is not set); the event is hooked again when SourceObject changes, e.g. with the DataContext.
+    /// </summary>
+    public class EventTrigger : EventTriggerBase<object>
+    {
+        public static readonly DependencyProperty SourceObjectProperty = DependencyProperty.Register("SourceObject", typeof(object),
+            typeof(EventTrigger), new PropertyMetadata(null, (d, e) => ((EventTrigger)d).Hook()));
+
+        private object _source;
+        private EventInfo _event;
+        private Delegate _handler;
+
+        public string EventName { get; set; }
+
+        public object SourceObject
+        {
+            get { return GetValue(SourceObjectProperty); }
+            set { SetValue(SourceObjectProperty, value); }
+        }
+
+        protected override string GetEventName() => EventName;
+
+        protected override void OnAttached() => Hook();
+
+        protected override void OnDetaching() => Unhook();
+
+        private void Hook()
+        {
+            Unhook();
+            _source = SourceObject ?? base.AssociatedObject;
+            _event = _source?.GetType().GetEvent(GetEventName());
+            if (_event == null)
+                return;
+            _handler = Delegate.CreateDelegate(_event.EventHandlerType, this,
+                typeof(EventTrigger).GetMethod(nameof(OnSourceEvent), BindingFlags.NonPublic | BindingFlags.Instance));
+            _event.AddEventHandler(_source, _handler);
+        }
+
+        private void Unhook()
+        {
+            _event?.RemoveEventHandler(_source, _handler);
+            _event = null;
+        }
+
+        private void OnSourceEvent(object sender, EventArgs e) => OnEvent(e);
     }
 }
