@@ -8,7 +8,7 @@
 // created here has the dispatcher of the thread that creates it. Snapshots (images) are not decoded or drawn (a frame
 // keeps its metadata), no window is shown.
 // 008's event viewer captions the situation categories through an IValueConverter, and reading 010's strings reads
-// that assembly's attributes, ThemeInfo among them.
+// that assembly's attributes, ThemeInfo among them; 010's dialog view models hold a Window and a WindowStartupLocation.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -26,6 +26,17 @@ namespace System.Windows
         }
 
         public static Application Current { get; private set; }
+    }
+
+    public class Window : DispatcherObject
+    {
+    }
+
+    public enum WindowStartupLocation
+    {
+        Manual,
+        CenterScreen,
+        CenterOwner
     }
 
     public enum ResourceDictionaryLocation
