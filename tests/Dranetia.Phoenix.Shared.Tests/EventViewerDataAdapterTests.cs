@@ -20,7 +20,7 @@ namespace Dranetia.Phoenix.Shared.Tests
     /// </summary>
     public class EventViewerDataAdapterTests : TestsOnMono
     {
-        private static async Task<EventViewerDataAdapter> LoggedInAsync(StandInServer server)
+        internal static async Task<EventViewerDataAdapter> LoggedInAsync(StandInServer server)
         {
             var adapter = new EventViewerDataAdapter(new ConsoleLogger());
             Assert.True(await adapter.Authenticate(await server.ConnectedSystemAsync(), null, null));

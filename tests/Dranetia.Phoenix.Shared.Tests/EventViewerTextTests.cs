@@ -3,9 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Resources;
 using System.Threading.Tasks;
-using Dranetia.Phoenix.Common.Logging;
 using Dranetia.Phoenix.Shared.EventViewer.Models;
-using Dranetia.Phoenix.Shared.EventViewer.Services;
 using Xunit;
 
 namespace Dranetia.Phoenix.Shared.Tests
@@ -18,9 +16,7 @@ namespace Dranetia.Phoenix.Shared.Tests
     {
         private static async Task<EventViewerEventModel> EventAsync(StandInServer server, string id, EventViewerStateModel state)
         {
-            var adapter = new EventViewerDataAdapter(new ConsoleLogger());
-            Assert.True(await adapter.Authenticate(await server.ConnectedSystemAsync(), null, null));
-            await adapter.LoadLists();
+            var adapter = await EventViewerDataAdapterTests.LoggedInAsync(server);
             return (await adapter.GetEvents(state, true)).Single(e => e.EventId == id);
         }
 
