@@ -1,6 +1,3 @@
-using System.Globalization;
-using System.Reflection;
-using System.Resources;
 using Dranetia.Phoenix.Common.Events;
 using Dranetia.Phoenix.Common.Resources;
 using Dranetia.Phoenix.DataTypes.Serenity;
@@ -11,16 +8,9 @@ namespace Dranetia.Phoenix.Common.Tests
 {
     public class SituationResourceTests
     {
-        // PhoenixStrings' own ResourceManager reads the assembly's attributes, which Mono cannot
-        // do for WPF's ThemeInfo; this one serves the same embedded resources.
-        private sealed class EmbeddedStrings : ResourceManager
+        static SituationResourceTests()
         {
-            private readonly ResourceSet _set = new ResourceSet(typeof(PhoenixStrings).Assembly
-                .GetManifestResourceStream("Dranetia.Phoenix.Common.Resources.PhoenixStrings.resources"));
-
-            public override ResourceSet GetResourceSet(CultureInfo culture, bool createIfNotExists, bool tryParents) => _set;
-
-            public override string GetString(string name, CultureInfo culture) => _set.GetString(name);
+            WpfStandIn.MonoHandOver.Start();
         }
 
         private sealed class Properties : ISituationProperties
@@ -36,7 +26,6 @@ namespace Dranetia.Phoenix.Common.Tests
 
         private static SituationResourceHelper CreateHelper()
         {
-            typeof(PhoenixStrings).GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new EmbeddedStrings());
             return new SituationResourceHelper();
         }
 
