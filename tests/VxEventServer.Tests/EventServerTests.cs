@@ -140,6 +140,15 @@ namespace VxEventServer.Tests
         }
 
         [Fact]
+        public void TypedTestTriggerLineInjectsItsEvent()
+        {
+            Program.RunCommand("TestTrigger|Door 1|DoorForced[CR]zone|Typed");
+
+            var injected = EventServerFixture.WaitFor(() => _server.VxEvents.FirstOrDefault(e => e.Properties.Contains(new KeyValuePair<string, string>("zone", "Typed"))));
+            Assert.Equal("external/zalmelin/DoorForced", injected?.SituationType);
+        }
+
+        [Fact]
         public void StatusAndEventsAreSentToTheAccessControlSide()
         {
             Assert.NotNull(_server.WaitForReceived("notifyStatus|SYS1|Door 1|1|0|0|Device is online"));
