@@ -10,6 +10,9 @@ using VxSdkNet.Results;
 using VxSdkNet.StandIn;
 using Xunit;
 
+// One test class at a time: Mono 6.8 on arm64 now and then fails when several threads first load the services at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace DalriMex.Tests
 {
     public class VxApiSvcTests

@@ -12,11 +12,15 @@ using Dranetia.Serenity.Interfaces.Transport;
 using Dranetia.Serenity.Resources.Transport;
 using Dranetia.Serenity.Transport;
 using SerenityServer;
+using Xunit;
+
+// One test class at a time: Mono's configuration reader is not safe when two threads read it first at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Dranetia.Phoenix.Shared.Tests
 {
     /// <summary>
-    /// The base of the test classes. Mono has no WPF: WpfStandIn.cs and WpfTypes.cs of this assembly stand in
+    /// The base of the test classes. Mono has no WPF: WpfStandIn.cs of this assembly stands in
     /// for the types that the code under test names, handed over before a test first needs them.
     /// </summary>
     public abstract class TestsOnMono
