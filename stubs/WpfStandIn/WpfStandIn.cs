@@ -3,7 +3,8 @@
 // SerDataSource keeps its last snapshot in a BitmapImage field, and SerClip makes each snapshot a BitmapFrame whose
 // metadata takes the image time (DateTaken); 017's status screen re-evaluates its commands on
 // Application.Current.Dispatcher, and the WPF RelayCommand asks CommandManager to requery. 019's start and the tests
-// call MonoHandOver.Start, which hands this code over when PresentationFramework or PresentationCore is asked for.
+// call MonoHandOver.Start, which hands this code over when PresentationFramework or PresentationCore is asked for; an
+// assembly that compiles this file in calls it as it is loaded, before any of its code can name a WPF type.
 // With no application the bookmark collection is set up on the calling thread, as in a console host; an application
 // created here has the dispatcher of the thread that creates it. Snapshots (images) are not decoded or drawn (a frame
 // keeps its metadata), no window is shown.
@@ -156,10 +157,19 @@ namespace System.Windows.Media.Imaging
     }
 }
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
 namespace WpfStandIn
 {
     public static class MonoHandOver
     {
+        [System.Runtime.CompilerServices.ModuleInitializer]
         public static void Start()
         {
             if (Type.GetType("Mono.Runtime") != null)

@@ -7,12 +7,6 @@ namespace Dranetia.Phoenix.Common.Tests
 {
     public class DialogButtonsTests
     {
-        static DialogButtonsTests()
-        {
-            // Mono has no WPF: the dialog view models hold a Window and a WindowStartupLocation, which WpfStandIn.cs stands in for.
-            WpfStandIn.MonoHandOver.Start();
-        }
-
         [Fact]
         public void ButtonsListsTheDialogsButtonsInOrderWithTheLastMadeDefault()
         {

@@ -8,11 +8,6 @@ namespace Dranetia.Phoenix.Common.Tests
 {
     public class SituationResourceTests
     {
-        static SituationResourceTests()
-        {
-            WpfStandIn.MonoHandOver.Start();
-        }
-
         private sealed class Properties : ISituationProperties
         {
             public string Name;

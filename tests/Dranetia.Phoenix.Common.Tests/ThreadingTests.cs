@@ -4,16 +4,13 @@ using System.Threading.Tasks;
 using Dranetia.Phoenix.Common.Threading;
 using Xunit;
 
+// One test class at a time: Mono 6.8 on arm64 now and then fails when several threads first load the same assemblies at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Dranetia.Phoenix.Common.Tests
 {
     public class ThreadingTests
     {
-        static ThreadingTests()
-        {
-            // Mono has no WPF: ActionDelayer's timer handler names Application, which WpfStandIn.cs stands in for.
-            WpfStandIn.MonoHandOver.Start();
-        }
-
         [Fact]
         public async Task ActionDelayerRunsOnlyTheLastActionWithTheCountOfCalls()
         {
