@@ -10,11 +10,18 @@
 // keeps its metadata), no window is shown.
 // 008's event viewer captions the situation categories through an IValueConverter, and reading 010's strings reads
 // that assembly's attributes, ThemeInfo among them; 010's dialog view models hold a Window and a WindowStartupLocation.
+// 002's alarm list shows its events through the list's default view (CollectionViewSource, ListCollectionView), which
+// filters and sorts them by their properties and keeps the current item; nothing groups them.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Threading;
 
 namespace System.Windows
@@ -69,6 +76,146 @@ namespace System.Windows.Data
     {
         public static void EnableCollectionSynchronization(IEnumerable collection, object lockObject)
         {
+        }
+    }
+
+    public static class CollectionViewSource
+    {
+        private static readonly ConditionalWeakTable<object, ICollectionView> Views = new ConditionalWeakTable<object, ICollectionView>();
+
+        public static ICollectionView GetDefaultView(object source)
+        {
+            return Views.GetValue(source, list => new ListCollectionView((IList)list));
+        }
+    }
+
+    public class ListCollectionView : ICollectionView
+    {
+        private readonly IList _source;
+        private List<object> _items = new List<object>();
+        private Predicate<object> _filter;
+        private int _position = -1;
+
+        public ListCollectionView(IList list)
+        {
+            _source = list;
+            ((INotifyCollectionChanged)SortDescriptions).CollectionChanged += (sender, e) => Refresh();
+            if (list is INotifyCollectionChanged changing)
+            {
+                changing.CollectionChanged += OnSourceChanged;
+            }
+
+            Refresh();
+        }
+
+        public event NotifyCollectionChangedEventHandler CollectionChanged;
+
+        public event EventHandler CurrentChanged;
+
+        public event CurrentChangingEventHandler CurrentChanging { add { } remove { } }
+
+        public int Count => _items.Count;
+
+        public Predicate<object> Filter
+        {
+            get => _filter;
+            set
+            {
+                _filter = value;
+                Refresh();
+            }
+        }
+
+        public SortDescriptionCollection SortDescriptions { get; } = new SortDescriptionCollection();
+
+        public IEnumerable SourceCollection => _source;
+
+        public object CurrentItem => _position >= 0 && _position < _items.Count ? _items[_position] : null;
+
+        public int CurrentPosition => _position;
+
+        public bool IsCurrentAfterLast => _position >= _items.Count;
+
+        public bool IsCurrentBeforeFirst => _position < 0;
+
+        public bool IsEmpty => _items.Count == 0;
+
+        public bool CanFilter => true;
+
+        public bool CanSort => true;
+
+        public bool CanGroup => false;
+
+        public CultureInfo Culture { get; set; }
+
+        public ObservableCollection<GroupDescription> GroupDescriptions => null;
+
+        public ReadOnlyObservableCollection<object> Groups => null;
+
+        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+
+        public bool Contains(object item) => _items.Contains(item);
+
+        public IDisposable DeferRefresh() => throw new NotSupportedException();
+
+        public bool MoveCurrentTo(object item) => MoveCurrentToPosition(_items.IndexOf(item));
+
+        public bool MoveCurrentToFirst() => MoveCurrentToPosition(0);
+
+        public bool MoveCurrentToLast() => MoveCurrentToPosition(_items.Count - 1);
+
+        public bool MoveCurrentToNext() => MoveCurrentToPosition(_position + 1);
+
+        public bool MoveCurrentToPrevious() => MoveCurrentToPosition(_position - 1);
+
+        public bool MoveCurrentToPosition(int position)
+        {
+            _position = Math.Max(-1, Math.Min(position, _items.Count));
+            CurrentChanged?.Invoke(this, EventArgs.Empty);
+            return CurrentItem != null;
+        }
+
+        /// <summary>Filters and sorts the whole list again.</summary>
+        public void Refresh()
+        {
+            var current = CurrentItem;
+            _items = Sorted(_source.Cast<object>().Where(Passes));
+            _position = current != null && _items.Contains(current) ? _items.IndexOf(current) : Math.Min(0, _items.Count - 1);
+            CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        }
+
+        /// <summary>As in WPF, only the items added are filtered; the items already in view stay until Refresh.</summary>
+        private void OnSourceChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                Refresh();
+                return;
+            }
+
+            var current = CurrentItem;
+            var removed = e.OldItems?.Cast<object>().ToList() ?? new List<object>();
+            var added = e.NewItems?.Cast<object>().Where(Passes) ?? Enumerable.Empty<object>();
+            _items = Sorted(_items.Where(item => !removed.Contains(item)).Concat(added));
+            _position = current != null && _items.Contains(current) ? _items.IndexOf(current) : Math.Min(_position, _items.Count);
+            CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        }
+
+        private bool Passes(object item) => _filter == null || _filter(item);
+
+        private List<object> Sorted(IEnumerable<object> items)
+        {
+            IOrderedEnumerable<object> ordered = null;
+            foreach (var sort in SortDescriptions)
+            {
+                Func<object, object> key = item => item.GetType().GetProperty(sort.PropertyName).GetValue(item);
+                var ascending = sort.Direction == ListSortDirection.Ascending;
+                ordered = ordered == null
+                    ? (ascending ? items.OrderBy(key) : items.OrderByDescending(key))
+                    : (ascending ? ordered.ThenBy(key) : ordered.ThenByDescending(key));
+            }
+
+            return (ordered ?? items).ToList();
         }
     }
 }

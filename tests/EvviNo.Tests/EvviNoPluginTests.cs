@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using CommonServiceLocator;
 using CPPCli.StandIn;
@@ -9,6 +10,7 @@ using EvviNo.Services.Pdk.Types;
 using EvviNo.Types;
 using EvviNo.ViewModels;
 using IxdeNor.Services.VxSdk;
+using IVxEvent = IxdeNor.Services.VxSdk.Types.IVxEvent;
 using Newtonsoft.Json;
 using Prism.Events;
 using Xunit;
@@ -25,14 +27,15 @@ namespace EvviNo.Tests
         /// The in-memory video server holds the user of the host's session and the panel's saved
         /// settings: docked left, 400 wide.
         /// </summary>
-        private async Task StartPlugin()
+        private async Task StartPlugin(params object[] events)
         {
             var saved = JsonConvert.SerializeObject(new { PluginPositionInfo = new { AnchorType = "Left", Width = 400 }, AutoSelectHigherPriority = true });
             ServerState.Current = ServerState.FromJson(JsonConvert.SerializeObject(new
             {
                 LicenseExpirationTime = DateTime.UtcNow.AddDays(1),
                 Users = new[] { new { Name = "operator", Password = "secret", AuthToken = "token-1" } },
-                DataObjects = new[] { new { ClientType = Const.ClientType, OwnerName = "operator", Data = saved, IsPrivate = true } }
+                DataObjects = new[] { new { ClientType = Const.ClientType, OwnerName = "operator", Data = saved, IsPrivate = true } },
+                Events = events
             }));
 
             var plugin = new EvviNoPlugin();
@@ -86,20 +89,31 @@ namespace EvviNo.Tests
             Assert.Equal("close", _host.Calls[1]);
         }
 
+        private static object Alarm(string id, string camera) => new
+        {
+            Id = id, SituationType = "pelnonix/intrusion", Time = DateTime.UtcNow.AddMinutes(-1), Severity = 1, AckState = "AckNeeded",
+            Properties = new[] { new { Key = "DataSourceId", Value = camera } }
+        };
+
         /// <summary>
-        /// Putting a camera on screen (jump to video) announces it, so the "current camera" filter
-        /// has that camera to match; the delayed bounding box part is not awaited.
+        /// Two cameras' alarms listed, the filter on the current camera: jumping to an alarm of camera 2 (which
+        /// announces the camera put on screen) leaves only camera 2's alarms in the list.
         /// </summary>
         [Fact]
-        public async Task ShowVideoAnnouncesTheCameraPutOnScreen()
+        public async Task JumpToAnAlarmMakesItsCameraTheCurrentOne()
         {
-            await StartPlugin();
-            string announced = null;
-            Get<IEventAggregator>().GetEvent<DataSourceChangedEvent>().Subscribe(id => announced = id);
+            await StartPlugin(Alarm("e1", "camera-1"), Alarm("e2", "camera-2"), Alarm("e3", "camera-1"), Alarm("e4", "camera-2"));
+            var panel = new PluginViewModel(Get<IPdkSvc>(), Get<IVxSdkSvc>());
+            var loaded = new TaskCompletionSource<bool>();
+            panel.InitComplete += (sender, e) => loaded.SetResult(true);
+            await loaded.Task;
+            panel.FilterChangedCmd.Execute(new ItemFilterModel { FilterCameraType = FilterCameraType.CurrentCamera });
+            Assert.Equal(4, panel.ItemsCount);
 
-            _ = Get<IPdkSvc>().ShowVideo("camera-2", null);
+            panel.SelectedEvents = panel.EventList.Where(e => e.Id == "e4").ToList();
+            panel.JumpToCmd.Execute();
 
-            Assert.Equal("camera-2", announced);
+            Assert.Equal(new[] { "e2", "e4" }, panel.EventListCollection.Cast<IVxEvent>().Select(e => e.Id).OrderBy(id => id));
         }
     }
 }
