@@ -74,11 +74,6 @@ namespace Dranetia.Phoenix.Common.Extensions
             return (e.KeyboardDevice.Modifiers & ModifierKeys.Control) == ModifierKeys.Control;
         }
 
-        public static double ActualWidthWithMargins(this FrameworkElement element)
-        {
-            return element.ActualWidth + element.Margin.Left + element.Margin.Right;
-        }
-
         /// <summary>
         /// Whether the mouse pointer is within the element's bounds on screen. Unlike IsMouseOver
         /// this also holds for an element in a popup while the mouse is captured elsewhere.

@@ -12,14 +12,11 @@ namespace Dranetia.Phoenix.Common.Model
 
         public MonitorPositionModel(string monitorId, Int32Rect position)
         {
-            MonitorId = monitorId;
             Left = position.X;
             Top = position.Y;
             Width = position.Width;
             Height = position.Height;
         }
-
-        public string MonitorId { get; }
 
         public int Left { get; set; }
 

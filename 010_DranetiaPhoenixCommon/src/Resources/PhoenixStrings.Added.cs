@@ -10,11 +10,6 @@ namespace Dranetia.Phoenix.Common.Resources {
         public static string LdapUnavailableMessage => ResourceManager.GetString("LdapUnavailableMessage", resourceCulture);
 
         /// <summary>
-        ///   Looks up a localized string similar to Login Failed.
-        /// </summary>
-        public static string LoginFailedTitle => ResourceManager.GetString("LoginFailedTitle", resourceCulture);
-
-        /// <summary>
         ///   Looks up a localized string similar to MGW_SUP_Description.
         /// </summary>
         public static string MGW_SUP_Description => ResourceManager.GetString("MGW_SUP_Description", resourceCulture);

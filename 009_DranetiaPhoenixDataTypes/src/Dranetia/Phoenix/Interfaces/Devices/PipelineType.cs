@@ -6,7 +6,6 @@ namespace Dranetia.Phoenix.Interfaces.Devices
     public enum PipelineType
     {
         Unknown,
-        Interlaced,
         Fisheye,
         Optera,
         Evolution,

@@ -22,7 +22,5 @@ namespace Dranetia.Phoenix.Interfaces.Devices
         Fisheye,
         Optera,
         Evolution,
-        H264,
-        MPEG4_AVC,
     }
 }

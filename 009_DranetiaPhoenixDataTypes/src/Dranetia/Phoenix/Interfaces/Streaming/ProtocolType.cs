@@ -13,8 +13,6 @@ namespace Dranetia.Phoenix.Interfaces.Streaming
         TCP = 1,
         UDP = 2,
         Multicast = 4,
-        RTP = 8,
-        RTSP = 16,
         RTSP_TCP = TCP,
         RTSP_UDP = TCP | UDP,
         RTSP_MULTICAST = TCP | UDP | Multicast,
