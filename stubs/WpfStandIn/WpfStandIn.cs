@@ -2,7 +2,7 @@
 // SerBookmarkManager.ClientChanged reads Application.Current and calls BindingOperations.EnableCollectionSynchronization,
 // SerDataSource keeps its last snapshot in a BitmapImage field, and SerClip makes each snapshot a BitmapFrame whose
 // metadata takes the image time (DateTaken); 017's status screen re-evaluates its commands on
-// Application.Current.Dispatcher, and the WPF RelayCommand asks CommandManager to requery. 019's start and the tests
+// Application.Current.Dispatcher, and the WPF RelayCommand asks CommandManager to requery. 019's start and its tests
 // call MonoHandOver.Start, which hands this code over when PresentationFramework or PresentationCore is asked for; an
 // assembly that compiles this file in calls it as it is loaded, before any of its code can name a WPF type.
 // With no application the bookmark collection is set up on the calling thread, as in a console host; an application

@@ -11,7 +11,7 @@ namespace Dranetia.Phoenix.Shared.Tests
     /// <summary>
     /// The rules by which the event list shows the events it holds (the view model's EventsView filter).
     /// </summary>
-    public class EventFilterTests : TestsOnMono
+    public class EventFilterTests
     {
         private static EventViewerEventModel Event(string ackState, int severity = 5, string user = null, string dataSourceName = null)
         {

@@ -18,7 +18,7 @@ namespace Dranetia.Phoenix.Shared.Tests
     /// host's token, loads the lists and events, filters and sorts through the server query, acts on
     /// events and listens on the event websocket.
     /// </summary>
-    public class EventViewerDataAdapterTests : TestsOnMono
+    public class EventViewerDataAdapterTests
     {
         internal static async Task<EventViewerDataAdapter> LoggedInAsync(StandInServer server)
         {

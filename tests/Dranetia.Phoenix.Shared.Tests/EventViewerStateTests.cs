@@ -10,7 +10,7 @@ namespace Dranetia.Phoenix.Shared.Tests
     /// <summary>
     /// The filter and sort state a host saves and gives back to the event viewer (ApplyState).
     /// </summary>
-    public class EventViewerStateTests : TestsOnMono
+    public class EventViewerStateTests
     {
         [Fact]
         public void TheStateRoundTripsAndUnreadableTextGivesTheDefaults()

@@ -12,7 +12,7 @@ namespace Dranetia.Phoenix.Shared.Tests
     /// The texts an event shows (its copied details and its status line) are filled from the video-server
     /// stand-in's data, and the views find their theme in the built assembly.
     /// </summary>
-    public class EventViewerTextTests : TestsOnMono
+    public class EventViewerTextTests
     {
         private static async Task<EventViewerEventModel> EventAsync(StandInServer server, string id, EventViewerStateModel state)
         {

@@ -20,18 +20,6 @@ using Xunit;
 namespace Dranetia.Phoenix.Shared.Tests
 {
     /// <summary>
-    /// The base of the test classes. Mono has no WPF: WpfStandIn.cs of this assembly stands in
-    /// for the types that the code under test names, handed over before a test first needs them.
-    /// </summary>
-    public abstract class TestsOnMono
-    {
-        static TestsOnMono()
-        {
-            WpfStandIn.MonoHandOver.Start();
-        }
-    }
-
-    /// <summary>
     /// The video-server stand-in with its seed data, on a free port of 127.0.0.1; each test gets its own.
     /// </summary>
     public sealed class StandInServer : IDisposable

@@ -20,12 +20,6 @@ namespace Dranetia.Serenity.Tests
         public const string User = "admin";
         public const string Password = "admin-pass";
 
-        static ServerFixture()
-        {
-            // Mono has no WPF: WpfStandIn.cs of this assembly stands in for its types.
-            WpfStandIn.MonoHandOver.Start();
-        }
-
         public ServerFixture()
         {
             var folder = AppDomain.CurrentDomain.BaseDirectory;

@@ -19,12 +19,6 @@ namespace SerenityApiClient.Tests
     {
         private const string Expired = "2000-01-01T00:00:00Z";
 
-        static CallsTests()
-        {
-            // Mono has no WPF: WpfStandIn.cs (compiled into this assembly) stands in for the types the client names.
-            WpfStandIn.MonoHandOver.Start();
-        }
-
         [Fact]
         public async Task AuthenticateLetsInAdminAndTheAdministratorRoleOnly()
         {

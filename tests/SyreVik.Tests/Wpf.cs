@@ -12,7 +12,6 @@ namespace SyreVik.Tests
     {
         static Wpf()
         {
-            WpfStandIn.MonoHandOver.Start();
             var started = new TaskCompletionSource<bool>();
             new Thread(() =>
             {
