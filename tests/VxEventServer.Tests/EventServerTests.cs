@@ -191,14 +191,38 @@ namespace VxEventServer.Tests
             Assert.DoesNotContain(_server.AccessControl.Received, r => r.StartsWith("logEvent|103|"));
         }
 
-        private void PostVxEvent(string situationType, string ackState)
+        [Fact]
+        public void AfterSubscribingAgainEachVxNotificationIsForwardedOnce()
+        {
+            Assert.True(_server.WebSocketConnected.Wait(TimeSpan.FromSeconds(30)));
+            var resubscribed = new ManualResetEventSlim();
+            var listener = new SignalListener("WebSocketConnectionEstablished", resubscribed);
+            Trace.Listeners.Add(listener);
+            // a new item with a situation type not subscribed yet: the server subscribes again 10 s later
+            _server.AccessControl.Raise("notifyItemRegistered|SYS1|Gate|analytic/tamper 14 Gate tampered");
+            Assert.True(resubscribed.Wait(TimeSpan.FromSeconds(30)));
+            Trace.Listeners.Remove(listener);
+
+            // dated 2001, posted until the new subscription delivers; then one dated 2002
+            Assert.NotNull(EventServerFixture.WaitFor(() =>
+            {
+                PostVxEvent("system/device_online", "no_ack_needed", new DateTime(2001, 6, 15, 12, 0, 0, DateTimeKind.Utc));
+                return _server.AccessControl.Received.FirstOrDefault(r => r.StartsWith("logEvent|102|0|2001-"));
+            }));
+            PostVxEvent("system/device_online", "no_ack_needed", new DateTime(2002, 6, 15, 12, 0, 0, DateTimeKind.Utc));
+            Assert.NotNull(_server.WaitForReceived("logEvent|102|0|2002-"));
+            Thread.Sleep(2000);
+            Assert.Single(_server.AccessControl.Received, r => r.StartsWith("logEvent|102|0|2002-"));
+        }
+
+        private void PostVxEvent(string situationType, string ackState, DateTime? time = null)
         {
             using (var client = new WebClient())
             {
                 client.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("admin:admin-pass"));
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
                 client.UploadString($"http://127.0.0.1:{_server.RestPort}/events",
-                    $"{{\"situation_type\":\"{situationType}\",\"source_device_id\":\"device-door-1\",\"ack_state\":\"{ackState}\",\"time\":\"{DateTime.UtcNow:yyyy-MM-ddTHH:mm:ss.fffZ}\"}}");
+                    $"{{\"situation_type\":\"{situationType}\",\"source_device_id\":\"device-door-1\",\"ack_state\":\"{ackState}\",\"time\":\"{time ?? DateTime.UtcNow:yyyy-MM-ddTHH:mm:ss.fffZ}\"}}");
             }
         }
     }

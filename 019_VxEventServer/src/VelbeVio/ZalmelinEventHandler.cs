@@ -2204,7 +2204,13 @@ namespace VelbeVio {
             ISet<string> mySituations = GetSituationListForSubscriptionThroughSerenity();
 
             // The socket manager receives the set of situation types, and WebSocketEventReceived
-            // is called back on this object.
+            // is called back on this object. A previous manager is stopped first, as in
+            // Disconnect_Serenity, so that each event arrives once.
+            if (_webSocketManager != null)
+            {
+                _webSocketManager.Enabled = false;
+                _webSocketManager.Dispose();
+            }
             _webSocketManager = new WebSocketManager(_serSystem, new List<IWebSocketManagerCallbacks>() { this }, mySituations);
             _webSocketManager.Enabled = true;
 
