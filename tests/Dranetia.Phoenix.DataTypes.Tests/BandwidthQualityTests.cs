@@ -4,6 +4,9 @@ using Dranetia.Phoenix.DataTypes.Video;
 using Dranetia.Phoenix.Services.Video;
 using Xunit;
 
+// One test class at a time: Mono 6.8 on arm64 now and then fails when several threads first load the same assemblies at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Dranetia.Phoenix.DataTypes.Tests
 {
     public class BandwidthQualityTests
