@@ -148,16 +148,17 @@ namespace IxdeNor.Services.VxSdk
 		{
 			if (IsLoggedIn)
 			{
-				await Run<Task>(async () =>
+				await Run<bool>(() =>
 				{
 					_keepAliveTokenSource.Cancel();
-					await _keepAliveTask;
+					_keepAliveTask.Wait();
 
 					_system.InternalEvent -= System_InternalEvent;
 
 					_system.Dispose();
 					_system = null;
 					VxInfo  = null;
+					return true;
 				});
 			}
 		}
@@ -174,7 +175,14 @@ namespace IxdeNor.Services.VxSdk
 				{
 					if (await Task.Delay(120000, _keepAliveTokenSource.Token).RunAsyncTest())
 					{
-						await KeepAuthAlive();
+						try
+						{
+							await KeepAuthAlive();
+						}
+						catch (Exception e)
+						{
+							Log.Error(e, "Threw while sending the vxsdk keep-alive");
+						}
 					}
 				}
 			}
@@ -257,11 +265,14 @@ namespace IxdeNor.Services.VxSdk
 
 			if (searchEventsResults != null && searchEventsResults.Any())
 			{
-				var vevent = searchEventsResults.First(se => 
+				var vevent = searchEventsResults.FirstOrDefault(se => 
 					se.AckState == Event.AckStates.AckNeeded || 
 					se.AckState == Event.AckStates.Silenced);
 
-				eventValue = new VxEvent(this, vevent);
+				if (vevent != null)
+				{
+					eventValue = new VxEvent(this, vevent);
+				}
 			}
 
 			return eventValue;
