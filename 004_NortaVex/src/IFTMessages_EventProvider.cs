@@ -79,6 +79,16 @@ namespace NortaVex
 		#region IDisposable Members
 		public void Dispose()
 		{
+			// Unadvises every remaining handler and releases the connection point.
+			lock(this) {
+				if (m_ConnectionPoint != null) {
+					foreach (IFTMessages_SinkHelper eventSink in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise (eventSink.m_dwCookie);
+					Marshal.ReleaseComObject (m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
 			GC.SuppressFinalize(this);
 		}
 		#endregion

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices.ComTypes;
 /// <summary>
 /// Routes IFTMiddleware2 events to .NET handlers. All five events share one connection point and
 /// one helper list. Each add creates a separate sink helper with its own Advise cookie, and the
-/// connection point is released only when the list empties across all five events.
+/// connection point is released when the list empties across all five events, or at Dispose.
 /// </summary>
 internal sealed class IFTMiddleware2_EventProvider
     : IFTMiddleware2_Event, IDisposable {
@@ -331,7 +331,23 @@ internal sealed class IFTMiddleware2_EventProvider
     }
 
     public void Dispose() {
-        // Releases nothing. Handlers stay advised until they are removed.
+        // Unadvises every remaining handler and releases the connection point.
+        try {
+            System.Threading.Monitor.Enter(this);
+            if (m_ConnectionPoint != null) {
+                int Count = m_aEventSinkHelpers.Count;
+                for (int I = 0; I < Count; I++) {
+                    IFTMiddleware2_SinkHelper tmpSinkHelper = (IFTMiddleware2_SinkHelper)m_aEventSinkHelpers[I];
+                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+        finally {
+            System.Threading.Monitor.Exit(this);
+        }
         GC.SuppressFinalize(this);
     }
 }

@@ -157,8 +157,21 @@ internal sealed class IFTMiddleware_EventProvider
     }
 
     public void Dispose() {
-        // Only suppresses finalization. Subscriptions and the connection point are released only
-        // by removing the last handler.
+        // Unadvises every remaining handler and releases the connection point.
+        try {
+            System.Threading.Monitor.Enter(this);
+            if (m_ConnectionPoint != null) {
+                foreach (IFTMiddleware_SinkHelper tmpSinkHelper in m_aEventSinkHelpers) {
+                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+        finally {
+            System.Threading.Monitor.Exit(this);
+        }
         GC.SuppressFinalize(this);
     }
 }

@@ -159,6 +159,21 @@ internal sealed class IFTTrigger_EventProvider
     }
 
     public void Dispose() {
+        // Unadvises every remaining handler and releases the connection point.
+        try {
+            System.Threading.Monitor.Enter(this);
+            if (m_ConnectionPoint != null) {
+                foreach (IFTTrigger_SinkHelper tmpSinkHelper in m_aEventSinkHelpers) {
+                    m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+        finally {
+            System.Threading.Monitor.Exit(this);
+        }
         GC.SuppressFinalize(this);
     }
 }
