@@ -7,6 +7,7 @@ using Microsoft.Win32;
 using System;
 using System.IO;
 using System.Diagnostics;
+using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -112,8 +113,15 @@ namespace CustomBundleUI.ViewModels
                 };
 
                 // Blocks until the tool exits; Process.Start may return null, which the ?. skips.
-                var p = Process.Start(processStartInfo);
-                p?.WaitForExit();
+                try
+                {
+                    var p = Process.Start(processStartInfo);
+                    p?.WaitForExit();
+                }
+                catch (Win32Exception ex) when (ex.NativeErrorCode == 1223)
+                {
+                    // The operator declined the UAC prompt; the tool is not launched.
+                }
             }
 
             return base.OnDeactivateAsync(close, cancellationToken);
