@@ -89,7 +89,6 @@ namespace BribeRa.ViewModels
             IsApuLocated = false;
             ErrorText = string.Empty;
             ApuDevice = null;
-            IsLocating = false;
         }
 
         private void ExecuteCancelCommand(ICloseable window)
@@ -119,26 +118,32 @@ namespace BribeRa.ViewModels
                 return;
             }
 
-            // LocateApu blocks, so it runs off the UI thread; ErrorText and ApuDevice are set from
-            // that thread.
-            var locateTask = Task.Run(() =>
-                                      {
-                                          _apu = _fiberDefenderSvc.LocateApu(ApuHostAddress);
-                                          if (_apu == null)
-                                          {
-                                              ErrorText = "Unable to locate APU";
-                                              return;
-                                          }
-
-                                          ApuDevice = new ApuModel();
-                                          ApuDevice.Update(_apu);
-                                      });
+            // LocateApu blocks, so it runs off the UI thread; ErrorText and ApuDevice are set after
+            // the await.
+            var address = ApuHostAddress;
+            var locateTask = Task.Run(() => _fiberDefenderSvc.LocateApu(address));
 
             // Set after the task is started but before awaiting, which disables Locate and Save
             // for the duration.
             IsLocating = true;
-            await Task.WhenAll(locateTask);
+            var apu = await locateTask;
             IsLocating = false;
+            if (address != ApuHostAddress)
+            {
+                if (apu != null && apu.IsConnected) apu.NetDisconnect();
+                return;
+            }
+
+            _apu = apu;
+            if (_apu == null)
+            {
+                ErrorText = "Unable to locate APU";
+            }
+            else
+            {
+                ApuDevice = new ApuModel();
+                ApuDevice.Update(_apu);
+            }
             // Read after the await so it reflects the result of this locate.
             IsApuLocated = _apu != null;
         }
