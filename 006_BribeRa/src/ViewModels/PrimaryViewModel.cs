@@ -54,6 +54,7 @@ namespace BribeRa.ViewModels
             // Edit and Delete depend on the selection count, so their state is refreshed on every
             // selection change.
             SelectedApus.CollectionChanged += (_, __) => { RaiseCanExecuteChanged(); };
+            ApuList.CollectionChanged += (_, __) => { RaisePropertyChanged(nameof(HasApus)); };
             _vxApiSvc.ConnectionChanged += (sender, isConnected) => { IsVxValid = isConnected; };
             _fiberDefenderSvc.AlarmEvent += OnAlarmEvent;
             _fiberDefenderSvc.ApuConnectionEvent += OnApuConnectionEvent;
@@ -165,8 +166,19 @@ namespace BribeRa.ViewModels
             // IsLoading disables Save and also suppresses event forwarding while the connection is
             // being made.
             IsLoading = true;
-            await Task.WhenAll(vxTask);
-            IsLoading = false;
+            try
+            {
+                await Task.WhenAll(vxTask);
+            }
+            catch (Exception ex)
+            {
+                Log.Debug($"VideoXpert connection failed: {ex.Message}");
+                IsVxValid = false;
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         private async void ExecuteAddApuCommand()
