@@ -35,15 +35,14 @@ namespace BribeRa.Views
         }
 
         /// <summary>
-        /// Clicking anywhere whose hit-tested visual is not itself a ListBoxItem clears the
+        /// Clicking anywhere whose hit-tested visual is not inside a ListBoxItem clears the
         /// selection.
         /// </summary>
         private void ApuListView_OnMouseDown(object sender, MouseButtonEventArgs e)
         {
             var res = VisualTreeHelper.HitTest(this, e.GetPosition(this));
-            // The hit is usually a child element inside a row, so clicks inside an item can also
-            // clear the selection.
-            if (res.VisualHit.GetType() != typeof(ListBoxItem))
+            // The hit is usually a child element inside a row, so look up its item container.
+            if (!(ItemsControl.ContainerFromElement(ApuListView, res.VisualHit) is ListBoxItem))
             {
                 ApuListView.UnselectAll();
             }
