@@ -143,7 +143,10 @@ namespace Dranetia.Phoenix.Shared.Analytics
                                 {
                                     serAnalyticBehavior.ObjectLineCounter.StartPoint.ToPoint(),
                                     serAnalyticBehavior.ObjectLineCounter.EndPoint.ToPoint()
-                                }, serAnalyticBehavior.ObjectType.ToObjectDetectionType());
+                                }, serAnalyticBehavior.ObjectType.ToObjectDetectionType())
+                            {
+                                Severity = serAnalyticBehavior.Severity?.SerToModelSeverity() ?? BehaviorSeverity.Medium
+                            };
                         }
                         break;
 
@@ -159,9 +162,8 @@ namespace Dranetia.Phoenix.Shared.Analytics
                             analyticBehavior = new ZoneAnalyticBehaviorModel(
                                 serAnalyticBehavior.ObjectInZone.Vertices.Select(v => v.ToPoint()).ToList(), serAnalyticBehavior.ObjectType.ToObjectDetectionType())
                             {
-                                // Only zone behaviors read severity back from the server, and a
-                                // missing value becomes Medium. Counters keep whatever default
-                                // their constructor sets.
+                                // Counter and zone behaviors both read severity back from the
+                                // server, and a missing value becomes Medium.
                                 Severity = serAnalyticBehavior.Severity?.SerToModelSeverity() ?? BehaviorSeverity.Medium
                             };
                         }
