@@ -114,13 +114,13 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Models
         }
 
         /// <summary>
-        /// Compares by Name, Ip, CameraNumber and Type, and not by DeviceId. A null CameraNumber on
-        /// this instance's argument side throws.
+        /// Compares by Name, Ip, CameraNumber and Type, and not by DeviceId. A null CameraNumber is
+        /// compared as a value.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (!(obj is EventSourceModel right)) return false;
-            return right.Name.Equals(Name) && right.Ip.Equals(Ip) && right.CameraNumber.Equals(CameraNumber) && right.Type.Equals(Type);
+            return right.Name.Equals(Name) && right.Ip.Equals(Ip) && string.Equals(right.CameraNumber, CameraNumber) && right.Type.Equals(Type);
         }
 
         /// <summary>
