@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
 using System.Threading.Tasks;
@@ -50,6 +51,17 @@ namespace Dranetia.Phoenix.Shared.Tests
                 var time = new DateTime(2024, 1, 1, 11, 5, 0, DateTimeKind.Utc).ToLocalTime().ToShortTimeString();
                 Assert.Equal($"EventAckTimeAndByLabel {time} operator", acked.Status);
             }
+        }
+
+        [Fact]
+        public void ANotifyingEventWithAnEmptyPropertyShowsItsDetails()
+        {
+            var evt = new EventViewerEventModel();
+            evt.UpdateProperties(true, false, false, "system/device_offline", "Device offline", 3, null, null, "ack_needed", DateTime.MinValue,
+                null, null, DateTime.MinValue, "Recorder 1", "e-1", null, null, new Dictionary<string, object> { { "note", null } }, "dev-1");
+
+            Assert.DoesNotContain("NoNotification", evt.EventDetails[3].Value);
+            Assert.DoesNotContain("note", evt.GetDetailsText());
         }
 
         [Fact]

@@ -404,14 +404,14 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Models
         }
 
         /// <summary>
-        /// The entries are separated by newlines, so when IsNotify is false the text starts with a
+        /// The entries are separated by newlines, so when IsNotify is true the text starts with a
         /// newline.
         /// </summary>
         private string GetNotificationSettings()
         {
             var notificationSettings = string.Empty;
 
-            if (IsNotify)
+            if (!IsNotify)
             {
                 notificationSettings += PhoenixStrings.NoNotification;
             }
@@ -504,6 +504,11 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Models
             {
                 foreach (var p in Properties)
                 {
+                    if (p.Value == null)
+                    {
+                        continue;
+                    }
+
                     // Unlike GetAdditionalDetails, the raw key is used here without camel-case
                     // conversion, so the checks compare against the lowercase property key
                     // constants.
@@ -511,8 +516,8 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Models
                     var friendlyValue = string.Empty;
                     if (friendlyKey.Contains(EVENT_PROPERTIES_TIME_KEY) && IsBookmarkEventProperty)
                     {
-                        // p.Value is not null-checked in this loop, so a null property value
-                        // throws at ToString.
+                        // Null property values are skipped at the top of this loop, so ToString
+                        // is safe here.
                         DateTime.TryParse(p.Value.ToString(), out DateTime clipTime);
                         friendlyValue = clipTime.ToLocalTime().ToString();
                     }
