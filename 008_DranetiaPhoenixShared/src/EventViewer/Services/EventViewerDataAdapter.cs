@@ -26,7 +26,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Services
         static EventViewerDataAdapter()
         {
             ServicePointManager.DefaultConnectionLimit = 100;
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
         }
 
         public EventViewerDataAdapter(ILogger logger) : base(logger)
