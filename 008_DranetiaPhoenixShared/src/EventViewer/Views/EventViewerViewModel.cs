@@ -33,6 +33,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
     {
         private readonly SemaphoreSlim _systemSemaphore = new SemaphoreSlim(1, 1);
         private readonly SemaphoreSlim _eventsSemaphore = new SemaphoreSlim(1, 1);
+        private readonly object _eventsLock = new object();
 
         private readonly IEventViewerDataAdapter _dataAdapter;
         private readonly ICommonGlobalWindowManager _globalWindowManager;
@@ -104,8 +105,8 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
             FilterTextChangedCommand = new RelayCommand<string>(ExecuteFilterTextChangedCommand);
 
             // Lets Events be changed from the background tasks that load and receive events while
-            // the view reads it; the lock object is private to this binding.
-            BindingOperations.EnableCollectionSynchronization(Events, new object());
+            // the view reads it; the lock object is also taken by the code that changes Events.
+            BindingOperations.EnableCollectionSynchronization(Events, _eventsLock);
             EventViewerState = new EventViewerStateModel();
             EventsView = new ListCollectionView(Events);
             EventsView.Filter = EventFilter;
@@ -441,7 +442,10 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
         private void OnSituationCategoryChanged()
         {
             if (!ShouldDeferFilter())
+            {
                 EventViewerState.SituationCategory = SelectedSituationCategory?.Value;
+                EventViewerState.SituationName = null;
+            }
 
             // Clearing the situation name and rebuilding the list would each trigger a refresh;
             // the deferral merges them into the single throttled apply in finally.
@@ -829,6 +833,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
             // Copies the given state, so later edits by the view do not change the caller's object
             // such as _lastAppliedState.
             EventViewerState = new EventViewerStateModel(state);
+            UpdateSortDescription();
 
             DateTimeRangeFilter = new DateTimeRangeNullable(EventViewerState.StartDateTimeFilter, EventViewerState.EndDateTimeFilter);
 
@@ -957,7 +962,10 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
             ShowLoading = true;
             _getFromStart = true;
             DetailsItem = null;
-            Events.Clear();
+            lock (_eventsLock)
+            {
+                Events.Clear();
+            }
             TotalEventCount = 0;
             // Deferral keeps the filter setters that run during the load
             // (SetSystemDependentFilters and the others) from each firing a refresh; RefreshEvents
@@ -1021,7 +1029,10 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
                 if (_getFromStart)
                 {
                     DetailsItem = null;
-                    Events.Clear();
+                    lock (_eventsLock)
+                    {
+                        Events.Clear();
+                    }
                     EventsView.Refresh();
                 }
 
@@ -1033,7 +1044,10 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
                     // duplicates; a load from start has just cleared the list and adds everything.
                     if (_getFromStart || !Events.Contains(evt))
                     {
-                        Events.Add(evt);
+                        lock (_eventsLock)
+                        {
+                            Events.Add(evt);
+                        }
                     }
                     else
                     {
@@ -1083,7 +1097,10 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Views
                 }
                 // Live events are keyed by EventId, so a repeat of a known event replaces the
                 // existing entry rather than adding a second row.
-                Events.AddOrUpdate(e);
+                lock (_eventsLock)
+                {
+                    Events.AddOrUpdate(e);
+                }
 
                 // The selection is reassigned only when the updated event is the one currently
                 // selected, so the user's selection follows the new instance of that event.
