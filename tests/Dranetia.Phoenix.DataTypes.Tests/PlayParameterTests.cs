@@ -93,6 +93,14 @@ namespace Dranetia.Phoenix.DataTypes.Tests
         }
 
         [Fact]
+        public void ALocalInitiatedTimeIsTakenAsTheSameInstant()
+        {
+            var now = DateTime.Now;
+
+            Assert.Equal(Instant.FromDateTimeUtc(now.ToUniversalTime()), new PlayParameter(1, now, now).Initiated);
+        }
+
+        [Fact]
         public void CopyResetsTheResumeRateAndUpdateKeepsIt()
         {
             var source = new PlayParameter(4, Ms(1000), Ms(2000), DecoderOperation.Normal, 2);

@@ -53,8 +53,8 @@ namespace Dranetia.Phoenix.DataTypes.Streaming
 
 		/// <summary>
 		/// The anchor is converted with ToUniversalTime, so Local and Unspecified values are
-		/// shifted. The initiated value is passed unconverted, and FromDateTimeUtc accepts only a
-		/// DateTime whose Kind is Utc.
+		/// shifted. The initiated value is converted the same way, since FromDateTimeUtc accepts
+		/// only a DateTime whose Kind is Utc.
 		/// </summary>
 		public PlayParameter(
 			double speed,
@@ -65,7 +65,7 @@ namespace Dranetia.Phoenix.DataTypes.Streaming
 			: this(
 				speed,
 				Instant.FromDateTimeUtc(anchor.ToUniversalTime()),
-				Instant.FromDateTimeUtc(initiated),
+				Instant.FromDateTimeUtc(initiated.ToUniversalTime()),
 				decoderOp,
 				resumeSpeed)
 		{
