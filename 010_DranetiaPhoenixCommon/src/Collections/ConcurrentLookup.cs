@@ -13,22 +13,28 @@ namespace Dranetia.Phoenix.Common.Collections
 
         public void Add(Key key, T item)
         {
-            // A new set is allocated on every call even when the key already exists.
-            _internalDictionary.GetOrAdd(key, new ConcurrentHashSet<T>()).TryAdd(item);
+            lock (_internalDictionary)
+            {
+                // A new set is allocated on every call even when the key already exists.
+                _internalDictionary.GetOrAdd(key, new ConcurrentHashSet<T>()).TryAdd(item);
+            }
         }
 
         public void Remove(Key key, T item)
         {
             ConcurrentHashSet<T> foundSet;
 
-            if (_internalDictionary.TryGetValue(key, out foundSet))
+            lock (_internalDictionary)
             {
-                foundSet.TryRemove(item);
-                // Removes the key once its set is empty so lookups of unused keys find nothing.
-                if (foundSet.Count <= 0)
+                if (_internalDictionary.TryGetValue(key, out foundSet))
                 {
-                    ConcurrentHashSet<T> deadSet;
-                    _internalDictionary.TryRemove(key, out deadSet);
+                    foundSet.TryRemove(item);
+                    // Removes the key once its set is empty so lookups of unused keys find nothing.
+                    if (foundSet.Count <= 0)
+                    {
+                        ConcurrentHashSet<T> deadSet;
+                        _internalDictionary.TryRemove(key, out deadSet);
+                    }
                 }
             }
         }
