@@ -23,9 +23,8 @@ namespace Dranetia.Phoenix.Common.Collections
         /// <param name="count">The number of items in the range, null indicates the range is Count - first</param>
         public static IEnumerable<Tuple<object, int>> RangeEnumerable(this IList list, int first, int? count = null)
         {
-            // A null count becomes list.Count, so the range is cut by the list's size rather than
-            // measured from first.
-            return RangeEnumerable<object>(index => list[index], first, count ?? list.Count);
+            // A null count becomes list.Count - first, so the range runs to the end of the list.
+            return RangeEnumerable<object>(index => list[index], first, count ?? Math.Max(0, list.Count - first));
         }
 
         /// <summary>
@@ -41,8 +40,8 @@ namespace Dranetia.Phoenix.Common.Collections
         /// <param name="count">The number of items in the range, null indicates the range is Count - first</param>
         public static IEnumerable<Tuple<T, int>> RangeEnumerable<T>(this IList<T> list, int first, int? count = null)
         {
-            // A null count becomes list.Count, the same as the non-generic overload.
-            return RangeEnumerable(index => list[index], first, count ?? list.Count);
+            // A null count becomes list.Count - first, the same as the non-generic overload.
+            return RangeEnumerable(index => list[index], first, count ?? Math.Max(0, list.Count - first));
         }
 
         /// <summary>
@@ -124,22 +123,28 @@ namespace Dranetia.Phoenix.Common.Collections
         }
 
         /// <summary>
-        /// Wraps one enumerator that is built once, in the constructor.
+        /// Checks the arguments once, in the constructor, and builds a fresh enumerator per enumeration.
         /// </summary>
         internal class IndexedRangeEnumerable<T> : IEnumerable<Tuple<T, int>>
         {
             private readonly IEnumerator<Tuple<T, int>> _enumerator;
+            private readonly Func<int, T> _accessor;
+            private readonly int _first;
+            private readonly int _count;
 
             internal IndexedRangeEnumerable(Func<int, T> accessor, int first, int count)
             {
                 _enumerator = new IndexedRangeEnumerator<T>(accessor, first, count);
+                _accessor = accessor;
+                _first = first;
+                _count = count;
             }
 
             /// <summary>
-            /// Every call returns that same enumerator instance, so separate foreach loops share
-            /// one position instead of each starting fresh.
+            /// Every call returns a new enumerator instance, so separate foreach loops each start
+            /// fresh.
             /// </summary>
-            public IEnumerator<Tuple<T, int>> GetEnumerator() => _enumerator;
+            public IEnumerator<Tuple<T, int>> GetEnumerator() => new IndexedRangeEnumerator<T>(_accessor, _first, _count);
 
             IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         }
@@ -186,7 +191,7 @@ namespace Dranetia.Phoenix.Common.Collections
             public bool MoveNext()
             {
                 CurrentIndex++;
-                return CurrentIndex < _count;
+                return CurrentIndex < _first + _count;
             }
 
             /// <summary>
@@ -200,13 +205,19 @@ namespace Dranetia.Phoenix.Common.Collections
         internal class UnboundRangeEnumerable<T> : IEnumerable<Tuple<T, int>>
         {
             private readonly IEnumerator<Tuple<T, int>> _enumerator;
+            private readonly Func<int, T> _accessor;
+            private readonly int _first;
+            private readonly T _last;
 
             internal UnboundRangeEnumerable(Func<int, T> accessor, int first, T last)
             {
                 _enumerator = new UnboundRangeEnumerator<T>(accessor, first, last);
+                _accessor = accessor;
+                _first = first;
+                _last = last;
             }
 
-            public IEnumerator<Tuple<T, int>> GetEnumerator() => _enumerator;
+            public IEnumerator<Tuple<T, int>> GetEnumerator() => new UnboundRangeEnumerator<T>(_accessor, _first, _last);
 
             IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         }
