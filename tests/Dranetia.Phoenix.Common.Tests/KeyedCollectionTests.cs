@@ -53,6 +53,19 @@ namespace Dranetia.Phoenix.Common.Tests
         }
 
         [Fact]
+        public void SetByIndexAndRemoveByAnotherInstanceKeepListAndKeysInStep()
+        {
+            var list = new KeyedList<string, Item>(item => item.Id, new[] { new Item("a", "x"), new Item("b", "x") });
+
+            list[0] = new Item("c", "y");
+            Assert.False(list.ContainsKey("a"));
+            Assert.Equal("y", list["c"].Text);
+
+            Assert.True(list.Remove(new Item("b", "other")));
+            Assert.Equal(new[] { "c" }, list.Select(i => i.Id));
+        }
+
+        [Fact]
         public void ObservableKeyedListReportsAddsAndRemovesAndResetsAfterClearAndLoad()
         {
             var list = new ObservableKeyedList<string, Item>(item => item.Id);

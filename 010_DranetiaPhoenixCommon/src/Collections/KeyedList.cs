@@ -109,7 +109,10 @@ namespace Dranetia.Phoenix.Common.Collections
 
             if (value != null)
             {
-                return updateValueFactory(key, value);
+                value = updateValueFactory(key, value);
+                RemoveKey(key);
+                AddOrUpdate(value);
+                return value;
             }
 
             value = addValueFactory(key);
@@ -268,20 +271,20 @@ namespace Dranetia.Phoenix.Common.Collections
             // different instance.
             var key = KeySelector(item);
 
-            if (!_keyMap.Remove(key))
+            if (!_keyMap.TryGetValue(key, out T existing) || !_keyMap.Remove(key))
                 return false;
 
-            var index = IndexOf(item);
+            var index = IndexOf(existing);
             if (index >= 0)
             {
                 // The index is captured before removal, so OnRemovedItem and the notification
                 // report the position the item had.
                 InternalRemoveItem(index);
-                OnRemovedItem(index, item);
+                OnRemovedItem(index, existing);
 
                 if (ShouldNotify)
                 {
-                    Notifier.NotifyRemove(index, item);
+                    Notifier.NotifyRemove(index, existing);
                 }
                 return true;
             }
@@ -394,6 +397,7 @@ namespace Dranetia.Phoenix.Common.Collections
                 return;
 
             base.InsertItem(index, item);
+            OnInsertedItem(index, item);
 
             if (ShouldNotify)
                 Notifier.NotifyAdd(index, item);
@@ -492,6 +496,8 @@ namespace Dranetia.Phoenix.Common.Collections
             // The old item is captured before it is overwritten, for the replace notification.
             var oldItem = this[index];
             OnSetItem(index, oldItem, newItem);
+            _keyMap.Remove(KeySelector(oldItem));
+            _keyMap[KeySelector(newItem)] = newItem;
             base.SetItem(index, newItem);
 
             if (ShouldNotify)
