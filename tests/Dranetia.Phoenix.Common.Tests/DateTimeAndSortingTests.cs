@@ -44,6 +44,15 @@ namespace Dranetia.Phoenix.Common.Tests
         }
 
         [Fact]
+        public void FieldComparerHashesAnItemWithANullField()
+        {
+            var distinct = new[] { new Camera(), new Camera { Name = "a" }, new Camera() }
+                .Distinct(LambdaComparer.ForStringField<Camera>(c => c.Name, StringComparer.OrdinalIgnoreCase));
+
+            Assert.Equal(new[] { null, "a" }, distinct.Select(c => c.Name));
+        }
+
+        [Fact]
         public void ColumnSorterComparesThePropertyNaturallyInEitherDirection()
         {
             var cameras = new[] { "Cam 10", "Cam 2", "Cam 1" }.Select(n => new Camera { Name = n }).ToList();

@@ -99,8 +99,14 @@ namespace Dranetia.Phoenix.Common.Collections
         /// <inheritdoc/>
         public override int GetHashCode(T x)
         {
-            // A null item hashes to 0.
-            return Equals(x, null) ? 0 : _fieldHash(_fieldSelector(x));
+            // A null item, or an item whose selected field is null, hashes to 0.
+            if (Equals(x, null))
+            {
+                return 0;
+            }
+
+            TField field = _fieldSelector(x);
+            return Equals(null, field) ? 0 : _fieldHash(field);
         }
 
         /// <inheritdoc/>
