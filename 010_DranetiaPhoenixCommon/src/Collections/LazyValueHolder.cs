@@ -60,7 +60,7 @@ namespace Dranetia.Phoenix.Common.Collections
             {
                 // An initialized holder returns a completed task without using a thread pool
                 // thread.
-                if (IsValueCreated)
+                if (IsValueCreated && !IsFaulted)
                     return Task.FromResult(_value);
 
                 // A faulted holder returns a task that fails with the stored exception. Otherwise
