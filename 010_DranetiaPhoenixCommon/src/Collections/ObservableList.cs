@@ -145,7 +145,7 @@ namespace Dranetia.Phoenix.Common.Collections
 			// Removes at the same index each pass as later items shift down; RemoveItem runs count
 			// times.
 			using (SuspendNotifications())
-				Enumerable.Range(index, count)
+				Enumerable.Repeat(index, count)
 							.ForEach(RemoveItem);
 		}
 
