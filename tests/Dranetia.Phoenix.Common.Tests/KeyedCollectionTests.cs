@@ -90,6 +90,19 @@ namespace Dranetia.Phoenix.Common.Tests
         }
 
         [Fact]
+        public void SortedKeyedListReportsARemoveByKey()
+        {
+            var list = new ObservableSortedKeyedList<string, Item>(item => item.Id, new[] { new Item("a", "x"), new Item("b", "y") });
+            var changes = new List<NotifyCollectionChangedEventArgs>();
+            list.CollectionChanged += (sender, e) => changes.Add(e);
+
+            Assert.True(list.Remove("a"));
+            Assert.Equal("y", list.FindAndRemove("b").Text);
+
+            Assert.Equal(new[] { "x", "y" }, changes.Select(c => ((Item)c.OldItems[0]).Text));
+        }
+
+        [Fact]
         public void SuspendedNotificationsEndInOneReset()
         {
             var list = new ObservableKeyedList<string, Item>(item => item.Id);

@@ -128,7 +128,7 @@ namespace Dranetia.Phoenix.Common.Collections
         /// <param name="index"></param>
         public void CopyTo(Array array, int index)
         {
-            ((System.Collections.ICollection)_list).CopyTo(array, index);
+            ((System.Collections.ICollection)_list.Values).CopyTo(array, index);
         }
 
         /// <summary>
@@ -285,8 +285,8 @@ namespace Dranetia.Phoenix.Common.Collections
         /// <param name="key"></param>
         public bool Remove(TKey key)
         {
-            // Unlike RemoveKey, this overload removes without notifying listeners.
-            var removed = _list.Remove(key);
+            // This overload removes through RemoveKey, so listeners are notified.
+            var removed = RemoveKey(key);
             return removed;
         }
 
@@ -386,8 +386,10 @@ namespace Dranetia.Phoenix.Common.Collections
         /// <returns></returns>
         public T FindAndRemove(TKey key)
         {
-            // This removes directly from the SortedList, so no remove notification is raised.
-            return _list.FindAndRemove(key);
+            // This removes through RemoveKey, so listeners are notified.
+            T item = Find(key);
+            RemoveKey(key);
+            return item;
         }
 
         /// <summary>
