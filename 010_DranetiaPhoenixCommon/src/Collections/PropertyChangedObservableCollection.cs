@@ -28,13 +28,19 @@ namespace Dranetia.Phoenix.Common.Collections
                     newItem.PropertyChanged += OnItemPropertyChanged;
             }
 
-            // Clear raises a Reset with no OldItems, so items cleared that way keep this handler
-            // attached.
+            // Clear raises a Reset with no OldItems, so ClearItems detaches those items itself.
             if (e.OldItems != null)
             {
                 foreach (var oldItem in e.OldItems.Cast<T>())
                     oldItem.PropertyChanged -= OnItemPropertyChanged;
             }
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (var item in Items)
+                item.PropertyChanged -= OnItemPropertyChanged;
+            base.ClearItems();
         }
 
         protected virtual void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
