@@ -97,11 +97,12 @@ namespace Dranetia.Phoenix.Common.Collections
 
             public void Dispose()
             {
-                Timer.Stop();
-                Trace.Dispose();
                 // Disposing releases one reference on the scope, so every Enter must be paired
                 // with exactly one Dispose or Exit.
                 Scope.Exit();
+                if (Scope.IsActive && Scope._current == this) return;
+                Timer.Stop();
+                Trace.Dispose();
             }
 
             public double ElapsedMilliseconds { get { return Timer.ElapsedMilliseconds; } }
