@@ -94,7 +94,7 @@ namespace Dranetia.Phoenix.Common.Collections
             var success = true;
             // A null box or null Value throws here, before the lock is taken.
             if (item.Value.CanSwap)
-                success = SwapOrEnqueue(item);
+                SwapOrEnqueue(item);
             else
                 Enqueue(item);
 
