@@ -12,7 +12,10 @@ namespace Dranetia.Phoenix.Common.Collections
 
         public void TrimExcess()
         {
-            _internalQueue.TrimExcess();
+            lock (SyncRoot)
+            {
+                _internalQueue.TrimExcess();
+            }
         }
 
         public void Clear()
