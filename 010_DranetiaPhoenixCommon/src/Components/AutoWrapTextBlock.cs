@@ -68,6 +68,7 @@ namespace Dranetia.Phoenix.Common.Components
             if (!UnwrappedText.HasValue())
             {
                 Text = string.Empty;
+                _lastSetTextHash = null;
                 return;
             }
 
@@ -75,6 +76,7 @@ namespace Dranetia.Phoenix.Common.Components
             if (WrapWidth <= 0 || double.IsInfinity(WrapWidth))
             {
                 Text = UnwrappedText;
+                _lastSetTextHash = null;
                 return;
             }
 
