@@ -74,12 +74,16 @@ namespace Dranetia.Phoenix.Common.Components.Buttons
 
     
     /// <summary>
-    /// The selected item and index are stored but have no public accessors.
+    /// The selected item and index are stored and exposed through read-only properties.
     /// </summary>
     public class ItemClickedEventArgs : EventArgs
     {
         private readonly object _selectedItem;
         private readonly int _selectedIndex;
+
+        public object SelectedItem { get { return _selectedItem; } }
+
+        public int SelectedIndex { get { return _selectedIndex; } }
 
         public ItemClickedEventArgs(object selectedItem, int selectedIndex)
         {
