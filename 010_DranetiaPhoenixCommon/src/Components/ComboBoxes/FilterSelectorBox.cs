@@ -388,11 +388,11 @@ namespace Dranetia.Phoenix.Common.Components.ComboBoxes {
 
                 // Only the first drop-down open after Loaded builds the view can skip the refresh,
                 // and the flag is cleared either way. If the view was created 200 ms before
-                // opening, the view refreshes; if it was created 800 ms before, the refresh is
-                // skipped.
+                // opening, the refresh is skipped; if it was created 800 ms before, the view
+                // refreshes.
                 if(_allowSuppressRefreshOnDropDownOpen) {
                     const int NEW_COLLECTION_LIMIT_TIME_MS = 500;
-                    if((DateTime.UtcNow - _itemsSourceViewCreatedTimestamp).TotalMilliseconds > NEW_COLLECTION_LIMIT_TIME_MS) {
+                    if((DateTime.UtcNow - _itemsSourceViewCreatedTimestamp).TotalMilliseconds < NEW_COLLECTION_LIMIT_TIME_MS) {
                         doRefresh = false;
                     }
                     _allowSuppressRefreshOnDropDownOpen = false;
