@@ -115,7 +115,7 @@ namespace Dranetia.Phoenix.Common.Components
         /// <summary>
         /// 36 pixel default arm length, the same value CornerAdorner uses.
         /// </summary>
-        private static readonly double DEFAULT_CORNER_SIZE = 36;
+        private const double DEFAULT_CORNER_SIZE = 36;
 
         /// <summary>
         /// Created on Loaded and set to null on Unloaded; null means no adorner is attached right
