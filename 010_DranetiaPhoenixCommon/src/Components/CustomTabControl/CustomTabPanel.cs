@@ -560,7 +560,7 @@ namespace Dranetia.Phoenix.Common.Components.CustomTabControl
                         return tabItem;
                     }
                 }
-                return Children[Children.Count - 1] as ICustomTabItem;
+                return Children.Count > 0 ? Children[Children.Count - 1] as ICustomTabItem : null;
             }
 
             return null;
