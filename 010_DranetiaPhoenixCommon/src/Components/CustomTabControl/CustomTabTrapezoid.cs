@@ -1,5 +1,6 @@
 namespace Dranetia.Phoenix.Common.Components.CustomTabControl
 {
+    using System.Globalization;
     using System.Windows;
     using System.Windows.Media;
     using System.Windows.Shapes;
@@ -53,8 +54,8 @@ namespace Dranetia.Phoenix.Common.Components.CustomTabControl
             // Open trapezoid: from the bottom-left corner up to 12 px in, across the top, down to
             // the bottom-right; the top is lowered by StrokeThickness so the stroke isn't clipped.
             var pathDescription4 = string.Format("M {0} {1} {2} {3}", string.Format("{0},{1}", 0, height),
-                                                  string.Format("{0},{1}", leftPad, topPad),  // trapezoid pad
-                                                  string.Format("{0},{1}", wwidth - leftPad, topPad),
+                                                  string.Format(CultureInfo.InvariantCulture, "{0},{1}", leftPad, topPad),  // trapezoid pad
+                                                  string.Format(CultureInfo.InvariantCulture, "{0},{1}", wwidth - leftPad, topPad),
                                                   string.Format("{0},{1}", wwidth, height));
 
             if (IsClosed)
