@@ -45,11 +45,19 @@ namespace Dranetia.Phoenix.Common.Components
             _whenActivatedIsOpenIsEnabled = false;
             var prop = DependencyPropertyDescriptor.FromProperty(IsOpenProperty, typeof(DranetiaDateTimePopup));
             prop.AddValueChanged(this, IsOpenPropertyChanged);
+            Loaded += DranetiaDateTimePopup_Loaded;
         }
 
         #endregion
 
         #region Private Methods
+
+        private void DranetiaDateTimePopup_Loaded(object sender, RoutedEventArgs e)
+        {
+            var prop = DependencyPropertyDescriptor.FromProperty(IsOpenProperty, typeof(DranetiaDateTimePopup));
+            prop.RemoveValueChanged(this, IsOpenPropertyChanged);
+            prop.AddValueChanged(this, IsOpenPropertyChanged);
+        }
 
         private void IsOpenPropertyChanged(object sender, EventArgs e)
         {
@@ -120,6 +128,8 @@ namespace Dranetia.Phoenix.Common.Components
             base.SePopup_Unloaded(sender, e);
             // Unloading while open would otherwise leave the window holding mouse capture.
             PopupReleaseMouse();
+            DependencyPropertyDescriptor.FromProperty(IsOpenProperty, typeof(DranetiaDateTimePopup))
+                .RemoveValueChanged(this, IsOpenPropertyChanged);
         }
 
         protected override void Current_Activated(object sender, EventArgs e)
