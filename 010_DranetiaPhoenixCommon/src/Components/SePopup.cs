@@ -23,6 +23,7 @@ namespace Dranetia.Phoenix.Common.Components
         /// </summary>
         private bool _whenActivatedIsOpen = false;
         private bool _isPlacementTargetVisible = true;
+        private Window _parentWindow;
         /// <summary>
         /// Derived classes can clear this to stop any automatic reopening.
         /// </summary>
@@ -41,6 +42,7 @@ namespace Dranetia.Phoenix.Common.Components
         protected virtual void SePopup_Loaded(object sender, RoutedEventArgs e)
         {
             Window parentWindow = Window.GetWindow(this);
+            _parentWindow = parentWindow;
             // Without a parent window nothing is subscribed, and the popup does not follow window
             // movement.
             if (parentWindow == null) return;
@@ -78,7 +80,7 @@ namespace Dranetia.Phoenix.Common.Components
 
         protected virtual void SePopup_Unloaded(object sender, RoutedEventArgs e)
         {
-            Window parentWindow = Window.GetWindow(this);
+            Window parentWindow = _parentWindow;
             if (parentWindow == null) return;
             parentWindow.LocationChanged -= window_LocationChanged;
             parentWindow.StateChanged -= window_StateChanged;
