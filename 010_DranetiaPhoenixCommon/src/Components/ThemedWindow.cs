@@ -103,7 +103,8 @@ namespace Dranetia.Phoenix.Common.Components
             new PerMonitorDpiBehavior(this);
 
             // override default behavior of close, maximize, etc commands (which use default system commands)
-            CommandBindings.Add(new CommandBinding(SystemCommands.CloseWindowCommand, ExecuteCloseWindowCommand));
+            CommandBindings.Add(new CommandBinding(SystemCommands.CloseWindowCommand, ExecuteCloseWindowCommand,
+                (sender, e) => e.CanExecute = IsWindowClosable));
 
             // The CanExecute handlers let the title-bar buttons disable themselves from the
             // Is*able flags and ResizeMode.
