@@ -205,6 +205,7 @@ namespace Dranetia.Phoenix.Common.Components.TimeTableControl
             if (_startCell == endCell)
             {
                 RestoreOriginalValues();
+                _endCell = endCell;
                 return;
             }
 
