@@ -133,6 +133,7 @@ namespace Dranetia.Phoenix.Common.Components
             if (_anchorPoint.Equals(NoPoint) || _box.Data == null)
             {
                 // We don't have a box, bail out
+                Reset();
                 return;
             }
 
@@ -142,6 +143,7 @@ namespace Dranetia.Phoenix.Common.Components
             if (boxRect.GetArea() < IS_BOX_THRESHOLD_PX)
             {
                 // Is not considered a box; bail
+                Reset();
                 return;
             }
 
