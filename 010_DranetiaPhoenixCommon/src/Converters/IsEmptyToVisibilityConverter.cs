@@ -29,8 +29,14 @@ namespace Dranetia.Phoenix.Common.Converters
                 try
                 {
                     // Reset is attempted so a reused enumerator starts from the first item; if it
-                    // throws, the emptiness found so far stands.
-                    etor.Reset();
+                    // throws, the enumerator is read from where it stands.
+                    try
+                    {
+                        etor.Reset();
+                    }
+                    catch (Exception)
+                    {
+                    }
                     empty = !etor.MoveNext();
                 }
                 catch (Exception)
