@@ -46,9 +46,9 @@ namespace Dranetia.Phoenix.Common.Converters {
 					if (builder.Length > 0)
 						builder.Append(delimiter);
 					// Items that implement IUserFriendlyString use their friendly text. All other
-					// items use ToString, so a null item inside the collection throws here.
+					// items use ToString, and a null item inside the collection adds empty text.
 					var stringableObject = item as IUserFriendlyString;
-					builder.Append(stringableObject != null ? stringableObject.ToUserFriendlyString() : item.ToString());
+					builder.Append(stringableObject != null ? stringableObject.ToUserFriendlyString() : (item != null ? item.ToString() : string.Empty));
 				}
 				return builder.ToString();
 			}
