@@ -25,7 +25,7 @@ namespace Dranetia.Phoenix.Common.Converters {
             // The third value is optional and is added after scaling, for example 200 * 0.5 + 10 =
             // 110.
             double valueAddon = 0;
-            if (value.Length >= 3) 
+            if (value.Length >= 3 && value[2] != DependencyProperty.UnsetValue) 
             {
                 valueAddon = System.Convert.ToDouble(value[2]);
             }
@@ -37,15 +37,16 @@ namespace Dranetia.Phoenix.Common.Converters {
                 return 0;
             }
 
-            // The first value is multiplied only when it is boxed as exactly double. A null first
-            // value throws here, and an int or float takes the other branch.
-            if (typeof(double) == value[0].GetType())
+            // The first value is multiplied only when it is boxed as double, float or int. A null first
+            // value throws here, and any other type takes the other branch.
+            Type firstType = value[0].GetType();
+            if (typeof(double) == firstType || typeof(float) == firstType || typeof(int) == firstType)
             {
                 return System.Convert.ToDouble(value[0]) * System.Convert.ToDouble(value[1]) + valueAddon;
             }
             else
             {
-                // When the first value is not a double, the percentage is multiplied by 0.1
+                // When the first value is not a double, float or int, the percentage is multiplied by 0.1
                 // instead: 0.5 with an addon of 10 gives 10.05.
                 return (0.1 * System.Convert.ToDouble(value[1])) + valueAddon;
             }           
