@@ -67,7 +67,7 @@ namespace Dranetia.Phoenix.Common.Converters {
 			// while with days it becomes 1.02:03:04.
 			if (timeSpan.Days > 0 & includeMilliseconds) {
 				if (includeDays) {
-					return string.Format("{0:%d\\.hh\\:mm\\:ss.fff}", timeSpan);
+					return string.Format("{0:%d\\.hh\\:mm\\:ss\\.fff}", timeSpan);
 				} else {
 					return string.Format("{0}:{1}:{2}.{3}",((int)timeSpan.TotalHours),timeSpan.Minutes.ToString("D2"),timeSpan.Seconds.ToString("D2"),timeSpan.Milliseconds.ToString("D3"));
 				}
@@ -81,7 +81,7 @@ namespace Dranetia.Phoenix.Common.Converters {
 			else if (includeMilliseconds) {
 				// Spans under one day use two-digit hours with no day part. The hh specifier never
 				// exceeds 23, so the hours are never wrong here.
-				return string.Format("{0:hh\\:mm\\:ss.fff}", timeSpan);
+				return string.Format("{0:hh\\:mm\\:ss\\.fff}", timeSpan);
 			}
 			return string.Format("{0:hh\\:mm\\:ss}", timeSpan);
 		}
