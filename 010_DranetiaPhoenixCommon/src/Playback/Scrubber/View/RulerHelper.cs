@@ -138,19 +138,9 @@ namespace Dranetia.Phoenix.Common.Playback.Scrubber.View
                 UpdateTickList(startRange, endRange, zoomLevel);
             }
 
-            bool redrawChildren = false;
-
-            // When the list is reused and clipped ticks are shown, the canvas is left as it was
-            // drawn.
-            if (redrawTicks || hideClippedTicks)
-            {
-                redrawChildren = true;
-            }
-
-            if (redrawChildren)
-            {
-                DrawChildren(startRange, endRange, hideClippedTicks);
-            }
+            // The canvas is redrawn even from the cached list: a pan inside the cached span still
+            // moves every tick, and the clipping depends on the new end of the range.
+            DrawChildren(startRange, endRange, hideClippedTicks);
             stopWatch.Stop();
         }
 

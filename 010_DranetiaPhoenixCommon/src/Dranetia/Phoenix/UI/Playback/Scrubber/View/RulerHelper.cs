@@ -85,15 +85,9 @@ namespace Dranetia.Phoenix.UI.Playback.Scrubber.View
                 UpdateTickList(startRange, endRange, zoomLevel);
             }
 
-            bool painted = false;
-
-            // With hideClippedTicks, the canvas is redrawn even from the cached list, because the
-            // clipping depends on the new end of the range.
-            if (updateTicks || hideClippedTicks)
-            { //update needs to occur
-                DrawChildren(startRange, endRange, hideClippedTicks);
-                painted = true;
-            }
+            // The canvas is redrawn even from the cached list: a pan inside the cached span still
+            // moves every tick, and the clipping depends on the new end of the range.
+            DrawChildren(startRange, endRange, hideClippedTicks);
         }
 
         public void ClearTicks()
