@@ -62,7 +62,7 @@ namespace Dranetia.Phoenix.Common.Events
             var associatedElement = this.AssociatedObject as FrameworkElement;
             if (associatedBehavior != null)
             {
-                associatedElement = associatedBehavior.AssociatedObject as FrameworkElement;
+                associatedElement = ((IAttachedObject)associatedBehavior).AssociatedObject as FrameworkElement;
             }
 
             // Fail at attach time rather than attach to something that could never raise the
