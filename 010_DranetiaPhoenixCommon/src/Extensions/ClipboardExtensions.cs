@@ -105,10 +105,11 @@ namespace Dranetia.Phoenix.Common.Extensions
             {
                 if (cc is ContentPresenter presenter)
                 {
-                    // Only the first visual child of a presenter is examined; GetChild throws when
-                    // the presenter has no children yet, and the catch in CopyToClipboard then
-                    // turns that into a false result.
-                    return GetClipboardText(VisualTreeHelper.GetChild(presenter, 0));
+                    // Only the first visual child of a presenter is examined; a presenter with no
+                    // children yet gives no text.
+                    return VisualTreeHelper.GetChildrenCount(presenter) > 0
+                        ? GetClipboardText(VisualTreeHelper.GetChild(presenter, 0))
+                        : null;
                 }
                 else
                 {
