@@ -370,9 +370,12 @@ namespace Dranetia.Phoenix.Common.Extensions
         /// <returns></returns>
         public static HashSet<T> ToSet<T>(this IEnumerable<T> source, IEqualityComparer<T> equalityComparer)
         {
-            // When the source is already a HashSet, the given comparer is ignored and that set is
-            // returned uncopied.
-            return source as HashSet<T> ?? new HashSet<T>(source, equalityComparer);
+            // When the source is already a HashSet with the same comparer, that set is returned
+            // uncopied.
+            var set = source as HashSet<T>;
+            return set != null && Equals(set.Comparer, equalityComparer ?? EqualityComparer<T>.Default)
+                ? set
+                : new HashSet<T>(source, equalityComparer);
         }
 
         /// <summary>
