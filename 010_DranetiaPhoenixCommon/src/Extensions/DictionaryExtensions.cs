@@ -25,11 +25,11 @@ namespace Dranetia.Phoenix.Common.Extensions
                 return dict1 == dict2;
 
             // Equal counts plus every key of dict1 being present in dict2 means the key sets
-            // match, so indexing dict1 with dict2's keys cannot miss. A null value in dict1 makes
-            // Equals throw NullReferenceException.
+            // match, so indexing dict1 with dict2's keys cannot miss. Null values are compared
+            // with Object.Equals.
             return dict1.Count == dict2.Count
                 && dict1.Keys.All(dict2.Keys.Contains)
-                && !dict2.Where(entry => !dict1[entry.Key].Equals(entry.Value)).Any();
+                && !dict2.Where(entry => !Object.Equals(dict1[entry.Key], entry.Value)).Any();
         }
         /// <summary>
         /// Get the key in the dictionary by value. Throws an exception if the <paramref name="val"/> does not exist.
