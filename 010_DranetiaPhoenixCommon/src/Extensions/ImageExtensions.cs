@@ -66,7 +66,11 @@ namespace Dranetia.Phoenix.Common.Extensions
             // The stream stays open for the life of an image loaded from it, so the result is
             // copied into a new Bitmap that no longer depends on the stream. Invalid Base64 throws
             // FormatException, and data that is not an image throws ArgumentException.
-            return new System.Drawing.Bitmap(System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(base64String))) as System.Drawing.Bitmap);
+            using (var stream = new MemoryStream(Convert.FromBase64String(base64String)))
+            using (var image = System.Drawing.Image.FromStream(stream))
+            {
+                return new System.Drawing.Bitmap(image as System.Drawing.Bitmap);
+            }
         }
     }
 }
