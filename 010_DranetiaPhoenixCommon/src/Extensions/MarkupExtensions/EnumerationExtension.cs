@@ -106,7 +106,7 @@ namespace Dranetia.Phoenix.Common.Extensions.MarkupExtensions
                 throw new ArgumentNullException("EnumType");
 
             // Use the enum value and name to create a list of view models to bind to the control.
-            return Enum.GetValues(EnumType)
+            return Enum.GetValues(Nullable.GetUnderlyingType(EnumType) ?? EnumType)
                        .Cast<Object>()
                        .Select(enumValue => new EnumerationMember
                        {
