@@ -213,10 +213,10 @@ namespace Dranetia.Phoenix.Common.Extensions
                 pointFunc = FindBottom;
             }
 
-            // First throws InvalidOperationException when every cell is excluded or the monitor
-            // has no cells, unlike the FirstOrDefault used for monitor positions. Squared distance
+            // FirstOrDefault returns null when every cell is excluded or the monitor
+            // has no cells, like the FirstOrDefault used for monitor positions. Squared distance
             // gives the same order as true distance without a square root.
-            closestCell = monitorPositionModel.Monitor.Cells.Where(c => !ignoreSelectedCell || !c.IsSelected).OrderBy(cell => point.SquaredDistanceTo(pointFunc(monitorPositionModel, cell))).First();
+            closestCell = monitorPositionModel.Monitor.Cells.Where(c => !ignoreSelectedCell || !c.IsSelected).OrderBy(cell => point.SquaredDistanceTo(pointFunc(monitorPositionModel, cell))).FirstOrDefault();
             return closestCell;
         }
     }
