@@ -25,8 +25,8 @@ namespace Dranetia.Phoenix.Common.Model
         // Trimming happens before storing, so surrounding spaces never reach validation; a null
         // value throws here.
         Set(ref _ipAddress, value.Trim());
-        // This validates the untrimmed value passed in, not the stored trimmed one.
-        ValidateProperty(() => IPAddress, value);
+        // This validates the stored trimmed value.
+        ValidateProperty(() => IPAddress, _ipAddress);
       }
     }
   }
