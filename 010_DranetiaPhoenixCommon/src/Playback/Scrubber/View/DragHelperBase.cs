@@ -133,8 +133,8 @@ namespace Dranetia.Phoenix.Common.Playback.Scrubber.View
                 var xDiff = mousePosition.X - _dragStart.Value.X;
                 var xExceedsThreshold = Math.Abs(xDiff) > DRAG_MOVE_THRESHOLD;
                 // Once set, stays set until release. From live, xDiff is measured left of the
-                // press point, e.g. 4 px qualifies but +4 px does not.
-                _hasBeenDragged = _hasBeenDragged || _isDraggingFromLive && xDiff > 0 && xExceedsThreshold || !_isDraggingFromLive && xExceedsThreshold;
+                // press point, e.g. -4 px qualifies but +4 px does not.
+                _hasBeenDragged = _hasBeenDragged || _isDraggingFromLive && xDiff < 0 && xExceedsThreshold || !_isDraggingFromLive && xExceedsThreshold;
                 if (!ViewModel.IsDragging)
                 {
                     // Movement past the threshold or a long enough hold starts dragging; nothing
