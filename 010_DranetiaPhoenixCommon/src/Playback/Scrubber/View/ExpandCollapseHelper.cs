@@ -89,11 +89,14 @@ namespace Dranetia.Phoenix.Common.Playback.Scrubber.View
                 return;
             }
 
-            // With StayExpanded set, no timer is started; the expanded state is then set only when
-            // a timer tick that is already running reaches TrySetIsExpanded.
+            // With StayExpanded set, no timer is started; the expanded state is set right away.
             if (!ViewModel.StayExpanded)
             {
                 ResetExpandCollapseTimers();
+            }
+            else
+            {
+                TrySetIsExpanded(true);
             }
         }
 
