@@ -81,7 +81,7 @@ namespace Dranetia.Phoenix.Common.Playback.Scrubber.View
         private const double MINUTES_IN_SIX_HOURS = 60*6;
         private const double MINUTES_IN_ONE_DAY = 60*24;
         private const double MINUTES_IN_ONE_WEEK = MINUTES_IN_ONE_DAY * 7;
-        private const double MINUTES_IN_ONE_MONTH = MINUTES_IN_ONE_WEEK * 30;
+        private const double MINUTES_IN_ONE_MONTH = MINUTES_IN_ONE_DAY * 30;
         private const double MINUTES_IN_ONE_YEAR = MINUTES_IN_ONE_DAY * 365.25;
 
         /// <summary>
