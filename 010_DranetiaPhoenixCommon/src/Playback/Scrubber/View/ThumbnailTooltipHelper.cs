@@ -76,7 +76,7 @@ namespace Dranetia.Phoenix.Common.Playback.Scrubber.View
             // arrow follows the pointer only while it stays inside its canvas.
             if (pos.X + thumbnailWidth / 2 > contentWidth)
             {
-                if (pos.X + thumbnailWidth < contentWidth)
+                if (pos.X - thumbnailWidth < contentWidth)
                 {
                     Canvas.SetLeft(PlaybackScrubber.thumbnailTooltipPanel, contentWidth - thumbnailWidth);
                     Canvas.SetLeft(PlaybackScrubber.thumbnailTooltipArrow, PlaybackScrubber.thumbnailTooltipArrowCanvas.ActualWidth - PlaybackScrubber.thumbnailTooltipArrow.ActualWidth);
