@@ -96,9 +96,10 @@ namespace Dranetia.Phoenix.Common.Playback.Scrubber.ViewModel
 
         public void LoadThumbnail(DateTime timestamp, int width)
         {
-            // A repeat of the last completed timestamp and width is skipped, so hovering on one
-            // spot sends no new requests.
-            if (_lastCompletedLoadThumbnailRequest != null &&
+            // A repeat of the last completed timestamp and width is skipped while no other request
+            // is waiting, so hovering on one spot sends no new requests.
+            if (_currentLoadThumbnailRequest == null &&
+                _lastCompletedLoadThumbnailRequest != null &&
                 _lastCompletedLoadThumbnailRequest.Timestamp == timestamp &&
                 _lastCompletedLoadThumbnailRequest.Width == width)
             {
