@@ -16,9 +16,12 @@ namespace Dranetia.Phoenix.Common.Reactive
 
         public IDisposable Subscribe(IObserver<T> subscriber)
         {
-            // The id counter is not incremented atomically, so concurrent subscribes can share an
-            // id and one TryAdd fails silently.
-            var id = _counter++;
+            // The id counter is incremented under a lock, so each subscribe gets its own id.
+            ulong id;
+            lock (_subscribers)
+            {
+                id = _counter++;
+            }
             _subscribers.TryAdd(id, subscriber);
 
             // Called when Dispose is called on the return value
