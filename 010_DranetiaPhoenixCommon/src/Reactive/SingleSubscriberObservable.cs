@@ -40,9 +40,12 @@ namespace Dranetia.Phoenix.Common.Reactive
             // Called when Dispose is called on the return value
             return Disposable.Create(() =>
             {
-                // This clears whatever observer is current, even if it is not the one this handle
-                // was returned for.
-                _observer = null;
+                // This clears the current observer only if it is the one this handle was returned
+                // for.
+                if (ReferenceEquals(_observer, observer))
+                {
+                    _observer = null;
+                }
             });
         }
 
