@@ -73,11 +73,11 @@ namespace Dranetia.Phoenix.Common.Threading
                 {
                     _delayTimer.StartNonPeriodic(_delay);
                 }
-            }
 
-            // Stored after the timer lock is released, under its own lock. The count grows once
-            // per call in a batch, e.g. three calls before the timer fires pass 3 to the action.
-            SetAction(action);
+                // Stored while the timer lock is held, under its own lock. The count grows once
+                // per call in a batch, e.g. three calls before the timer fires pass 3 to the action.
+                SetAction(action);
+            }
         }
 
         // overload for backwords compatibility
@@ -127,24 +127,27 @@ namespace Dranetia.Phoenix.Common.Threading
         /// </summary>
         private void DelayTimer_Elapsed(object state)
         {
-            // Clear the timer
-            ClearDelayTimer();
-
-            // Get a reference to the action; null it out so that if Execute is
-            // called again before the action has completed, it can be invoked again
-            // without affecting this one.
             Action<int> actionToInvoke = null;
             var count = 0;
 
-            lock (_actionLock)
+            lock (_timerLock)
             {
-                if (_action != null)
+                // Clear the timer
+                ClearDelayTimer();
+
+                // Get a reference to the action; null it out so that if Execute is
+                // called again before the action has completed, it can be invoked again
+                // without affecting this one.
+                lock (_actionLock)
                 {
-                    actionToInvoke = _action;
-                    count = _count;
-                    // Re-enters _actionLock and resets the count to zero, so calls made while this
-                    // action runs start a new batch.
-                    ClearAction();
+                    if (_action != null)
+                    {
+                        actionToInvoke = _action;
+                        count = _count;
+                        // Re-enters _actionLock and resets the count to zero, so calls made while this
+                        // action runs start a new batch.
+                        ClearAction();
+                    }
                 }
             }
 
