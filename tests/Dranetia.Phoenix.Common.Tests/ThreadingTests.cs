@@ -34,6 +34,22 @@ namespace Dranetia.Phoenix.Common.Tests
         }
 
         [Fact]
+        public async Task ActionSchedulerStartsWhenTheFirstActionEndsOnAnotherThread()
+        {
+            var scheduler = new ActionScheduler(System.Reactive.Concurrency.Scheduler.Default, TimeSpan.FromHours(1));
+            await Task.Run(() => scheduler.Start(async token =>
+            {
+                var done = new TaskCompletionSource<bool>();
+                new Thread(() => { Thread.Sleep(100); done.SetResult(true); }).Start();
+                await done.Task;
+            }));
+
+            Assert.True(scheduler.IsActionScheduled());
+            scheduler.Stop();
+            Assert.False(scheduler.IsActionScheduled());
+        }
+
+        [Fact]
         public async Task AsyncGateLetsOneWaiterThroughPerOpening()
         {
             using (var gate = new AsyncGate(false))

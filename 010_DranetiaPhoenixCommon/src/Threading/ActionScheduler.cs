@@ -45,6 +45,7 @@ namespace Dranetia.Phoenix.Common.Threading
             // cancelled source means the loop is not running.
             if( _cts?.IsCancellationRequested ?? true)
             {
+                CancellationToken? token = null;
                 try
                 {
                     Monitor.Enter(this);
@@ -52,14 +53,19 @@ namespace Dranetia.Phoenix.Common.Threading
                     if (_cts?.IsCancellationRequested ?? true)
                     {
                         _cts = new CancellationTokenSource();
-                        // The first tick runs inline, so awaiting Start waits for the first action
-                        // to finish.
-                        await Tick(_cts.Token, scheduledAction);
+                        token = _cts.Token;
                     }
                 }
                 finally
                 {
                     Monitor.Exit(this);
+                }
+
+                // The first tick runs inline, so awaiting Start waits for the first action
+                // to finish.
+                if (token.HasValue)
+                {
+                    await Tick(token.Value, scheduledAction);
                 }
             }
         }
@@ -84,8 +90,8 @@ namespace Dranetia.Phoenix.Common.Threading
 
                 // cancel the scheduled tokens
                 _cts?.Cancel();
-                // A tick whose action is still running will schedule one more tick, which returns
-                // at once because its token is now cancelled.
+                // A tick whose action is still running schedules no further tick, because its
+                // token is now cancelled.
                 _pendingAction?.Dispose();
                 _cts = null;
                 _pendingAction = null;
@@ -125,7 +131,25 @@ namespace Dranetia.Phoenix.Common.Threading
             // of running a task that takes longer than the specified interval, as well as enabling 
             // us to define the schedule on a flexible bassis, that is based on the actual time from
             // the last tick.
-            _pendingAction = _scheduler.Schedule(timeDue, async () => { await Tick(token, scheduledAction); });
+            lock (this)
+            {
+                if (token.IsCancellationRequested)
+                {
+                    return;
+                }
+
+                _pendingAction = _scheduler.Schedule(timeDue, async () =>
+                {
+                    try
+                    {
+                        await Tick(token, scheduledAction);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Debug("Scheduled action failed: " + ex.Message);
+                    }
+                });
+            }
         }
 
         private bool disposedValue = false;
