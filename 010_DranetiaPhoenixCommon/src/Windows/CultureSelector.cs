@@ -68,7 +68,7 @@ namespace Dranetia.Phoenix.Common.Windows
             }
 
             // For example, "de-AT" becomes "de" and then "de-DE", and "pt-PT" becomes "pt-BR".
-            var cultureCode = cultureName.Substring(0, 2);
+            var cultureCode = cultureInfo.TwoLetterISOLanguageName;
             string otherCultureCode;
             if (ToOtherLanguageMappings.TryGetValue(cultureCode, out otherCultureCode))
             {
