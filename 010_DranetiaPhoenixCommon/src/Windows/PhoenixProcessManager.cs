@@ -60,6 +60,9 @@ namespace Dranetia.Phoenix.Common.Windows
             var success = false;
             WorkstationData config = GetConfigurationFile();
 
+            if (config == null)
+                return success;
+
             // AssemblyPath is joined with a backslash, so "C:\Apps" gives "C:\Apps\OpsCenter.exe".
             var pathToUse = config.AssemblyPath + "\\" + PHOENIX_FILENAME;
 
