@@ -15,7 +15,7 @@ namespace Dranetia.Phoenix.Common.Windows
         /// This is resolved once per type. It falls back to black when there is no Application or
         /// no resource is found.
         /// </summary>
-        private static readonly Color DEFAULT_BACKGROUND_COLOR = (Color)(Application.Current?.FindResource("ColorD3") ?? Colors.Black);
+        private static readonly Color DEFAULT_BACKGROUND_COLOR = (Color)(Application.Current?.TryFindResource("ColorD3") ?? Colors.Black);
 
         private readonly TaskCompletionSource<IntPtr> _startedTaskCompletionSource = new TaskCompletionSource<IntPtr>();
 
