@@ -51,6 +51,43 @@ namespace Dranetia.Phoenix.Common.Tests
             Assert.Equal(7, back.Count);
         }
 
+        public class Flaky
+        {
+            private string _name;
+            [System.Xml.Serialization.XmlIgnore] public bool Fail;
+            public string Name { get { if (Fail) throw new IOException("disk full"); return _name; } set { _name = value; } }
+        }
+
+        private class FlakyRepository : XmlFileDataRepository<Flaky>
+        {
+            public FlakyRepository(string fileName) : base(fileName) { }
+            public Flaky Data => DataObject;
+        }
+
+        [Fact]
+        public void AFailedSaveKeepsTheStoredData()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "phoenix-common-tests-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                var repository = new FlakyRepository(file);
+                repository.Data.Name = "old";
+                repository.Save();
+                repository.Data.Name = "kept";
+                repository.Save();
+
+                repository.Data.Fail = true;
+                Assert.ThrowsAny<Exception>(() => repository.Save());
+
+                Assert.Equal("kept", new FlakyRepository(file).Data.Name);
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(file + ".tmp");
+            }
+        }
+
         [Fact]
         public void WorkstationDataRepositorySavesAndLoadsTheWorkstationData()
         {

@@ -52,10 +52,15 @@ namespace Dranetia.Phoenix.Common.Windows
 
         public void Save()
         {
-            // The old file is removed first; if serializing then fails, the stored settings are
-            // lost.
-            File.Delete(_dataFileName);
-            SerializationUtils.SerializeToFile(_dataFileName, DataObject, true);
+            // The data is written to a temporary file first, so the stored settings are only
+            // replaced once serializing has succeeded.
+            var tempFileName = _dataFileName + ".tmp";
+            File.Delete(tempFileName);
+            SerializationUtils.SerializeToFile(tempFileName, DataObject, true);
+            if (File.Exists(_dataFileName))
+                File.Replace(tempFileName, _dataFileName, null);
+            else
+                File.Move(tempFileName, _dataFileName);
         }
 
         private void Initialize()
