@@ -56,7 +56,7 @@ namespace Dranetia.Phoenix.Shared.Util
                 {
                     showLoginFailedDialog = false; // disable the Login Failed dialog
 
-                    if (serenityException.SerenityError.CanChangePassword) // The server will specify whether a user can change expired password
+                    if (serenityException.SerenityError?.CanChangePassword == true) // The server will specify whether a user can change expired password
                     {
                         var changePasswordViewModel = GetChangePasswordWindowViewModel(serenityException, systemModel);
 

@@ -72,10 +72,10 @@ namespace Dranetia.Serenity.Exceptions
                     switch (Code)
                     {
                         case SerenityCode.AuthExpired:
-                            // SerenityError is dereferenced here, so a Forbidden/AuthExpired
-                            // exception built from the code-only constructors throws
-                            // NullReferenceException.
-                            return SerenityError.CanChangePassword ? PhoenixStrings.SerenityExpiredPasswordErrorMessage : PhoenixStrings.NoPermissonToChangePasswordDescription;
+                            // A Forbidden/AuthExpired exception built from the code-only
+                            // constructors has no SerenityError, so it gets the
+                            // expired-password message.
+                            return (SerenityError?.CanChangePassword ?? true) ? PhoenixStrings.SerenityExpiredPasswordErrorMessage : PhoenixStrings.NoPermissonToChangePasswordDescription;
                         case SerenityCode.LdapUnavailable:
                             return PhoenixStrings.LdapUnavailableMessage;
                         case SerenityCode.LicenseRequired:
