@@ -72,9 +72,9 @@ namespace Dranetia.Serenity.Filter
 
             var op = Op.ToOpString();
 
-            // Each value is wrapped in single quotes with no escaping, so a value containing a
-            // quote ends the literal early.
-            var values = string.Join(",", Values.Select(v => $"'{v}'"));
+            // Each value is wrapped in single quotes, with any quote inside it doubled so that
+            // it stays within the literal.
+            var values = string.Join(",", Values.Select(v => $"'{v?.Replace("'", "''")}'"));
 
             // Example: fields a,b, op Equal, values 1,2 give "(a,b eq '1','2')".
             return $"({fields} {op} {values})";
