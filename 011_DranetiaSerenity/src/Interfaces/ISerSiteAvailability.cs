@@ -135,7 +135,7 @@ namespace Dranetia.Serenity.Interfaces
     {
         /// <summary>
         /// Zero means no status bit is set; the named statuses below use separate bits, 0x1 through
-        /// 0x80.
+        /// 0x100.
         /// </summary>
         Unknown = 0,
 
@@ -191,7 +191,7 @@ namespace Dranetia.Serenity.Interfaces
         /// The wire string "failed_to_initialize" is the serialized form of this member.
         /// </summary>
         [System.Runtime.Serialization.EnumMember(Value = "failed_to_initialize")]
-        FailedToInitialize = 0x160
+        FailedToInitialize = 0x100
 
     }
 
