@@ -441,8 +441,9 @@ namespace Dranetia.Serenity.Resources.Managers
                 SerEvent e = serEvents?.Items?.FirstOrDefault();
                 if (e != null)
                 {
-                    // Unlike in paging, System is not set here, only Client.
+                    // As in paging, both Client and System are set here.
                     e.Client = _system.Client;
+                    e.System = _system;
 
                     if (e.EmbeddedResources?.SourceDevice != null)
                     {
@@ -533,10 +534,10 @@ namespace Dranetia.Serenity.Resources.Managers
                     {
                         // The body in the request doesn't matter. All events with ack_state 'ack_needed' or 'silenced' are acknowledged if the request succeeds.
                         SerEventAck serEventAck = new SerEventAck();
-                        // The POST result is not checked; true means the request was sent, not
-                        // that every event was acknowledged.
-                        await _system.Client.PostSerenityResourceAsync(ackLink.Value, serEventAck);
-                        return true;
+                        // True only when the server accepts the request, which still does not
+                        // mean that every event was acknowledged.
+                        var response = await _system.Client.PostSerenityResourceAsync(ackLink.Value, serEventAck);
+                        return response != null && response.IsSuccessStatusCode;
                     }
                     else
                     {
@@ -550,7 +551,7 @@ namespace Dranetia.Serenity.Resources.Managers
                 Log.DebugException(ex);
             }
 
-            // False only when the query failed and returned null or something threw.
+            // False also when the query failed and returned null or something threw.
             return false;
         }
 
