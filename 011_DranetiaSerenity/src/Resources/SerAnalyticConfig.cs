@@ -78,8 +78,7 @@ namespace Dranetia.Serenity.Resources
         {
             SerAnalyticBehavior serAnalyticBehavior = null;
 
-            // Reading Value below assumes the add-behavior link exists; check
-            // HasAddAnalyticBehaviorPermission first.
+            // When the add-behavior link is absent, a failure response is returned.
             Option<SerenityResponse> createBehaviorResponse = await ActOnOptionalLinkAsync(LinkKeys.ADD_ANALYTIC_BEHAVIOR, async (link) =>
             {
                 try
@@ -115,6 +114,11 @@ namespace Dranetia.Serenity.Resources
 
             // Success returns the fetched behavior; failure returns the SerenityResponse, so
             // callers must check the runtime type.
+            if (!createBehaviorResponse.HasValue)
+            {
+                return new SerenityResponse(false);
+            }
+
             if (createBehaviorResponse.Value.IsSuccess)
             {
                 return serAnalyticBehavior;
@@ -129,8 +133,8 @@ namespace Dranetia.Serenity.Resources
         /// </summary>
         protected override void ClientChanged()
         {
-            // Throws when AnalyticBehaviors is null.
-            foreach (var behavior in this.AnalyticBehaviors.OfType<SerAnalyticBehavior>())
+            // A null AnalyticBehaviors list is treated as empty.
+            foreach (var behavior in (this.AnalyticBehaviors ?? Enumerable.Empty<ISerAnalyticBehavior>()).OfType<SerAnalyticBehavior>())
             {
                 behavior.Client = Client;
                 if (behavior.ObjectLineCounter is SerObjectLineCounter objectLineCounter)
