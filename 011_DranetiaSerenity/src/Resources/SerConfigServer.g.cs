@@ -144,7 +144,7 @@ namespace Dranetia.Serenity.Resources
                     return default(ISerByteArray);
                 });
 
-            return result.Value;
+            return result.ValueOr<ISerByteArray>(default(ISerByteArray));
         }
 
         public async Task<bool> ResetCertificate()
@@ -157,7 +157,7 @@ namespace Dranetia.Serenity.Resources
                     return response?.IsSuccessStatusCode ?? false;
                 });
 
-            return result.Value;
+            return result.ValueOr<bool>(false);
         }
 
         protected override object GetEditResource()
