@@ -86,9 +86,9 @@ namespace Dranetia.Serenity.Resources
 
 		/// <summary>
 		/// Through the interface, a "transcode" substring in DataEncodingID also counts as
-		/// transcoded. DataEncodingID must be non-null here whenever IsTranscoded is false.
+		/// transcoded. A null DataEncodingID adds nothing to IsTranscoded.
 		/// </summary>
-		bool ISerDataInterface.IsTranscoded => IsTranscoded || DataEncodingID.Contains("transcode", StringComparison.InvariantCultureIgnoreCase);
+		bool ISerDataInterface.IsTranscoded => IsTranscoded || DataEncodingID?.Contains("transcode", StringComparison.InvariantCultureIgnoreCase) == true;
 
 		[JsonProperty(PropertyName = "overlays")]
 		public IList<OverlayType> Overlays { get; } = new List<OverlayType>();
