@@ -555,20 +555,19 @@ namespace Dranetia.Serenity.Resources
         public async Task<bool> SetConfigureVxStorageAsync(ConfigVxStorageModel configVxStorage)
         {
             // ValueOrDefault turns a missing configuration link into false. When the link exists,
-            // the lambda returns true even if fetching or applying the storage config threw.
+            // the lambda returns false if fetching or applying the storage config failed or threw.
             return (await this.ActOnRequiredLinkAsync(LinkKeys.CONFIGURATION, async link =>
             {
                 try
                 {
                     ISerConfig configResource = await Client.GetSerenityResourceAsync<SerConfig>(link);
-                    await configResource.SetConfigureVxStorageAsync(configVxStorage);
+                    return await configResource.SetConfigureVxStorageAsync(configVxStorage);
                 }
                 catch (Exception)
                 {
                     Log.Error("Reason:" + "Config details of Device doesn't exist in the Vx System");
+                    return false;
                 }
-
-                return true;
             })).ValueOrDefault;
         }
 
