@@ -13,17 +13,17 @@ namespace Dranetia.Serenity.Resources
         /// </summary>
         public SerDiagnosticLoad()
         {
-            // Type tag for this resource. Load type and percent have no setters, so Json.NET fills
-            // them only if the base class or serializer settings allow non-public setting.
+            // Type tag for this resource. Load type and percent have private setters, which Json.NET
+            // uses through their JsonProperty attributes.
             Type = "Diagnostic.Load";
         }
 
         /// <inheritdoc />
         [JsonProperty(PropertyName = "type")]
-        public LoadType LoadType { get; }
+        public LoadType LoadType { get; private set; }
 
         /// <inheritdoc />
         [JsonProperty(PropertyName = "percent")]
-        public int Percent { get; }
+        public int Percent { get; private set; }
     }
 }
