@@ -45,9 +45,9 @@ namespace Dranetia.Serenity.Resources
 				Filename = nameOnServer
 			};
 
-			// The metadata is encoded as ASCII, so non-ASCII characters in the filename are not
+			// The metadata is encoded as UTF-8, so non-ASCII characters in the filename are
 			// kept.
-			var fileContent = new ByteArrayContent(Encoding.ASCII.GetBytes(SerializationHelper.SerializeObjectUsingJsonConvert(file)));
+			var fileContent = new ByteArrayContent(Encoding.UTF8.GetBytes(SerializationHelper.SerializeObjectUsingJsonConvert(file)));
 			fileContent.Headers.ContentType = new MediaTypeHeaderValue("application/vnd.dranetia.resource+json");
 			content.Add(fileContent);
 
