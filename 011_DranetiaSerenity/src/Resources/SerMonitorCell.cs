@@ -50,7 +50,7 @@ namespace Dranetia.Serenity.Resources
         private DateTime? _time;
 
         [JsonProperty("time_anchor")]
-        public DateTime? TimeAnchor { get; }
+        public DateTime? TimeAnchor { get; private set; }
 
         [JsonProperty("crop_width")]
         public double? CropWidth
