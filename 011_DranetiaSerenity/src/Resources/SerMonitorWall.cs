@@ -148,7 +148,7 @@ namespace Dranetia.Serenity.Resources
 
         /// <inheritdoc/>
         public IList<ISerMonitor> EmbeddedMonitors
-           => this.EmbeddedResources?.Monitors.Items.Cast<ISerMonitor>().ToList();
+           => this.EmbeddedResources?.Monitors?.Items?.Cast<ISerMonitor>().ToList();
         #endregion Serialized Properties
 
         #region Link Keys
