@@ -54,7 +54,7 @@ namespace Dranetia.Serenity.Resources
                     // happen later are turned into false by the continuation.
                     return Client.PostSerenityResourceAsync(addMonitorLink, monitor).ContinueWith(x =>
                     {
-                        if (x.IsFaulted)
+                        if (x.IsFaulted || x.IsCanceled)
                         {
                             return false;
                         }

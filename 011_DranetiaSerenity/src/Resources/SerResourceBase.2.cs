@@ -253,7 +253,7 @@ namespace Dranetia.Serenity.Resources
             {
                 // A faulted action is logged and becomes an empty Option, so callers get a default
                 // value instead of an exception.
-                if (t.IsFaulted)
+                if (t.IsFaulted || t.IsCanceled)
                 {
                     Log.WarnException("Problem acting on optional link " + link, t.Exception);
                     return new Option<T>();
