@@ -14,9 +14,10 @@ namespace Dranetia.Serenity.Resources
         }
 
         /// <summary>
-        /// Use the parameterless constructor when Type must be filled in.
+        /// Fills in Type through the parameterless constructor.
         /// </summary>
         public SerNewDigitalPtzPreset(string name, double x, double y, double z, string description = null)
+            : this()
         {
             Name = name;
             Description = description;
