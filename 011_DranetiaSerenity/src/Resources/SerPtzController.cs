@@ -342,7 +342,7 @@ namespace Dranetia.Serenity.Resources
         public Task Focus(int? focusAbsolute, int? focusVelocity)
         {
             // The nulls leave pan, tilt, zoom and iris unchanged. Because all velocities are null,
-            // the motion check reports "in motion", since null != 0.
+            // the motion check leaves the motion state as it is.
             return this.PTZ(null, null, null, null, null, null, focusAbsolute, focusVelocity, null, null);
         }
 
@@ -361,8 +361,9 @@ namespace Dranetia.Serenity.Resources
         /// Stops all PTZ commands
         /// </summary>
         /// <returns></returns>
-        public Task StopAll()
+        public async Task StopAll()
         {
+            var eventTime = DateTime.Now;
             // this does not take velocity control out to zero velocities
             // this literally sends stop to all ptz commands
             var stop = new
@@ -374,7 +375,8 @@ namespace Dranetia.Serenity.Resources
                 viris = 0
             };
 
-            return this.SendPtzRequest(stop);
+            await this.SendPtzRequest(stop);
+            CheckPtzStartStop(0, 0, 0, eventTime);
         }
 
         public async Task<ISerUser> GetPtzUser()
@@ -449,6 +451,12 @@ namespace Dranetia.Serenity.Resources
 
         private void CheckPtzStartStop(int? vx, int? vy, int? vz, DateTime eventTime)
         {
+            // When no pan, tilt or zoom velocity was sent, the motion state is left as it is.
+            if (vx == null && vy == null && vz == null)
+            {
+                return;
+            }
+
             // A null velocity counts as moving, because null != 0 is true for int?. Only explicit
             // zeros on all three axes mean stopped.
             bool isInMotion = vx != 0 || vy != 0 || vz != 0;
