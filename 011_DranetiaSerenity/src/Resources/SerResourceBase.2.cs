@@ -18,8 +18,8 @@ namespace Dranetia.Serenity.Resources
     public abstract class SerResourceBase : NotifyPropertyChangedBase, ISerResourceBase
     {
         /// <summary>
-        /// Static and shared by every resource type, so the same C# property name on two classes
-        /// maps to the first name cached. It is also not locked against concurrent writes.
+        /// Static and shared by every resource type; keys include the type name, so each class
+        /// keeps its own mapping. It is also not locked against concurrent writes.
         /// </summary>
         private static readonly Dictionary<string, string> PropertyNameToJsonAttributeName = new Dictionary<string, string>();
 
@@ -159,9 +159,9 @@ namespace Dranetia.Serenity.Resources
             var limit = GetLimit(propertyName);
             if (limit?.DefaultValue != null)
             {
-                // Converts to the runtime type of fallbackValue, so a null fallback throws here. A
+                // Converts to the runtime type of fallbackValue, or to T when the fallback is null. A
                 // value that cannot be converted also throws to the caller.
-                return (T)Convert.ChangeType(limit.DefaultValue, fallbackValue.GetType());
+                return (T)Convert.ChangeType(limit.DefaultValue, fallbackValue?.GetType() ?? Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
             }
 
             return fallbackValue;
@@ -400,9 +400,10 @@ namespace Dranetia.Serenity.Resources
 
             // Only names that were found are cached, so properties with no JsonProperty attribute
             // are looked up by reflection on every call.
-            if (PropertyNameToJsonAttributeName.ContainsKey(propertyName))
+            var cacheKey = this.GetType().FullName + "." + propertyName;
+            if (PropertyNameToJsonAttributeName.ContainsKey(cacheKey))
             {
-                jsonProperty = PropertyNameToJsonAttributeName[propertyName];
+                jsonProperty = PropertyNameToJsonAttributeName[cacheKey];
             }
             else
             {
@@ -412,7 +413,7 @@ namespace Dranetia.Serenity.Resources
                     var name = (attribute.GetCustomAttribute(typeof(JsonPropertyAttribute)) as JsonPropertyAttribute)?.PropertyName;
                     if (name != null)
                     {
-                        PropertyNameToJsonAttributeName[propertyName] = name;
+                        PropertyNameToJsonAttributeName[cacheKey] = name;
                         jsonProperty = name;
                     }
                 }
