@@ -183,18 +183,19 @@ namespace Dranetia.Serenity.Transport
             //MSDN suggests it is bad to return a null value so we filter out the errors and exceptions form WhenAll()
             //Because we can reach different systems from different network interfaces (In this case we will have dups) or it may not be there
             IEnumerable<Task<ISerDataSource>> datasourceTasks = ConnectionStore.GetConnections().Select(
-                    connection => connection.SerSystem.GetDataSourceAsync(id, forceRefresh));
+                    connection => connection.SerSystem.GetDataSourceAsync(id, forceRefresh)).ToList();
 
             IEnumerable<ISerDataSource> datasources = Enumerable.Empty<ISerDataSource>();
             try
             {
-               // If any connection faults, WhenAll throws and the results from the connections
-               // that succeeded are lost, so the method returns null.
+               // If any connection faults, WhenAll throws, so the results from the connections
+               // that succeeded are gathered from their tasks instead.
                datasources = await Task.WhenAll(datasourceTasks);
             }
             catch(Exception ex)
             {
                 Log.DebugException(ex);
+                datasources = datasourceTasks.Where(t => t.Status == TaskStatus.RanToCompletion).Select(t => t.Result).ToList();
             }
 
             // Connections that don't have the source return null, so the first non-null answer
@@ -222,7 +223,7 @@ namespace Dranetia.Serenity.Transport
             //MSDN suggests it is bad to return a null value so we filter out the errors and exceptions form WhenAll()
             //Because we can reach different systems from different network interfaces (In this case we will have dups) or it may not be there
             IEnumerable<Task<ISerDataSource>> datasourceTasks = ConnectionStore.GetConnections().Select(
-                connection => connection.SerSystem.GetDataSourceByIpAsync(ip, forceRefresh));
+                connection => connection.SerSystem.GetDataSourceByIpAsync(ip, forceRefresh)).ToList();
 
             IEnumerable<ISerDataSource> datasources = Enumerable.Empty<ISerDataSource>();
             try
@@ -232,6 +233,7 @@ namespace Dranetia.Serenity.Transport
             catch (Exception ex)
             {
                 Log.DebugException(ex);
+                datasources = datasourceTasks.Where(t => t.Status == TaskStatus.RanToCompletion).Select(t => t.Result).ToList();
             }
 
             return datasources.FirstOrDefault(ds => ds != null);
