@@ -51,8 +51,8 @@ namespace Dranetia.Serenity.Transport
                 .ContinueWith<IEnumerable<T>>(t =>
                 {
                     var results = new List<T>();
-                    // A canceled WhenAll has no Result to read, so the flattened list stays empty.
-                    if (!t.IsCanceled)
+                    // A canceled or faulted WhenAll has no Result to read, so the flattened list stays empty.
+                    if (!t.IsCanceled && !t.IsFaulted)
                     {
                         foreach (var list in t.Result)
                         {
@@ -60,11 +60,12 @@ namespace Dranetia.Serenity.Transport
                         }
                     }
                                         
-                    // If any task faulted, t.Result on the line above has already thrown, so the
-                    // continuation faults and the subject is never completed or errored here.
+                    // If any task faulted, the subject is errored with the aggregated exception,
+                    // and Task faults with it too, so callers' cached results are left as they were.
                     if (t.Exception != null)
                     {
                         subject.OnError(t.Exception);
+                        throw t.Exception;
                     }
                     else
                     {
