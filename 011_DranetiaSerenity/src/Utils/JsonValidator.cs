@@ -56,7 +56,14 @@ namespace Dranetia.Serenity.Utils
             {   
                 // No data counts as valid, and ErrorMessages is still set to an empty list by the
                 // finally block.
-                if (JData == null)
+                JObject jData;
+                try
+                {   jData = JData;                  }
+                catch (Exception ex)
+                {   messages.Add(ex.ToString());
+                    return false;                   }
+
+                if (jData == null)
                 {   return true;                    }
 
                 try
