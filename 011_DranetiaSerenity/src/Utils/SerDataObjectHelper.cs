@@ -52,7 +52,7 @@ namespace Dranetia.Serenity.Utils
         /// </remarks>
         public static T DeserializeSerDataObject<T>(string data)
         {
-            // Uses the same converters as DeepClone except the stored tab settings converter.
+            // Uses the same converters as DeepClone.
             return JsonConvert.DeserializeObject<T>(data,
                 new SerCellConverter(),
                 new SerWorkspaceConverter(),
@@ -64,6 +64,7 @@ namespace Dranetia.Serenity.Utils
                 new SerPlaybackStateConverter(),
                 new SerPtzStateConverter(),
                 new SerExportClipConverter(),
+                new SerTabStoredSettingsConverter(),
                 new SerTabListFilterConverter(),
                 new SerWorkspaceListFilterConverter(),
                 new SerAddNewTabListFilterConverter());
