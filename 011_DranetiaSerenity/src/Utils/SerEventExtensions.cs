@@ -21,9 +21,8 @@ namespace Dranetia.Serenity.Utils
 
         public static bool TryGetRequestId(this ISerEvent evnt, out Guid requestId)
         {
-            // Unlike the ContainsKey checks below, this indexer read assumes "request_id" is
-            // present.
-            var val = evnt.Properties["request_id"]?.ToString();
+            // A missing "request_id" gives a null value, which fails the GUID parse below.
+            var val = evnt.Properties.TryGetValue("request_id", out var raw) ? raw?.ToString() : null;
             if (!Guid.TryParse(val, out requestId))
             {
                 Log.DebugFormat1("Event request_id was not a GUID ({0})", val);
