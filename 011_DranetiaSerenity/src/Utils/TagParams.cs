@@ -17,11 +17,22 @@ namespace Dranetia.Serenity.Utils
         #region Public Interface
 
         /// <summary>
-        /// Only BuildParams is used, so apiVersion and allTags have no effect on the result.
+        /// The parameter names are chosen from apiVersion; allTags is only used for 4.6 and older.
         /// </summary>
         public TagParams(IList<string> tagNames, IList<ISerTag> allTags, Version apiVersion)
         {
-            _tagParams = BuildParams(tagNames);
+            if (apiVersion != null && apiVersion < new Version(4, 7))
+            {
+                _tagParams = BuildParamsPre4_6(tagNames, allTags);
+            }
+            else if (apiVersion != null && apiVersion.Major == 4 && apiVersion.Minor == 7)
+            {
+                _tagParams = BuildParams4_7(tagNames);
+            }
+            else
+            {
+                _tagParams = BuildParams(tagNames);
+            }
         }
 
         /// <summary>
