@@ -65,7 +65,7 @@ namespace Dranetia.WebBrowser
         {
             Log.Error($"Failed url: {e.FailedUrl}; Errorcode: {e.ErrorCode}; ErrorText: {e.ErrorText}");
 
-            if (e.FailedUrl.Equals(Types.Const.LoadingHtml))
+            if (e.FailedUrl.Equals(Types.Const.LoadingHtml) || e.FailedUrl.StartsWith("data:", StringComparison.OrdinalIgnoreCase))
             {
                 return;
             }
@@ -77,7 +77,7 @@ namespace Dranetia.WebBrowser
         {
             var url = e.Browser.MainFrame.Url;
 
-            if (url.Equals(Types.Const.LoadingHtml))
+            if (url.Equals(Types.Const.LoadingHtml) || url.StartsWith("data:", StringComparison.OrdinalIgnoreCase))
             {
                 return;
             }
