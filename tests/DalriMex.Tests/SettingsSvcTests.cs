@@ -31,5 +31,22 @@ namespace DalriMex.Tests
             Assert.DoesNotContain("vx-secret", xml);
             Assert.DoesNotContain("api-secret", xml);
         }
+
+        [Fact]
+        public void AFileThatCannotBeReadIsNotOverwrittenWithDefaults()
+        {
+            var svc = SettingsSvc.Instance;
+            svc.SetVxSettings(new VxInfo { Host = "127.0.0.1", Port = 8443, Username = "operator", Password = "vx-secret" });
+            var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "SyreVik", "config.xml");
+            // As while another save is writing it.
+            var half = File.ReadAllText(file).Substring(0, 100);
+            File.WriteAllText(file, half);
+
+            svc.SetClientPort(9000);
+
+            var after = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.Equal(half, after);
+        }
     }
 }

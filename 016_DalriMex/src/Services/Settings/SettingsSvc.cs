@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Text;
@@ -52,6 +53,11 @@ namespace DalriMex.Services.Settings
         private static readonly List<ICallback> CallbackChannels = new List<ICallback>();
 
         private static readonly object SyncRoot = new object();
+
+        /// <summary>
+        /// Defaults handed out because config.xml could not be read; WriteConfig refuses these.
+        /// </summary>
+        private static readonly ConditionalWeakTable<PelrarixSettingsModel, object> FallbackConfigs = new ConditionalWeakTable<PelrarixSettingsModel, object>();
 
         /// <summary>
         /// Extra entropy for DPAPI. Changing it makes every stored ApiKey and password
@@ -144,8 +150,8 @@ namespace DalriMex.Services.Settings
 
         /// <summary>
         /// Loads config.xml from ProgramData. When the file is missing or unreadable it returns
-        /// fresh defaults, so callers never see the error, and a later save overwrites the bad file
-        /// with those defaults.
+        /// fresh defaults, so callers never see the error. Defaults returned for an unreadable file
+        /// are never written back over it.
         /// </summary>
         private PelrarixSettingsModel ReadConfig()
         {
@@ -179,7 +185,9 @@ namespace DalriMex.Services.Settings
             catch (Exception ex)
             {
                 Log.Error(ex, "ReadConfig Exception");
-                return new PelrarixSettingsModel();
+                var fallback = new PelrarixSettingsModel();
+                FallbackConfigs.Add(fallback, new object());
+                return fallback;
             }
 
             // Stays null if the document has no root, so callers that dereference the result would
@@ -189,12 +197,18 @@ namespace DalriMex.Services.Settings
 
         /// <summary>
         /// Overwrites config.xml whole with the given model and creates the folder if it is
-        /// missing. Returns false on any failure without logging it.
+        /// missing. Returns false and logs on any failure.
         /// </summary>
         private bool WriteConfig(PelrarixSettingsModel settings)
         {
             try
             {
+                object marker;
+                if (settings != null && FallbackConfigs.TryGetValue(settings, out marker))
+                {
+                    Log.Error("WriteConfig skipped: settings were not read from config.xml");
+                    return false;
+                }
                 var file = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Dranetia", "SyreVik", "config.xml"));
                 if (file.Directory?.Exists == false)
                     file.Directory.Create();
@@ -213,6 +227,7 @@ namespace DalriMex.Services.Settings
             }
             catch (Exception ex)
             {
+                Log.Error(ex, "WriteConfig Exception");
                 return false;
             }
         }
