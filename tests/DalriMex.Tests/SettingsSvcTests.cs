@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using DalriMex.Models;
 using DalriMex.Services.Settings;
 using DalriMex.Services.VxApi.Types;
+using DalriMex.Utils;
 using Xunit;
 
 namespace DalriMex.Tests
@@ -47,6 +49,15 @@ namespace DalriMex.Tests
             var after = File.ReadAllText(file);
             File.Delete(file);
             Assert.Equal(half, after);
+        }
+
+        [Fact]
+        public void ALongHostNameWithABadLastCharacterIsRefusedAtOnce()
+        {
+            var check = Task.Run(() => ServerAddressFormatValidator.IsValid(new string('a', 40) + "_"));
+
+            Assert.True(check.Wait(TimeSpan.FromSeconds(5)));
+            Assert.False(check.Result);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace DalriMex.Utils
         /// Host names are dot-separated labels of letters and digits, with single hyphens allowed
         /// only between them. A leading or trailing hyphen, or an empty label, fails.
         /// </summary>
-        private static readonly Regex _hostNameRegex = new Regex(@"^([a-zA-Z0-9]+(-[a-zA-Z0-9]+)*)+(\.([a-zA-Z0-9]+(-[a-zA-Z0-9]+)*))*$");
+        private static readonly Regex _hostNameRegex = new Regex(@"^([a-zA-Z0-9]+(-[a-zA-Z0-9]+)*)(\.([a-zA-Z0-9]+(-[a-zA-Z0-9]+)*))*$");
 
         public static bool IsValid(string address)
         {
