@@ -104,7 +104,7 @@ namespace SyreVik.ViewModels
 			if (selItem == null || !selItem.IsSelected)
 				return;
 
-			foreach (var camera in CameraList.Where(camera => camera.Element.Id != selItem.Element.Id))
+			foreach (var camera in CameraList.Where(camera => camera.Element.Id != selItem.Element.Id || camera.Element.PlateReaderId != selItem.Element.PlateReaderId))
 				camera.IsSelected = false;
 		}
 
