@@ -963,6 +963,12 @@ namespace SyreVik.ViewModels
             var result = VxService.LoginResult;
             if (result == Results.Value.Login_Ok)
             {
+                // Not waited for: this runs on the login loop, which must not wait for the UI to idle.
+                Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new Action(() =>
+                {
+                    AddCameraMapCommand.RaiseCanExecuteChanged();
+                    EditCameraMapCommand.RaiseCanExecuteChanged();
+                }));
                 return;
             }
             if (result == Results.Value.Login_LicenseExpired)
