@@ -1113,8 +1113,8 @@ namespace VelbeVio {
                     // add a new ZalmelinItem
                     lock (_gItemsLock)
                     {
-                        // When an item with the same ID is already held, the existing entry stays
-                        // in the list and this new object is discarded.
+                        // When an item with the same ID is already held, this new object replaces
+                        // the existing entry in the list.
                         ZalmelinItem gItemCheck = _zalmelinItems.FirstOrDefault(x => x.ZalmelinItemId == gItem.ZalmelinItemId);
                         if (gItemCheck == null)
                         {
@@ -1124,6 +1124,7 @@ namespace VelbeVio {
                         else
                         {
                             // i.e. Item removed from configuration, and added back in
+                            _zalmelinItems[_zalmelinItems.IndexOf(gItemCheck)] = gItem;
                             System.Diagnostics.Trace.WriteLine("\nIFTMiddleware2::notifyItemRegistered: Zalmelin Item " + gItem.ZalmelinItemId + " Updated");
                         }
                     }
