@@ -36,6 +36,7 @@ namespace Dranetia.Serenity.Transport
 		/// </summary>
 		private long _messagesReceivedSinceLastConnectionAttempt;
 		private bool _openingWebSocket;
+		private int _openAttempt;
 
 		private readonly IEnumerable<IWebSocketManagerCallbacks> _callbacks;
 		private readonly bool _userNotifications;
@@ -100,7 +101,7 @@ namespace Dranetia.Serenity.Transport
 		private async Task OpenWebSocketAsync()
 		{
 			// Prevents overlapping opens while an await is pending. The flag is cleared in finally
-			// on every path.
+			// for the current attempt, or when the socket is closed.
 			if( _openingWebSocket )
 			{
 				global::System.Diagnostics.Trace.WriteLine( "Already opening web socket." );
@@ -113,6 +114,7 @@ namespace Dranetia.Serenity.Transport
 				return;
 			}
 
+			var attempt = ++_openAttempt;
 			try
 			{
 				_openingWebSocket = true;
@@ -126,14 +128,19 @@ namespace Dranetia.Serenity.Transport
 
 				// GetSerEventNotifierAsync is used when it desires heartbeats and most events.
 				// GetSerEventNotifier is an older version that requests all events, but not heartbeats.  All events is not working with Zalmelin.
+				ISerEventNotifier notifier;
 				if( _desiredNotifications != null )
 				{
-					_serEventNotifier = await System.GetSerEventNotifierAsync( _desiredNotifications );
+					notifier = await System.GetSerEventNotifierAsync( _desiredNotifications );
 				}
 				else
 				{
-					_serEventNotifier = await System.GetSerEventNotifierAsync( _userNotifications, _allEvents );
+					notifier = await System.GetSerEventNotifierAsync( _userNotifications, _allEvents );
 				}
+
+				if( attempt != _openAttempt )
+					return;
+				_serEventNotifier = notifier;
 
 				if( _serEventNotifier != null )
 				{
@@ -167,7 +174,8 @@ namespace Dranetia.Serenity.Transport
 			}
 			finally
 			{
-				_openingWebSocket = false;
+				if( attempt == _openAttempt )
+					_openingWebSocket = false;
 			}
 		}
 
@@ -176,6 +184,9 @@ namespace Dranetia.Serenity.Transport
 			// Timers are stopped first so neither one fires a reconnect during teardown.
 			_heartbeatTimer.Stop();
 			_connectTimer.Stop();
+
+			_openingWebSocket = false;
+			_openAttempt++;
 
 			if( _serEventNotifier != null )
 			{
