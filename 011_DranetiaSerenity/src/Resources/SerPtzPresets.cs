@@ -41,9 +41,9 @@ namespace Dranetia.Serenity.Resources
             // reposition delegates are used; a null list is skipped.
             if (Items != null)
             {
-                foreach (var prestet in Items)
+                foreach (var preset in Items)
                 {
-                    prestet.Client = client;
+                    preset.Client = client;
                 }
             }
         }

@@ -198,7 +198,7 @@ namespace Dranetia.Serenity.Resources
                 {
                     // Applied on each pass, so the filter is present on every page request.
                     SerDataSources.AddCommissionedOnlyFilter(queryParams);
-                    var datSourcePage = new List<ISerDataSource>();
+                    var dataSourcePage = new List<ISerDataSource>();
                     // With refresh false a cached response may be used. With refresh true the
                     // server is asked again.
                     var collectionResource = await Client.GetSerenityResourceAsync<SerDataSources>(link, queryParams,cachedResource: !refresh,expectCollectionHeader: true);
@@ -207,7 +207,7 @@ namespace Dranetia.Serenity.Resources
                         foreach (var item in collectionResource.Items)
                         {
                             dataSources.Add(item);
-                            datSourcePage.Add(item);
+                            dataSourcePage.Add(item);
                         }
                     }
 
@@ -217,7 +217,7 @@ namespace Dranetia.Serenity.Resources
 
                     // The page list holds only this request's items. The count is the running
                     // total so far.
-                    var pageData = new PageData<ISerDataSource>(datSourcePage, dataSources.Count, collectionResource.CollectionHeader?.TotalItems, link);
+                    var pageData = new PageData<ISerDataSource>(dataSourcePage, dataSources.Count, collectionResource.CollectionHeader?.TotalItems, link);
                     if (pageCallback != null && !pageCallback(pageData))
                     {
                         break;

@@ -406,18 +406,18 @@ namespace Dranetia.Serenity.Resources
                             {
                                 // Sessions whose config is not this concrete type are skipped for
                                 // client wiring but are still added to the result.
-                                var serialyticConfig = analyticSession.SerAnalyticConfig as SerAnalyticConfig;
-                                if (serialyticConfig != null)
+                                var serAnalyticConfig = analyticSession.SerAnalyticConfig as SerAnalyticConfig;
+                                if (serAnalyticConfig != null)
                                 {
                                     // The embedded config and its behaviors are given this client,
                                     // presumably so they can issue their own requests later.
-                                    serialyticConfig.Client = this.Client;
+                                    serAnalyticConfig.Client = this.Client;
                                 }
 
-                                if (serialyticConfig == null)
+                                if (serAnalyticConfig == null)
                                     continue;
 
-                                var analyticBehaviors = serialyticConfig.AnalyticBehaviors;
+                                var analyticBehaviors = serAnalyticConfig.AnalyticBehaviors;
                                 // A config with a null behavior list would throw here, ending
                                 // paging and returning only the sessions from earlier pages.
                                 foreach(var analyticBehavior in analyticBehaviors)

@@ -374,7 +374,7 @@ namespace Dranetia.Serenity.Resources
             var subject = new ReplaySubject<PageData<ISerDataSource>>();
             // The task is started here and not awaited; the ObservableResult holds it so the
             // caller can wait for it to finish.
-            var dataSorces = GetAllDataSourcesWithFolderTagRelationAsync(withFolderTags, pageData =>
+            var dataSourcesRequest = GetAllDataSourcesWithFolderTagRelationAsync(withFolderTags, pageData =>
             {
                 subject.OnNext(pageData);
                 // Returning true tells the pager to keep fetching, so every page is pushed to the
@@ -382,7 +382,7 @@ namespace Dranetia.Serenity.Resources
                 return true;
             });
             IList<Task<IList<ISerDataSource>>> requests = new List<Task<IList<ISerDataSource>>>();
-            requests.Add(dataSorces);
+            requests.Add(dataSourcesRequest);
             return new ObservableResult<ISerDataSource>(subject, requests);
         }
 

@@ -285,12 +285,12 @@ namespace Dranetia.Serenity.Resources
                     {
                         // With forceRefresh set, the cache is skipped and the server is asked
                         // again.
-                        var sap = await Client.GetSerenityResourceAsync<SerAccessPoints>(
+                        var accessPoints = await Client.GetSerenityResourceAsync<SerAccessPoints>(
                             link, queryParams, ResponseType.JSON, cacheResults: !forceRefresh);
 
-                        if (sap?.Items != null && sap.Items.Any())
+                        if (accessPoints?.Items != null && accessPoints.Items.Any())
                         {
-                            var first = sap.Items.First();
+                            var first = accessPoints.Items.First();
                             // Items built from JSON have no client, so it is set here before the
                             // item is used for further requests.
                             first.Client = Client;
@@ -548,10 +548,10 @@ namespace Dranetia.Serenity.Resources
                         // Tag parameters are built to match the server API version, since the same
                         // tags may be sent differently.
                         var queryParams = new TagParams(tags, allTags, ApiVersion).Get();
-                        var sds = await Client.GetSerenityResourceAsync<SerDevices>(
+                        var devices = await Client.GetSerenityResourceAsync<SerDevices>(
                             link, queryParams, ResponseType.JSON);
 
-                        deviceList = sds.Items.Cast<ISerDevice>().ToList();
+                        deviceList = devices.Items.Cast<ISerDevice>().ToList();
                     }
                     catch (Exception e)
                     {

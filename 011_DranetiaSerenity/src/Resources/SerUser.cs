@@ -419,9 +419,9 @@ namespace Dranetia.Serenity.Resources
                     throw new SerenityException(System.Net.HttpStatusCode.Unauthorized, Exceptions.SerenityCode.Unauthenticated);
                 }
 
-                SerUserNewPasswordRequest newPasswordrequest = new SerUserNewPasswordRequest(newPassword, false);
+                SerUserNewPasswordRequest newPasswordRequest = new SerUserNewPasswordRequest(newPassword, false);
 
-                var response = await base.Client.PostSerenityResourceAsync(link, newPasswordrequest);
+                var response = await base.Client.PostSerenityResourceAsync(link, newPasswordRequest);
 
                 if (!response.IsSuccessStatusCode)
                 {
@@ -456,7 +456,7 @@ namespace Dranetia.Serenity.Resources
         /// </summary>
         public async Task<SerenityResponse> ChangePassword(string newPassword, bool changePassword)
         {
-            SerUserNewPasswordRequest newPasswordrequest = new SerUserNewPasswordRequest(newPassword, changePassword);
+            SerUserNewPasswordRequest newPasswordRequest = new SerUserNewPasswordRequest(newPassword, changePassword);
 
             SerenityResponse serenityResponse = new SerenityResponse();
             HttpResponseMessage response = null;
@@ -465,7 +465,7 @@ namespace Dranetia.Serenity.Resources
             {
                 try
                 {
-                    response = await Client.PostSerenityResourceAsync(link, newPasswordrequest);
+                    response = await Client.PostSerenityResourceAsync(link, newPasswordRequest);
                 }
                 catch (SerenityException sException)
                 {

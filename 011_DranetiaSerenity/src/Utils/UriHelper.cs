@@ -13,7 +13,7 @@ namespace Dranetia.Serenity.Utils
                 return new UriBuilder(partial);
             }
 
-            var uriBuiler = new UriBuilder
+            var uriBuilder = new UriBuilder
             {
                 Host = host,
                 Scheme = scheme,
@@ -22,14 +22,14 @@ namespace Dranetia.Serenity.Utils
 
             // Only the text after the first '?' becomes the query; anything after a second '?' is
             // dropped.
-            var pathAndQuary = partial.Split('?');
-            uriBuiler.Path = pathAndQuary[0];
-            if (pathAndQuary.Length > 1)
+            var pathAndQuery = partial.Split('?');
+            uriBuilder.Path = pathAndQuery[0];
+            if (pathAndQuery.Length > 1)
             {
-                uriBuiler.Query = pathAndQuary[1];
+                uriBuilder.Query = pathAndQuery[1];
             }
 
-            return uriBuiler;
+            return uriBuilder;
         }
     }
 }

@@ -326,8 +326,8 @@ namespace Dranetia.Serenity.Resources.Managers
                 {
                     // This branch adds to the list that the request already holds and does not
                     // replace it.
-                    var situcations = await this._system.GetAllSituationsAsync();
-                    foreach (var sitType in situcations)
+                    var situationTypes = await this._system.GetAllSituationsAsync();
+                    foreach (var sitType in situationTypes)
                     {
                         request.SituationTypes.Add(sitType);
                     }
