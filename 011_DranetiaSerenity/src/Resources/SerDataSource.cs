@@ -1029,7 +1029,7 @@ namespace Dranetia.Serenity.Resources
             base.OnDeserialized();
 
             RefreshAlarmStatus();
-            SetConveniencProperties();
+            SetConvenienceProperties();
             SetDeviceInfo();
             IsAggregated = Links.ContainsKey(LinkKeys.MEMBER);
             NotifyPropertyChanged(nameof(OnDeserialized));
@@ -1089,7 +1089,7 @@ namespace Dranetia.Serenity.Resources
             base.ClientChanged();
         }
 
-        private void SetConveniencProperties()
+        private void SetConvenienceProperties()
         {
             Member = EmbeddedResources?.Member;
             EmbeddedDevice = EmbeddedResources?.Device;

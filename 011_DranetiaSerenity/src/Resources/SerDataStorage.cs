@@ -408,7 +408,7 @@ namespace Dranetia.Serenity.Resources
         /// </summary>
         protected override object GetEditResource()
         {
-            return new SerEditDataStorageRquest(Name);
+            return new SerEditDataStorageRequest(Name);
         }
     }
 

@@ -5,9 +5,9 @@ namespace Dranetia.Serenity.Resources.Requests
     /// <summary>
     /// Body for renaming a data storage; the name is fixed at construction.
     /// </summary>
-    internal class SerEditDataStorageRquest : SerResourceBase
+    internal class SerEditDataStorageRequest : SerResourceBase
     {
-        public SerEditDataStorageRquest(string name)
+        public SerEditDataStorageRequest(string name)
         {
             Name = name;
         }
