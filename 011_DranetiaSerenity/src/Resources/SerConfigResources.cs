@@ -53,7 +53,7 @@ namespace Dranetia.Serenity.Resources
         [JsonIgnore]
         public List<VideoStreamSourceType> VideoStreamSourceSupportedTypes =>
             GetLimit(nameof(VideoStreamSource))?.Options?
-                .Select(option => (VideoStreamSourceType?)ToStreamSource(option?.ToString()))
+                .Select(option => ToStreamSource(option?.ToString()))
                 .Where(option => option.HasValue).Select(option => option.Value).ToList()
             ?? new List<VideoStreamSourceType>();
 

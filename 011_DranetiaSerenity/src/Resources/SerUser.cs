@@ -461,7 +461,7 @@ namespace Dranetia.Serenity.Resources
             SerenityResponse serenityResponse = new SerenityResponse();
             HttpResponseMessage response = null;
 
-            Option<SerenityResponse> result = (Option<SerenityResponse>)await ActOnRequiredLinkAsync<SerenityResponse>(LinkKeys.NEW_PASSWORD, async link =>
+            Option<SerenityResponse> result = await ActOnRequiredLinkAsync<SerenityResponse>(LinkKeys.NEW_PASSWORD, async link =>
             {
                 try
                 {

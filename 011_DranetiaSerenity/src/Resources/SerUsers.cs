@@ -58,7 +58,7 @@ namespace Dranetia.Serenity.Resources
             SerenityResponse serenityResponse = new SerenityResponse();
             HttpResponseMessage response = null;
 
-            var result = (Option<SerenityResponse>)await ActOnRequiredLinkAsync<SerenityResponse>(ADD_USER_LINK, async link =>
+            var result = await ActOnRequiredLinkAsync<SerenityResponse>(ADD_USER_LINK, async link =>
             {
                 try
                 {

@@ -113,7 +113,7 @@ namespace Dranetia.Serenity.Transport
             // This result is not stored in RequestResult, so it never replaces the cached list
             // used by the lookup methods.
             var tasks = ConnectionStore.GetConnections().Select(
-                connection => (connection.SerSystem as ISerSystem).GetAllDataSourcesAsync(  type: "video", 
+                connection => connection.SerSystem.GetAllDataSourcesAsync(  type: "video", 
                                                                                             pageCallback: pageData => PerPageAction(pageData, totalResultsPerConnection, connection, subject, CancellationToken.None),
                                                                                             refresh: refresh
                                                                                         )

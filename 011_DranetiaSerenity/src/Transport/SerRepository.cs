@@ -144,7 +144,7 @@ namespace Dranetia.Serenity.Transport
                 return null;
             }
 
-            return await ((ISerSystem)system).GetExportsAsync();
+            return await system.GetExportsAsync();
         }
 
         public async Task<ISerExportEstimate> GetExportEstimateAsync(ISerEstimateExportRequest estimateExportRequest, string systemId)
@@ -333,12 +333,12 @@ namespace Dranetia.Serenity.Transport
         {
             // A null export, or one with a blank SystemId, throws ArgumentNullException. An
             // unmatched SystemId returns FAILURE_SYSTEM_NOT_FOUND instead.
-            return DoSystemSpecificAction(newExport?.SystemId, (system) => system == null ? Task.FromResult(AddExportResultType.FAILURE_SYSTEM_NOT_FOUND) : ((ISerSystem)system).AddExport(newExport));
+            return DoSystemSpecificAction(newExport?.SystemId, (system) => system == null ? Task.FromResult(AddExportResultType.FAILURE_SYSTEM_NOT_FOUND) : system.AddExport(newExport));
         }
 
         public Task<AddExportResultType> AddExport(ISerNewExportTo newExportTo)
         {
-            return DoSystemSpecificAction(newExportTo?.SystemId, (system) => system == null ? Task.FromResult(AddExportResultType.FAILURE_SYSTEM_NOT_FOUND) : ((ISerSystem)system).AddExport(newExportTo));
+            return DoSystemSpecificAction(newExportTo?.SystemId, (system) => system == null ? Task.FromResult(AddExportResultType.FAILURE_SYSTEM_NOT_FOUND) : system.AddExport(newExportTo));
         }
 
         /// <summary>

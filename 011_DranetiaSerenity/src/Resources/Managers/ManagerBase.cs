@@ -84,7 +84,7 @@ namespace Dranetia.Serenity.Resources.Managers
 
 		                // A refusal is cached for good. A later change in the user's permissions
 		                // is not seen by this instance.
-		                _cachedNotPermittedLinks.TryAdd(link, (byte)0);
+		                _cachedNotPermittedLinks.TryAdd(link, 0);
 		            }
 		            catch (Exception ex)
 		            {
