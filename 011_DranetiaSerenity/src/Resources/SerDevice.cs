@@ -163,9 +163,7 @@ namespace Dranetia.Serenity.Resources
                 // as when the configuration link is absent.
                 if (Links.TryGetValue(LinkKeys.CONFIGURATION, out string configLink))
                 {
-                    var configResource = await Client.GetSerenityResourceAsync<SerConfig>(configLink);
-
-                    return configResource;
+                    return await Client.GetSerenityResourceAsync<SerConfig>(configLink);
                 }
             }
             catch (Exception)
@@ -278,8 +276,7 @@ namespace Dranetia.Serenity.Resources
             {
                 if (Links.TryGetValue(LinkKeys.ALARM_INPUTS, out alarmInputsLink))
                 {
-                    var alarmInputs = await Client.GetSerenityResourceAsync<SerAlarmInputs>(alarmInputsLink, queryParams);
-                    return alarmInputs;
+                    return await Client.GetSerenityResourceAsync<SerAlarmInputs>(alarmInputsLink, queryParams);
                 }
             }
             catch (Exception e)
@@ -302,9 +299,7 @@ namespace Dranetia.Serenity.Resources
             {
                 if (Links.TryGetValue(LinkKeys.RELAY_OUTPUTS, out relayOutputsLink))
                 {
-                    var relayOutputs = await Client.GetSerenityResourceAsync<SerRelayOutputs>(relayOutputsLink, queryParams);
-
-                    return relayOutputs;
+                    return await Client.GetSerenityResourceAsync<SerRelayOutputs>(relayOutputsLink, queryParams);
                 }
             }
             catch (Exception e)
@@ -321,9 +316,7 @@ namespace Dranetia.Serenity.Resources
             {
                 if (Links.TryGetValue(LinkKeys.AUXILIARY_COMMANDS, out string auxiliaryCommandsLink))
                 {
-                    var auxiliaryCommands = await Client.GetSerenityResourceAsync<SerAuxiliaryCommands>(auxiliaryCommandsLink);
-
-                    return auxiliaryCommands;
+                    return await Client.GetSerenityResourceAsync<SerAuxiliaryCommands>(auxiliaryCommandsLink);
                 }
             }
             catch (Exception e)
@@ -580,9 +573,7 @@ namespace Dranetia.Serenity.Resources
                 if (Links.TryGetValue(LinkKeys.CONFIGURATION, out string configLink))
                 {
                     var configResource = await Client.GetSerenityResourceAsync<SerConfig>(configLink);
-                    var config = await configResource.GetConfigureVxStoareAsync();
-
-                    return config;
+                    return await configResource.GetConfigureVxStoareAsync();
                 }
             }
             catch (Exception e)
@@ -599,9 +590,7 @@ namespace Dranetia.Serenity.Resources
                 if (Links.TryGetValue(LinkKeys.CONFIGURATION, out string configLink))
                 {
                     var configResource = await Client.GetSerenityResourceAsync<SerConfig>(configLink);
-                    var config = await configResource.GetAnalyticConfigAsync();
-
-                    return config;
+                    return await configResource.GetAnalyticConfigAsync();
                 }
             }
             catch (Exception e)
@@ -618,9 +607,7 @@ namespace Dranetia.Serenity.Resources
                 if (Links.TryGetValue(LinkKeys.CONFIGURATION, out string configLink))
                 {
                     var configResource = await Client.GetSerenityResourceAsync<SerConfig>(configLink);
-                    var config = await configResource.GetThermalEtdConfigAsync();
-
-                    return config;
+                    return await configResource.GetThermalEtdConfigAsync();
                 }
             }
             catch (Exception e)
@@ -644,8 +631,7 @@ namespace Dranetia.Serenity.Resources
                     {
                         IDictionary<string, string> queryParams = new Dictionary<string, string>();
                         queryParams.Add("count", "0");
-                        var sessions = await Client.GetSerenityResourceAsync<SerAnalyticSessions>(analyticSessionsLink, queryParams);
-                        return sessions;
+                        return await Client.GetSerenityResourceAsync<SerAnalyticSessions>(analyticSessionsLink, queryParams);
                     }
                     catch (Exception e)
                     {
@@ -895,9 +881,7 @@ namespace Dranetia.Serenity.Resources
             {
                 if (Links.TryGetValue(LinkKeys.LOGS, out LogsLink))
                 {
-                    var deviceLogs = await Client.GetSerenityResourceAsync<SerLogs>(LogsLink);
-
-                    return deviceLogs;
+                    return await Client.GetSerenityResourceAsync<SerLogs>(LogsLink);
                 }
             }
             catch (Exception e)
@@ -919,8 +903,7 @@ namespace Dranetia.Serenity.Resources
             {
                 if (Links.TryGetValue(LinkKeys.DIAGNOSTIC, out diagnosticLink))
                 {
-                    var diagnostics = await Client.GetSerenityResourceAsync<SerDiagnostic>(diagnosticLink);
-                    return diagnostics;
+                    return await Client.GetSerenityResourceAsync<SerDiagnostic>(diagnosticLink);
                 }
             }
             catch (Exception e)
@@ -949,8 +932,7 @@ namespace Dranetia.Serenity.Resources
                 async link =>
                 {
                     var request = new SerDeviceReplacementRequest(replacementDeviceId);
-                    var response = await Client.PostSerenityResourceAsync(link, request);
-                    return response;
+                    return await Client.PostSerenityResourceAsync(link, request);
                 });
         }
 

@@ -75,8 +75,7 @@ namespace Dranetia.Serenity.Resources
             try
             {
                 var resource = GetEditResource();
-                var response = await SaveAsyncCore(resource);
-                return response;
+                return await SaveAsyncCore(resource);
             }
             catch (Exception e)
             {

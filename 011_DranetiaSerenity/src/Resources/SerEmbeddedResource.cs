@@ -252,8 +252,7 @@ namespace Dranetia.Serenity.Resources
                 // bookmark is found again by listing a two-minute window around its time and
                 // matching the exact UTC time string and description. If another bookmark has the
                 // same time and text, the first match is returned.
-                var match = (await GetBookmarksAsync(time.AddMinutes(-1), time.AddMinutes(1))).Where(bm => timeString.Equals(bm.Time) && description.Equals(bm.Description)).FirstOrDefault();
-                return match;
+                return (await GetBookmarksAsync(time.AddMinutes(-1), time.AddMinutes(1))).Where(bm => timeString.Equals(bm.Time) && description.Equals(bm.Description)).FirstOrDefault();
             }
             catch (Exception e)
             {

@@ -74,8 +74,7 @@ namespace Dranetia.Serenity.Resources
         {
             // Only the position and direction are sent on save. Changes to the name, layer or
             // reference are not included.
-            var anon = new { X, Y, Direction };
-            return anon;
+            return new { X, Y, Direction };
         }
     }
 }

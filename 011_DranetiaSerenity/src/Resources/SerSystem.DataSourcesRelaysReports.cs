@@ -265,8 +265,7 @@ namespace Dranetia.Serenity.Resources
                 {
                     // The callback always returns false, so only the first page is fetched, and
                     // the first data source on it is taken. Null is returned when none matches.
-                    var ds = (await GetAllDataSourcesAsync(link, query, forceRefresh, data => false)).FirstOrDefault();
-                    return ds;
+                    return (await GetAllDataSourcesAsync(link, query, forceRefresh, data => false)).FirstOrDefault();
                 }
                 catch (Exception ex)
                 {

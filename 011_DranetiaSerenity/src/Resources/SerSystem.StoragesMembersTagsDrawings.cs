@@ -211,8 +211,7 @@ namespace Dranetia.Serenity.Resources
                     // entries.
                     queryParams.Add("count", "0");
 
-                    var membersResource = await Client.GetSerenityResourceAsync<SerMembers>(membersLink, queryParams);
-                    return membersResource;
+                    return await Client.GetSerenityResourceAsync<SerMembers>(membersLink, queryParams);
                 }
                 catch (Exception e)
                 {
@@ -255,8 +254,7 @@ namespace Dranetia.Serenity.Resources
             {
                 // No try/catch here, so request failures propagate to the caller; a null or empty
                 // memberId still produces a request against the collection link plus a slash.
-                var res = await Client.GetSerenityResourceAsync<SerMember>(link + '/' + memberId);
-                return res;
+                return await Client.GetSerenityResourceAsync<SerMember>(link + '/' + memberId);
             });
 
             return restrictedMemberList.ValueOrDefault;
@@ -267,8 +265,7 @@ namespace Dranetia.Serenity.Resources
             var restrictedMemberList = await ActOnOptionalLinkAsync("/dranetia/rel/members", async link =>
             {
                 // Host and port are inserted into the path as is, without escaping.
-                var res = await Client.GetSerenityResourceAsync<SerMember>($"{link}/host/{hostAddress}/port/{hostPort}");
-                return res;
+                return await Client.GetSerenityResourceAsync<SerMember>($"{link}/host/{hostAddress}/port/{hostPort}");
             });
 
             return restrictedMemberList.ValueOrDefault;
@@ -615,8 +612,7 @@ namespace Dranetia.Serenity.Resources
                 // Count 0 returns the collection with its links and header but no drawing entries.
                 var queryParams = new Dictionary<string, string>() { { "count", "0" } };
                 // No try/catch, so request failures reach the caller; a missing link gives null.
-                var collection = await Client.GetSerenityResourceAsync<SerDrawings>(drawingsLink, queryParams);
-                return collection;
+                return await Client.GetSerenityResourceAsync<SerDrawings>(drawingsLink, queryParams);
             });
 
             return drawingsLinkReq.ValueOrDefault;

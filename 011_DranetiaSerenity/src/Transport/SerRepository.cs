@@ -189,8 +189,7 @@ namespace Dranetia.Serenity.Transport
             {
                 // Passing an empty or whitespace systemId throws here, because
                 // DoSystemSpecificAction rejects it. Only null selects the combined check.
-                bool hasPermission = await DoSystemSpecificAction(systemId, (system) => system == null ? Task.FromResult(false) : system.HasAddExportPermission());
-                return hasPermission;
+                return await DoSystemSpecificAction(systemId, (system) => system == null ? Task.FromResult(false) : system.HasAddExportPermission());
             }
             else
             {
@@ -208,8 +207,7 @@ namespace Dranetia.Serenity.Transport
         {
             if (systemId != null)
             {
-                bool hasPermission = await DoSystemSpecificAction(systemId, (system) => system == null ? Task.FromResult(false) : system.HasAddExportToPermission());
-                return hasPermission;
+                return await DoSystemSpecificAction(systemId, (system) => system == null ? Task.FromResult(false) : system.HasAddExportToPermission());
             }
             else
             {
@@ -227,8 +225,7 @@ namespace Dranetia.Serenity.Transport
         {
             if (systemId != null)
             {
-                bool hasPermission = await DoSystemSpecificAction(systemId, (system) => system == null ? Task.FromResult(false) : system.HasAddEstimateExportRequestPermissionAsync());
-                return hasPermission;
+                return await DoSystemSpecificAction(systemId, (system) => system == null ? Task.FromResult(false) : system.HasAddEstimateExportRequestPermissionAsync());
             }
             else
             {
@@ -248,8 +245,7 @@ namespace Dranetia.Serenity.Transport
             {
                 // A null system yields a completed false task, so unknown systems are denied
                 // rather than failing.
-                bool hasPermission = await DoSystemSpecificAction(systemId, (system) => system?.HasCollabTabPermission() ?? Task.FromResult(false));
-                return hasPermission;
+                return await DoSystemSpecificAction(systemId, (system) => system?.HasCollabTabPermission() ?? Task.FromResult(false));
             }
             else
             {

@@ -22,8 +22,7 @@ namespace Dranetia.Serenity.Resources.Custom
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             // A non-string token, such as a number or null, gives null here.
-            var featureNameStr = reader.Value as string;
-            return featureNameStr;
+            return reader.Value as string;
         }
 
         /// <summary>

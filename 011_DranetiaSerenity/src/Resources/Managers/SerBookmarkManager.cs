@@ -261,8 +261,7 @@ namespace Dranetia.Serenity.Resources.Managers
                     var response = await _system.Client.GetSerenityResourceAsync<SerBookmarks>(relStr, queryParams, responseType: ResponseType.JSON, useCache: false);
                     if (response != null)
                     {
-                        var relString = response.AddBookmarkLink;
-                        return relString;
+                        return response.AddBookmarkLink;
                     }
                 }
                 catch (Exception ex)
@@ -321,8 +320,7 @@ namespace Dranetia.Serenity.Resources.Managers
                     var response = await _system.Client.GetSerenityResourceAsync<SerBookmarks>(relStr, queryParams, responseType: ResponseType.JSON, useCache: false);
                     if (response != null)
                     {
-                        var relString = response.AddLockedBookmarkLink;
-                        return relString;
+                        return response.AddLockedBookmarkLink;
                     }
                 }
                 catch (Exception ex)
@@ -347,8 +345,7 @@ namespace Dranetia.Serenity.Resources.Managers
                     var response = await _system.Client.GetSerenityResourceAsync<SerBookmarks>(relStr, queryParams, responseType: ResponseType.JSON, useCache: false);
                     if (response != null)
                     {
-                        var relString = response.AddPrivateBookmarkLink;
-                        return relString;
+                        return response.AddPrivateBookmarkLink;
                     }
                 }
                 catch (Exception ex)
