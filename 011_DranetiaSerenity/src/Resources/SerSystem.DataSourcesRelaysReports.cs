@@ -95,7 +95,7 @@ namespace Dranetia.Serenity.Resources
 
             var allDataSources = new List<ISerDataSource>();
 
-            //MCF-1649: Serenity stops sending results for queries with more than 100 found results - Limit the number of datasources by applying pages in the query.
+            //Serenity stops sending results for queries with more than 100 found results - Limit the number of datasources by applying pages in the query.
             IEnumerable<IEnumerable<int>> batches = dataSourceNumbersList.Batch(100);
             // Each batch is a separate request. For example, 250 numbers give three requests of
             // 100, 100 and 50. The results of all batches are concatenated in batch order.
@@ -147,7 +147,7 @@ namespace Dranetia.Serenity.Resources
 
             var allDataSources = new List<ISerDataSource>();
 
-            //MCF-4145: Add limitation to the number of data sources. Due to 1024 bytes query param length in request url
+            //Add limitation to the number of data sources. Due to 1024 bytes query param length in request url
             IEnumerable<IEnumerable<string>> batches = dataSourceIdsList.Batch(30);
             // For example, 70 ids give three requests of 30, 30 and 10.
             foreach (var batchedDataSourceIdsList in batches)

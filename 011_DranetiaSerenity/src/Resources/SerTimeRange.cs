@@ -14,7 +14,7 @@ namespace Dranetia.Serenity.Resources
         /// <summary>
         /// Last second of the day, 23:59:59; 24 x 3600 - 1 = 86399.
         /// </summary>
-        public const int MAX_TIME_END_RANGE_IN_SECONDS = 86399; // seconds. VSA-23614 Selecting end time range from time picker UI value should be 59:59:59 instead of 0:0:0
+        public const int MAX_TIME_END_RANGE_IN_SECONDS = 86399; // seconds. Selecting end time range from time picker UI value should be 59:59:59 instead of 0:0:0
 
         public SerTimeRange()
         {
