@@ -22,9 +22,9 @@ namespace Dranetia.Phoenix.Common.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var collection = value as System.Collections.IEnumerable;
-            var etor = collection?.GetEnumerator();
-            var empty = etor == null;
-            if (etor != null)
+            var enumerator = collection?.GetEnumerator();
+            var empty = enumerator == null;
+            if (enumerator != null)
             {
                 try
                 {
@@ -32,12 +32,12 @@ namespace Dranetia.Phoenix.Common.Converters
                     // throws, the enumerator is read from where it stands.
                     try
                     {
-                        etor.Reset();
+                        enumerator.Reset();
                     }
                     catch (Exception)
                     {
                     }
-                    empty = !etor.MoveNext();
+                    empty = !enumerator.MoveNext();
                 }
                 catch (Exception)
                 {

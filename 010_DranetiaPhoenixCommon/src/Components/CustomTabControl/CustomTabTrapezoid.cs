@@ -46,7 +46,7 @@ namespace Dranetia.Phoenix.Common.Components.CustomTabControl
         Geometry GetGeometry()
         {
             // Sizes are truncated to whole pixels before building the path.
-            int wwidth = (int)ActualWidth;
+            int width = (int)ActualWidth;
             int height = (int)ActualHeight;
             double leftPad = 12;
             double topPad = StrokeThickness;
@@ -55,8 +55,8 @@ namespace Dranetia.Phoenix.Common.Components.CustomTabControl
             // the bottom-right; the top is lowered by StrokeThickness so the stroke isn't clipped.
             var pathDescription4 = string.Format("M {0} {1} {2} {3}", string.Format("{0},{1}", 0, height),
                                                   string.Format(CultureInfo.InvariantCulture, "{0},{1}", leftPad, topPad),  // trapezoid pad
-                                                  string.Format(CultureInfo.InvariantCulture, "{0},{1}", wwidth - leftPad, topPad),
-                                                  string.Format("{0},{1}", wwidth, height));
+                                                  string.Format(CultureInfo.InvariantCulture, "{0},{1}", width - leftPad, topPad),
+                                                  string.Format("{0},{1}", width, height));
 
             if (IsClosed)
             {
