@@ -23,7 +23,7 @@ namespace Dranetia.Phoenix.Common.Dialogs
 
         private void LargeHighVisibilityDialog_Loaded(object sender, RoutedEventArgs e)
         {
-            new Windows.MoveWindowHelper(this, false).EnsureWindowOnSceen();
+            new Windows.MoveWindowHelper(this, false).EnsureWindowOnScreen();
         }
 
 

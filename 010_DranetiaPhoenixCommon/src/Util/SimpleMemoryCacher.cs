@@ -159,22 +159,22 @@ namespace Dranetia.Phoenix.Common.Util
         /// <returns>True if found; otherwise false.</returns>
         public bool TryGet(string key, out T cachedObject)
         {
-            CachedObjectWapper<T> cacheWapper = null;
+            CachedObjectWrapper<T> cacheWrapper = null;
 
             lock (_padlock)
             {
                 if (_memoryCache != null)
                 {
-                    cacheWapper = _memoryCache.Get(key) as CachedObjectWapper<T>;
+                    cacheWrapper = _memoryCache.Get(key) as CachedObjectWrapper<T>;
                 }
             }
 
             // An entry past its Expires counts as a miss even when the cache still returns it.
             // Reaching Expires exactly still counts as a hit.
-            if (cacheWapper != null
-                && DateTime.UtcNow <= cacheWapper.Expires)
+            if (cacheWrapper != null
+                && DateTime.UtcNow <= cacheWrapper.Expires)
             {
-                cachedObject = cacheWapper.CachedObject;
+                cachedObject = cacheWrapper.CachedObject;
                 return true;
             }
 
@@ -206,20 +206,20 @@ namespace Dranetia.Phoenix.Common.Util
                     _memoryCache.Remove(key);
                 }
 
-                CachedObjectWapper<T> cacheWapper = new CachedObjectWapper<T>();
-                cacheWapper.CachedObject = cachedObject;
+                CachedObjectWrapper<T> cacheWrapper = new CachedObjectWrapper<T>();
+                cacheWrapper.CachedObject = cachedObject;
                 // For example, with a 5-minute interval, an item added at 10:00:00 UTC gets
                 // Expires 10:05:00 and TryGet returns it through 10:05:00.
-                cacheWapper.Expires = DateTime.UtcNow.Add(_cacheExpirationInterval);
+                cacheWrapper.Expires = DateTime.UtcNow.Add(_cacheExpirationInterval);
 
                 // A UTC DateTime becomes a DateTimeOffset with zero offset, so the cache's own
                 // expiry matches Expires.
                 _memoryCache.Add(
                     key,
-                    cacheWapper,
+                    cacheWrapper,
                     new CacheItemPolicy()
                     {
-                        AbsoluteExpiration = new DateTimeOffset(cacheWapper.Expires),
+                        AbsoluteExpiration = new DateTimeOffset(cacheWrapper.Expires),
                         RemovedCallback = new CacheEntryRemovedCallback(this.RemovedCallback)
                     });
             }
@@ -236,10 +236,10 @@ namespace Dranetia.Phoenix.Common.Util
                 return;
             }
 
-            var cachedObjectWapper = args.CacheItem.Value as CachedObjectWapper<T>;
-            if (cachedObjectWapper != null)
+            var cachedObjectWrapper = args.CacheItem.Value as CachedObjectWrapper<T>;
+            if (cachedObjectWrapper != null)
             {
-                var disposable = cachedObjectWapper.CachedObject as IDisposable;
+                var disposable = cachedObjectWrapper.CachedObject as IDisposable;
                 disposable?.Dispose();
             }
         }
@@ -264,7 +264,7 @@ namespace Dranetia.Phoenix.Common.Util
     /// Simple wrapper to make checking for object expiration possible.
     /// </summary>
     /// <typeparam name="T">The Type being cached.</typeparam>
-    internal class CachedObjectWapper<T>
+    internal class CachedObjectWrapper<T>
     {
         /// <summary>
         /// Gets or sets the expires.

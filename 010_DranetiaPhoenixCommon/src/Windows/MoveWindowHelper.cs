@@ -22,7 +22,7 @@ namespace Dranetia.Phoenix.Common.Windows
     {
         
         /// <summary>
-        /// Padding per edge, in device-independent pixels, that EnsureWindowOnSceen uses when no
+        /// Padding per edge, in device-independent pixels, that EnsureWindowOnScreen uses when no
         /// padding is given.
         /// </summary>
         public static readonly Thickness DEFAULT_WINDOW_SCREEN_PADDING = new Thickness(24);
@@ -46,7 +46,7 @@ namespace Dranetia.Phoenix.Common.Windows
         /// <remarks>
         /// This should not be used to check whether a window should be off the primary monitor, as
         /// its only intent is at the primary startup location calculations.  If a window that
-        /// should not be on the primary monitor, use the override for EnsureWindowOnSceen.
+        /// should not be on the primary monitor, use the override for EnsureWindowOnScreen.
         /// </remarks>
         bool MinimizeIfOffScreen 
         { 
@@ -112,7 +112,7 @@ namespace Dranetia.Phoenix.Common.Windows
         /// <remarks>
         /// This is the preferred operation for windows as it makes the best considerations.
         /// </remarks>
-        /// <seealso cref="EnsureWindowOnSceen"/>
+        /// <seealso cref="EnsureWindowOnScreen"/>
         public void EnsureWindowOnWorkspace(bool hookupLoadedEventIfNeeded)
         {
             // Ensure these are valid, which is necessary if using on sub-windows that are the sped up too quickly.
@@ -160,7 +160,7 @@ namespace Dranetia.Phoenix.Common.Windows
         /// and that it needs to be scaled accordingly on monitors that have custom windows scaling factors.
         /// </remarks>
         /// <seealso cref="EnsureWindowOnWorkspace"/>
-        internal void EnsureWindowOnSceen(Thickness? screenPadding = null)
+        internal void EnsureWindowOnScreen(Thickness? screenPadding = null)
         {
             var windowScreenPadding = screenPadding ?? DEFAULT_WINDOW_SCREEN_PADDING;
             var screen = Screen.FromPoint(Control.MousePosition);

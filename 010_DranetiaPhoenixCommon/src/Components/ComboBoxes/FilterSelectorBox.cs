@@ -107,8 +107,8 @@ namespace Dranetia.Phoenix.Common.Components.ComboBoxes {
 
             // The template must provide PART_ItemsPresenter and PART_FilterTextBox, because both
             // are used without a null check.
-            UIElement itemsPreseneter = GetTemplateChild("PART_ItemsPresenter") as UIElement;
-            itemsPreseneter.PreviewMouseLeftButtonUp += ListBox_MouseClick;
+            UIElement itemsPresenter = GetTemplateChild("PART_ItemsPresenter") as UIElement;
+            itemsPresenter.PreviewMouseLeftButtonUp += ListBox_MouseClick;
 
             FilterTextBox.GotFocus += FilterTextBox_GotFocus;
             FilterTextBox.PreviewMouseLeftButtonDown += FilterTextBox_MouseLeftButtonDown;
