@@ -86,7 +86,7 @@ namespace Dranetia.Phoenix.Common.Collections
 
 		public static IEnumerable<T> SelectByKey<TKey, T>(this IKeyedList<TKey, T> keyedList, params TKey[] keys)
 		{
-			return ((IEnumerable<TKey>)keys).Select(keyedList.Find)
+			return keys.Select(keyedList.Find)
 																			.WhereNotNull();
 		}
 

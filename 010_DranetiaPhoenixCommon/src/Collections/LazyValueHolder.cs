@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -127,7 +126,7 @@ namespace Dranetia.Phoenix.Common.Collections
             var previous = Interlocked.Exchange(ref _value, value);
             // Equal values still replace the stored reference. Only the callback and the return
             // value depend on equality.
-            var equals = ((IEqualityComparer<T>)ValueComparer).Equals(previous, value);
+            var equals = ValueComparer.Equals(previous, value);
 
             // The callback fires after the new value is stored, and only when the comparer reports
             // a difference.

@@ -17,7 +17,7 @@ namespace Dranetia.Phoenix.Common.Collections
 		{
 			// The exclusion set uses ToSet's own comparison, which may differ from the
 			// case-insensitive default of IsNamed.
-			var excludeNames = ((IEnumerable<string>)names).ToSet();
+			var excludeNames = names.ToSet();
 			return nameKeys.Where(nk => !excludeNames.Contains(nk.Name));
 		}
 
@@ -65,7 +65,7 @@ namespace Dranetia.Phoenix.Common.Collections
 		public static IEnumerable<T> SelectByName<T>(this IEnumerable<T> nameKeys, params string[] names)
 			where T : INameKey
 		{
-			var nameSet = ((IEnumerable<string>)names).ToSet();
+			var nameSet = names.ToSet();
 			return nameKeys.Where(n => nameSet.Contains(n.Name));
 		}
 
