@@ -166,8 +166,7 @@ namespace Dranetia.Phoenix.Common.Collections
 
 		protected virtual CollectionViewNotifier CreateNotifier()
 		{
-			var v = CollectionViewNotifier.For(this);
-			return v;
+			return CollectionViewNotifier.For(this);
 		}
 
 		private readonly LazyValueHolder<CollectionViewNotifier> _notifier;

@@ -286,8 +286,7 @@ namespace Dranetia.Phoenix.Common.Collections
         public bool Remove(TKey key)
         {
             // This overload removes through RemoveKey, so listeners are notified.
-            var removed = RemoveKey(key);
-            return removed;
+            return RemoveKey(key);
         }
 
         /// <summary>
@@ -487,8 +486,7 @@ namespace Dranetia.Phoenix.Common.Collections
 
         private CollectionViewNotifier CreateNotifier()
         {
-            var notifier = CollectionViewNotifier.For(this);
-            return notifier;
+            return CollectionViewNotifier.For(this);
         }
         #endregion
 

@@ -149,9 +149,7 @@ namespace Dranetia.Phoenix.Common.Dialogs
         /// </summary>
         private bool CanExecuteSetCommand()
         {
-            bool canSet = EditRange.IsValid;
-
-            return canSet;
+            return EditRange.IsValid;
         }
 
         /// <summary>

@@ -56,9 +56,7 @@ namespace Dranetia.Phoenix.Common.Disk
         private string GetFilename(string id, string mimeType)
         {
             string extension = MimeTypeToFileExtensionLookup.GetFileExtension(mimeType);
-            var filename = id + extension;
-
-            return filename;
+            return id + extension;
         }
 
         private CachedFile GetCachedFile(string path)

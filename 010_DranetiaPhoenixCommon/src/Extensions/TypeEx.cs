@@ -39,9 +39,7 @@ namespace Dranetia.Phoenix.Common.Extensions
             }
             // IsAssignableFrom also holds for implemented interfaces, so this is not limited to
             // subclassing.
-            var result = compareType.IsAssignableFrom(thisType);
-            
-            return result;
+            return compareType.IsAssignableFrom(thisType);
         }
 
         /// <summary>

@@ -288,8 +288,7 @@ namespace Dranetia.Phoenix.Common.Playback.Scrubber.View
                 }
             }
 
-            string text = string.Format(CultureInfo.CurrentCulture, localDateTime.ToString(format, DateTimeExtensions.GetDateFormat(CultureInfo.CurrentCulture)));
-            return text;
+            return string.Format(CultureInfo.CurrentCulture, localDateTime.ToString(format, DateTimeExtensions.GetDateFormat(CultureInfo.CurrentCulture)));
         }
 
         private Dictionary<TickHeight, bool?> DetermineTickHeightVisibilities(double canvasWidth)
