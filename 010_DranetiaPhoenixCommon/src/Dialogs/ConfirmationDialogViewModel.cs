@@ -243,7 +243,7 @@ namespace Dranetia.Phoenix.Common.Dialogs
                 // A caller-supplied width always wins. Without one, three or more buttons give 525
                 // and fewer give 400. The count is of the buttons passed in, so an empty array
                 // gets 400 for the default OK button.
-                DialogWidth = (buttons.Length >= 3 ? 525 : 400); // Give 3-button dialogs more width
+                DialogWidth = (buttons.Length >= 3 ? ConfirmationDialog.THREE_BUTTON_WIDTH : ConfirmationDialog.DEFAULT_WIDTH); // Give 3-button dialogs more width
             }
 
             SetButtons(buttons);
