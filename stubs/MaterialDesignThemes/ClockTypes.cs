@@ -1,3 +1,5 @@
+// Types of the Clock control of the MaterialDesignThemes package (not served): its choice-made handler
+// and the display enums. This file came with 010's files (010_DranetiaPhoenixCommon/src/MaterialDesignThemes/Wpf/).
 namespace MaterialDesignThemes.Wpf
 {
     /// <summary>
