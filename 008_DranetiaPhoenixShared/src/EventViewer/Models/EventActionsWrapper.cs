@@ -11,7 +11,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Models
     /// </summary>
     public class EventActionsWrapper : IEventActions
     {
-        private const int DefaultSupressSeconds = 3600; //60 minutes
+        private const int DefaultSuppressSeconds = 3600; //60 minutes
 
         private readonly EventViewerEventModel _event;
         private readonly ISerEvent _serEvent;
@@ -42,7 +42,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Models
 
         public Task SuppressAsync()
         {
-            return SilenceAsync(DefaultSupressSeconds);
+            return SilenceAsync(DefaultSuppressSeconds);
         }
 
         /// <summary>

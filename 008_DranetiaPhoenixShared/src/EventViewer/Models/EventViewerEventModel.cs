@@ -603,14 +603,14 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Models
         {
             List<ExportEventClipProperties> exportProperties =
                 JsonConvert.DeserializeObject<List<ExportEventClipProperties>>(exportClipList);
-            foreach (ExportEventClipProperties evp in exportProperties)
+            foreach (ExportEventClipProperties clipProperties in exportProperties)
             {
-                DateTime.TryParse(evp.ClipStartTime, out DateTime startTimeOut);
+                DateTime.TryParse(clipProperties.ClipStartTime, out DateTime startTimeOut);
                 startTimeOut = startTimeOut.ToLocalTime();
-                evp.ClipStartTime = startTimeOut.ToString();
-                DateTime.TryParse(evp.ClipEndTime, out DateTime endTimeOut);
+                clipProperties.ClipStartTime = startTimeOut.ToString();
+                DateTime.TryParse(clipProperties.ClipEndTime, out DateTime endTimeOut);
                 endTimeOut = endTimeOut.ToLocalTime();
-                evp.ClipEndTime = endTimeOut.ToString();
+                clipProperties.ClipEndTime = endTimeOut.ToString();
             }
             return JsonFormatter.FormatJson(JsonConvert.SerializeObject(exportProperties));
         }

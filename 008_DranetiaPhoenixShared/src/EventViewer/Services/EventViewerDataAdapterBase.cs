@@ -412,17 +412,17 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Services
             }
 
             //Get the clip
-            var startTimeSpan = TimeSpan.FromSeconds(0);
-            // startTimeSpan = (evenNumFrames / 2) * secBetweenFrames. For example, 6 frames at 2 s
+            var halfWindow = TimeSpan.FromSeconds(0);
+            // halfWindow = (evenNumFrames / 2) * secBetweenFrames. For example, 6 frames at 2 s
             // gives 6 s, so the clip window is event ±6 s.
             for (var i = 0; i < evenNumFrames / 2; i++)
             {
-                startTimeSpan = startTimeSpan.Add(TimeSpan.FromSeconds(secBetweenFrames));
+                halfWindow = halfWindow.Add(TimeSpan.FromSeconds(secBetweenFrames));
             }
 
             //We want the clip to start evenNumFrames/2 before the event, so add all frame distances
-            var startTime = eventTime.Subtract(startTimeSpan).ToUniversalTime();
-            var endTime = eventTime.Add(startTimeSpan).ToUniversalTime();
+            var startTime = eventTime.Subtract(halfWindow).ToUniversalTime();
+            var endTime = eventTime.Add(halfWindow).ToUniversalTime();
             var clips = await GetClips(startTime, endTime, dataSourceId);
 
             if (cancelToken.IsCancellationRequested)
