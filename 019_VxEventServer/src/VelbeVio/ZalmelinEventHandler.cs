@@ -1438,7 +1438,7 @@ namespace VelbeVio {
             //        propName == script
             //             propValue is a number of script to run
             // LineN: propName|propValue
-            ZalmelinTrigger newEvent = null;
+            ZalmelinTrigger trigger = null;
             int lineCtr = 0;
 
             // Null or whitespace input returns null, so triggerEvent queues nothing.
@@ -1459,26 +1459,26 @@ namespace VelbeVio {
                         // A trigger object is created as soon as the first line is read, even when
                         // that line is blank. It then has no situation type, so nothing is
                         // injected into Vx, but its scripts still run in SendZalmelinTriggers.
-                        newEvent = new ZalmelinTrigger();
+                        trigger = new ZalmelinTrigger();
                         if (!String.IsNullOrWhiteSpace(tmpString))
                         {
                             // Add situation type to trigger
-                            newEvent.situationType = tmpString;
+                            trigger.situationType = tmpString;
                             // A bare name gets the external/zalmelin/ prefix. A name that already
                             // contains '/' is sent as written, e.g. "alarm/fire" stays
                             // "alarm/fire".
-                            if (!newEvent.situationType.Contains("external/zalmelin"))
+                            if (!trigger.situationType.Contains("external/zalmelin"))
                             {
-                                if (!newEvent.situationType.Contains("/"))
+                                if (!trigger.situationType.Contains("/"))
                                 {
-                                    newEvent.situationType = "external/zalmelin/" + newEvent.situationType;
+                                    trigger.situationType = "external/zalmelin/" + trigger.situationType;
                                 }
                             }
                         }
                     }
                     else
                     {
-                        if (newEvent != null)
+                        if (trigger != null)
                         {
                             String[] linePair = tmpString.Split('|');
                             // Only lines with exactly one '|' are used. "a|b|c" splits into three
@@ -1494,7 +1494,7 @@ namespace VelbeVio {
                                         // is logged, and the rest of the trigger still parses.
                                         if (scriptNumber != 0)
                                         {
-                                            newEvent.scriptsToRun.Add(scriptNumber);
+                                            trigger.scriptsToRun.Add(scriptNumber);
                                         }
                                     }
                                     catch
@@ -1507,7 +1507,7 @@ namespace VelbeVio {
                                     kvProperty property = new kvProperty();
                                     property.name = linePair[0];
                                     property.value = linePair[1];
-                                    newEvent.properties.Add(property);
+                                    trigger.properties.Add(property);
                                 }
                             }
                         }
@@ -1517,7 +1517,7 @@ namespace VelbeVio {
                 }
             }
 
-            return newEvent;
+            return trigger;
         }
 
         private Boolean ForwardZalmelinTriggerEvent(ZalmelinTrigger trigger)
