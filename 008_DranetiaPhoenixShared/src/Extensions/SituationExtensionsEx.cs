@@ -1,7 +1,6 @@
 namespace Dranetia.Phoenix.Shared.Extensions
 {
     using Dranetia.Phoenix.Common.Extensions;
-    using Dranetia.Phoenix.Interfaces.Events;
     using Dranetia.Serenity.Interfaces;
 
     /// <summary>
@@ -25,7 +24,7 @@ namespace Dranetia.Phoenix.Shared.Extensions
             {
                 // If the custom name is empty, a known situation type or an advanced analytic,
                 // then determine the name by situation type.
-                var caption = situationType.SituationTypeToCaption(true, (ISituationProperties)serEvent);
+                var caption = situationType.SituationTypeToCaption(true, serEvent);
                 if (caption.IsNullOrEmpty())
                 {
                     // If caption is unknown or empty, then just use tail of situation type.
@@ -37,7 +36,7 @@ namespace Dranetia.Phoenix.Shared.Extensions
             }
 
             // If know caption, return it.
-            var customCaption = SituationExtensions.SituationCustomNameToCaption(situationType, customName, (ISituationProperties)serEvent);
+            var customCaption = SituationExtensions.SituationCustomNameToCaption(situationType, customName, serEvent);
             // An unknown custom name is returned unchanged rather than dropped.
             if (customCaption.IsNullOrEmpty())
             {

@@ -615,7 +615,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Services
                 e.ID,
                 e.EmbeddedDevice?.Ip,
                 e.EmbeddedDevice?.DeviceType.ToString(),
-                (Dictionary<string, object>)e.Properties,
+                e.Properties,
                 e.Source_Device_ID);
             evt.Actions = new EventActionsWrapper(evt, e, this);
         }
