@@ -37,8 +37,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Data
                     XmlSerializer stateSerializer = new XmlSerializer(typeof(EventViewerStateModel));
                     using (TextReader reader = new StringReader(serializedData))
                     {
-                        EventViewerStateModel state = (EventViewerStateModel)stateSerializer.Deserialize(reader);
-                        return state;
+                        return (EventViewerStateModel)stateSerializer.Deserialize(reader);
                     }
                 }
                 catch (Exception ex)

@@ -310,8 +310,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Services
 
         private string GetDeviceIdsFilter(IList<string> deviceIds)
         {
-            var clause = string.Format("(source_device_id eq {0})", deviceIds.Select(id => $"'{id}'").ToDelimitedString(","));
-            return clause;
+            return string.Format("(source_device_id eq {0})", deviceIds.Select(id => $"'{id}'").ToDelimitedString(","));
         }
 
         private string GetAckStateParams(EventViewerStateModel state)
