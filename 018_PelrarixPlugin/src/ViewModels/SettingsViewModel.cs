@@ -87,7 +87,7 @@ namespace PelrarixPlugin.ViewModels
             AppSettings.MiddlewareHost = MiddlewareHost;
             AppSettings.MiddlewarePort = MiddlewarePort;
             AppSettings.PelrarixUrl = PelrarixUrl;
-            AppSettings.PelrarixPassword = maskedText.MaskedText as string;
+            AppSettings.PelrarixPassword = maskedText.MaskedText;
 
             var parameter = new NavigationParameters
             {
