@@ -2239,7 +2239,7 @@ namespace VelbeVio {
                 {
                     HttpClientFactory httpClientFactory = new HttpClientFactory();
                     ISerenitySerializer serializer = new SerenitySerializer();
-                    ISerClientFactory clientFactory = new SerClientFactory((IHttpClientFactory)httpClientFactory, (ISerenitySerializer)serializer);
+                    ISerClientFactory clientFactory = new SerClientFactory(httpClientFactory, serializer);
                     // Connects to Serenity at address:port over TLS when ssl is true; port 443 by
                     // default.
                     ISerSystem serSystem = await (await clientFactory.CreateClientAsync(address, userName, password, port, ssl, null, null, true, "Authenticate", null, null)).GetSystemAsync(true);
@@ -2266,7 +2266,7 @@ namespace VelbeVio {
                     _webSocketManager.Enabled = false;
                     _webSocketManager.Dispose();
                 }
-                ((IDisposable)_serSystem).Dispose();
+                _serSystem.Dispose();
                 _serSystem = null;
                 _serUser = null;
             }
