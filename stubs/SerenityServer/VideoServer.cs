@@ -303,7 +303,7 @@ namespace SerenityServer
 
             if (embed && result.Json != null && query["embed"] != null)
             {
-                Embed(result.Json, (string)segments[0], query["embed"], user);
+                Embed(result.Json, segments[0], query["embed"], user);
             }
 
             return result;
