@@ -57,7 +57,7 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Services
 
             // Single quotes in the search text are doubled so it stays inside the quoted filter.
             if (!sourceText.IsNullOrWhitespace())
-                queryParams.Add("q", string.Format("(name,ip likei '{0}')", EscapeQuotes(sourceText)));
+                queryParams.Add("q", string.Format("(name,ip likei '{0}')", sourceText.Replace("'", "''")));
 
             var list = await SerSystem.GetDevicesByParams(queryParams);
             // A full page means more matches may exist beyond the count. The flag is set even when
@@ -75,17 +75,12 @@ namespace Dranetia.Phoenix.Shared.EventViewer.Services
 
             var searchClause = "(type ne 'metadata')";
             if (!sourceText.IsNullOrWhitespace())
-                searchClause += string.Format("and(name,number,ip likei '{0}')", EscapeQuotes(sourceText));
+                searchClause += string.Format("and(name,number,ip likei '{0}')", sourceText.Replace("'", "''"));
 
             queryParams.Add("q", searchClause);
             var list = await SerSystem.GetDataSourcesByParams(queryParams);
             IsDataSourcesSearchResultTruncated = list.Count >= PAGE_SIZE;
             return list.ToList();
-        }
-
-        private static string EscapeQuotes(string text)
-        {
-            return text.Replace("'", "''");
         }
 
         public async Task<IList<EventViewerEventModel>> GetEvents(Dictionary<string, string> queryParams = null)
