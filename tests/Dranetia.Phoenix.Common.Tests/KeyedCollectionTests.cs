@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
@@ -63,6 +64,15 @@ namespace Dranetia.Phoenix.Common.Tests
 
             Assert.True(list.Remove(new Item("b", "other")));
             Assert.Equal(new[] { "c" }, list.Select(i => i.Id));
+        }
+
+        [Fact]
+        public void ToKeyedListLooksKeysUpWithTheGivenComparer()
+        {
+            var list = new[] { new Item("a", "x") }.ToKeyedList(item => item.Id, StringComparer.OrdinalIgnoreCase);
+
+            Assert.Equal("x", list["A"].Text);
+            Assert.True(list.ContainsKey("A"));
         }
 
         [Fact]

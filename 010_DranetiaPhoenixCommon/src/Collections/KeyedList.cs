@@ -102,12 +102,13 @@ namespace Dranetia.Phoenix.Common.Collections
 		}
 
 		/// <summary>
-		/// comparer is accepted but never passed on; the list uses the constructor's own key
-		/// comparison.
+		/// comparer decides key equality in the new list; null uses the default comparer for TKey.
 		/// </summary>
 		public static KeyedList<TKey, T> ToKeyedList<TKey, T>(this IEnumerable<T> source, System.Func<T, TKey> keySelector, IEqualityComparer<TKey> comparer = null)
 		{
-			return new KeyedList<TKey, T>(keySelector, source);
+			var list = new KeyedList<TKey, T>(keySelector, comparer);
+			list.Load(source);
+			return list;
 		}
 	}
 }
