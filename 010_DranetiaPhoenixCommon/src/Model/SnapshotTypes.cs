@@ -17,12 +17,8 @@ namespace Dranetia.Phoenix.Common.Model
         [Description("Jpeg")]
         JPEG = 0x02,
 
-        /// <summary>
-        /// PNG shares the value 2 with JPEG. The two compare equal, and converting the value back
-        /// to a name cannot tell them apart.
-        /// </summary>
         [Description("Png")]
-        PNG = JPEG
+        PNG = 0x03
 
     }
 }
