@@ -15,5 +15,17 @@ namespace Dranetia.Phoenix.Common.Tests
 
             await Assert.ThrowsAsync<InvalidOperationException>(() => holder.AsyncValue);
         }
+
+        [Fact]
+        public void SetAfterAFailedFactoryMakesTheNewValueReadable()
+        {
+            var holder = new LazyValueHolder<string>(() => throw new InvalidOperationException("no value"), ex => { });
+            Assert.Null(holder.Value);
+
+            Assert.True(holder.Set("set"));
+
+            Assert.False(holder.IsFaulted);
+            Assert.Equal("set", holder.Value);
+        }
     }
 }

@@ -124,6 +124,8 @@ namespace Dranetia.Phoenix.Common.Collections
             // Exchange returns the value actually replaced, so the comparison uses that value even
             // when writers race.
             var previous = Interlocked.Exchange(ref _value, value);
+            // A value set after a failed factory replaces the failure, so Value returns it.
+            Volatile.Write(ref _error, null);
             // Equal values still replace the stored reference. Only the callback and the return
             // value depend on equality.
             var equals = ValueComparer.Equals(previous, value);
@@ -167,8 +169,8 @@ namespace Dranetia.Phoenix.Common.Collections
         {
             get
             {
-                // While faulted, the factory is not retried and null is returned until Reset
-                // clears the error.
+                // While faulted, the factory is not retried and null is returned until Reset or
+                // Set clears the error.
                 if (IsFaulted)
                     return null;
 
