@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Dranetia.Phoenix.Common.Collections;
@@ -25,6 +26,16 @@ namespace Dranetia.Phoenix.Common.Tests
 
             Assert.Equal(new[] { "a", "b" }, range.Select(t => t.Item1));
             Assert.Equal(new[] { "a", "b" }, range.Select(t => t.Item1));
+        }
+
+        [Fact]
+        public void UnboundRangeEndsAtTheEndOfTheListWhenTheStopItemDoesNotFollow()
+        {
+            IList<string> list = new List<string> { "a", "b", "c" };
+            Assert.Equal(new[] { "b", "c" }, list.RangeEnumerable("b", list[0]).Select(t => t.Item1));
+
+            IList array = new[] { "a", "b", "c" };
+            Assert.Equal(new object[] { "b", "c" }, array.RangeEnumerable((object)"b", "z").Select(t => t.Item1));
         }
     }
 }

@@ -224,7 +224,7 @@ namespace Dranetia.Phoenix.Common.Collections
 
         /// <summary>
         /// Yields items from the first index onward until it yields the item reference-equal to the
-        /// stop item, which is still returned.
+        /// stop item, which is still returned, or until the list ends.
         /// </summary>
         internal class UnboundRangeEnumerator<T> : IEnumerator<Tuple<T, int>>
         {
@@ -273,9 +273,20 @@ namespace Dranetia.Phoenix.Common.Collections
                 }
 
                 _currentIndex++;
+                T item;
+                try
+                {
+                    item = Accessor(_currentIndex);
+                }
+                catch (Exception e) when (e is ArgumentOutOfRangeException || e is IndexOutOfRangeException)
+                {
+                    // The index is past the end of the list, so the walk ends there.
+                    _canMoveNext = false;
+                    return false;
+                }
                 // Current is cached here, unlike the indexed enumerator, so later reads need no
                 // accessor call.
-                Current = Tuple.Create(Accessor(_currentIndex), _currentIndex);
+                Current = Tuple.Create(item, _currentIndex);
 
                 // The stop item is returned by this call; only the next call reports the end. For
                 // items A, B, C with stop B, the walk yields A, then B, then ends.
