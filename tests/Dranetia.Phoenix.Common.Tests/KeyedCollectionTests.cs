@@ -113,6 +113,22 @@ namespace Dranetia.Phoenix.Common.Tests
         }
 
         [Fact]
+        public void SortedKeyedListReportsItemsMadeByFactoriesAndGivesTheirPlaces()
+        {
+            var list = new ObservableSortedKeyedList<string, Item>(item => item.Id, new[] { new Item("b", "y") });
+            var changes = new List<NotifyCollectionChangedEventArgs>();
+            list.CollectionChanged += (sender, e) => changes.Add(e);
+
+            list.FindOrCreate("c", key => new Item(key, "z"));
+            Assert.Equal("yw", list.AddOrUpdate("b", key => new Item(key, "v"), (key, old) => new Item(key, old.Text + "w")).Text);
+            System.Collections.IList view = list;
+            Assert.Equal(0, view.Add(new Item("a", "x")));
+
+            Assert.Equal(2, view.IndexOf(list.Find("c")));
+            Assert.Equal(new[] { "z", "yw", "x" }, changes.Where(c => c.Action == NotifyCollectionChangedAction.Add).Select(c => ((Item)c.NewItems[0]).Text));
+        }
+
+        [Fact]
         public void SuspendedNotificationsEndInOneReset()
         {
             var list = new ObservableKeyedList<string, Item>(item => item.Id);

@@ -352,15 +352,18 @@ namespace Dranetia.Phoenix.Common.Collections
         }
 
         /// <summary>
-        /// Leaves the collection unchanged and returns the default value of <typeparamref name="T"/>.
+        /// Adds the value made by <paramref name="addValueFactory"/> if the key is not present; otherwise
+        /// replaces the item with the value made by <paramref name="updateValueFactory"/>. Returns the stored value.
         /// </summary>
         /// <param name="key"></param>
         /// <param name="addValueFactory"></param>
         /// <param name="updateValueFactory"></param>
         public T AddOrUpdate(TKey key, Func<TKey, T> addValueFactory, Func<TKey, T, T> updateValueFactory)
         {
-            // Neither factory is invoked and the collection is left unchanged.
-            return default(T);
+            T item;
+            var value = _list.TryGetValue(key, out item) ? updateValueFactory(key, item) : addValueFactory(key);
+            AddOrUpdate(value);
+            return value;
         }
 
         #region IList<T> Methods
@@ -400,9 +403,12 @@ namespace Dranetia.Phoenix.Common.Collections
         /// <returns></returns>
         public T FindOrCreate(TKey key, Func<TKey, T> valueFactory)
         {
-            // A created value is added directly to the SortedList, so no add notification is
-            // raised.
-            return _list.FindOrCreate(key, valueFactory);
+            // A created value is added directly to the SortedList, so its add notification is
+            // raised here.
+            var count = _list.Count;
+            var item = _list.FindOrCreate(key, valueFactory);
+            if (_list.Count != count && ShouldNotify) { Notifier.NotifyAdd(item); }
+            return item;
         }
 
         /// <summary>
@@ -544,9 +550,8 @@ namespace Dranetia.Phoenix.Common.Collections
             {
                 throw new ArgumentException("Invalid item Type: " + item.GetType(), e);
             }
-            // The returned value is Count - 1, which is the item's position only when its key
-            // sorts last.
-            return Count - 1;
+            // The item's sorted position, or -1 when its key was already present.
+            return IndexOf((T)item);
         }
 
         public bool Contains(Object item)
@@ -557,8 +562,7 @@ namespace Dranetia.Phoenix.Common.Collections
 
         public int IndexOf(object value)
         {
-            // Always returns 0, whatever value is passed in.
-            return 0;
+            return IsCompatibleObject(value) ? IndexOf((T)value) : -1;
         }
 
         public void Insert(int index, object value)
