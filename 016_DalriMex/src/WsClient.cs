@@ -92,9 +92,10 @@ namespace DalriMex
             if (_webSocket.State == WebSocketState.Open)
             {
                 // This cancels the receive loop two seconds after the close starts, giving the
-                // close handshake time to complete.
+                // close handshake time to complete. The close goes on off the caller's context, so
+                // Dispose may wait for it on a UI thread.
                 _cts.CancelAfter(TimeSpan.FromSeconds(2));
-                await _webSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, "", CancellationToken.None);
+                await _webSocket.CloseAsync(WebSocketCloseStatus.NormalClosure, "", CancellationToken.None).ConfigureAwait(false);
             }
 
             _webSocket.Dispose();

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using DalriMex.Models;
 using DalriMex.Services.PelrarixApiMgr;
@@ -84,6 +85,41 @@ namespace DalriMex.Tests
             await TestWait.For(dropped.Task);
             Assert.Empty(await svc.GetCameras());
             svc.Disconnect(server);
+        }
+
+        [Fact]
+        public async Task DisposeReturnsOnAThreadWhoseContextWaitsForIt()
+        {
+            var svc = new PelrarixApiMgrSvc();
+            var listItem = new TaskCompletionSource<ListItemModel>();
+            svc.ListItemChanged += (sender, model) => listItem.TrySetResult(model);
+            var server = new PelrarixServerModel(_address, _apiKey, false);
+            await svc.ConnectForever(server);
+            // The last pushed event; then the socket goes quiet.
+            await TestWait.For(listItem.Task);
+            await Task.Delay(TimeSpan.FromSeconds(1));
+
+            var disposed = new TaskCompletionSource<bool>();
+            var uiThread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new BusyThreadContext());
+                server.WebClient.Dispose();
+                disposed.TrySetResult(true);
+            }) { IsBackground = true };
+            uiThread.Start();
+
+            Assert.True(await TestWait.For(disposed.Task));
+            Assert.False(server.IsConnected);
+        }
+
+        /// <summary>
+        /// The context of a UI thread that is busy waiting: what is posted to it never runs meanwhile.
+        /// </summary>
+        private class BusyThreadContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state)
+            {
+            }
         }
     }
 }
