@@ -170,32 +170,40 @@ namespace DalriMex
         }
 
         /// <summary>
-        /// This is async void, so it runs without being awaited and any exception it throws is not
-        /// seen by ReceiveLoop.
+        /// This is async void, so it runs without being awaited and ReceiveLoop sees nothing it
+        /// throws; it catches its own errors, because one that escaped would end the process.
         /// </summary>
         private async void EventReceived(Stream inputStream)
         {
-            var messageReader = new StreamReader(inputStream);
-            var streamReaderString = await messageReader.ReadToEndAsync();
-            var eventObject = JsonConvert.DeserializeObject<PelrarixEvent>(streamReaderString);
-
-            // A LoginRequest message resets the flag so that the login message is sent again.
-            if (eventObject.Messages != null && eventObject.Messages.Any(msg => msg.Type == EventMessage.EventType.LoginRequest))
+            try
             {
-                _requiresLogin = false;
+                var messageReader = new StreamReader(inputStream);
+                var streamReaderString = await messageReader.ReadToEndAsync();
+                var eventObject = JsonConvert.DeserializeObject<PelrarixEvent>(streamReaderString);
+
+                // A LoginRequest message resets the flag so that the login message is sent again.
+                if (eventObject.Messages != null && eventObject.Messages.Any(msg => msg.Type == EventMessage.EventType.LoginRequest))
+                {
+                    _requiresLogin = false;
+                }
+
+                ReceivedEvent?.Invoke(this, eventObject);
+
+                inputStream.Dispose();
+
+                if (_requiresLogin)
+                    return;
+
+                // The login is sent after the first message and after each LoginRequest, not on
+                // every event.
+                _requiresLogin = true;
+                await SendLoginMessageAsync();
             }
-
-            ReceivedEvent?.Invoke(this, eventObject);
-
-            inputStream.Dispose();
-
-            if (_requiresLogin)
-                return;
-
-            // The login is sent after the first message and after each LoginRequest, not on every
-            // event.
-            _requiresLogin = true;
-            await SendLoginMessageAsync();
+            catch (Exception)
+            {
+                // A message that cannot be read, or a login that cannot be sent, is dropped here;
+                // a socket that fails is reported by ReceiveLoop.
+            }
         }
     }
 }
