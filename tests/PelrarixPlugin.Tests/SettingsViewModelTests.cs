@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using CommonServiceLocator;
 using DalriMex.Services.Settings;
 using Dranetia.Phoenix.Common.Util;
+using PelrarixPlugin.Models;
 using PelrarixPlugin.ViewModels;
 using Prism.Regions;
 using Prism.Unity;
@@ -71,6 +72,21 @@ namespace PelrarixPlugin.Tests
             // Models of 010 types do not cross WCF under Mono (their assembly names a WPF attribute), so
             // the call that proves the link returns a plain value.
             Assert.Equal(SettingsSvc.Instance.GetClientPort(), Client.Instance.Channel.GetClientPort());
+        }
+
+        [Fact]
+        public void ThePasswordIsSavedProtectedAndOneSavedPlainStillReads()
+        {
+            var viewModel = new SettingsViewModel();
+
+            Assert.True(viewModel.WriteConfig(new SettingsModel { PelrarixUrl = "http://127.0.0.1:8091", PelrarixPassword = "web-secret" }));
+
+            Assert.DoesNotContain("web-secret", File.ReadAllText(ConfigFile));
+            Assert.Equal("web-secret", BaseViewModel.ReadConfig().PelrarixPassword);
+
+            File.WriteAllText(ConfigFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><SettingsModel><PelrarixUrl>http://127.0.0.1:8091</PelrarixUrl><PelrarixPassword>old-secret</PelrarixPassword></SettingsModel>");
+            var saved = BaseViewModel.ReadConfig();
+            Assert.Equal(new[] { "http://127.0.0.1:8091", "old-secret" }, new[] { saved.PelrarixUrl, saved.PelrarixPassword });
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using Dranetia.Phoenix.Common.ViewModel;
+using DalriMex.Services.Settings;
 using Prism.Regions;
 using PelrarixPlugin.Models;
 using PelrarixPlugin.Services.PluginHost;
@@ -133,7 +134,10 @@ namespace PelrarixPlugin.ViewModels
                 {
                     if (reader != null)
                     {
-                        model = (SettingsModel)serializer.Deserialize(reader);
+                        var settings = (SettingsModel)serializer.Deserialize(reader);
+                        // A password saved before it was protected reads as it stands.
+                        settings.PelrarixPassword = SettingsSvc.Instance.Decrypt(settings.PelrarixPassword) ?? settings.PelrarixPassword;
+                        model = settings;
 
                         reader.Close();
                     }
@@ -162,7 +166,17 @@ namespace PelrarixPlugin.ViewModels
                     writer.Formatting = System.Xml.Formatting.Indented;
 
                     var serializer = new XmlSerializer(typeof(SettingsModel));
-                    serializer.Serialize(writer, settings);
+                    // The password is saved protected for the current Windows user, as the
+                    // middleware saves its own.
+                    serializer.Serialize(writer, new SettingsModel
+                    {
+                        AutoLogin = settings.AutoLogin,
+                        PelrarixUrl = settings.PelrarixUrl,
+                        PelrarixUser = settings.PelrarixUser,
+                        PelrarixPassword = SettingsSvc.Instance.Encrypt(settings.PelrarixPassword),
+                        MiddlewareHost = settings.MiddlewareHost,
+                        MiddlewarePort = settings.MiddlewarePort
+                    });
 
                     writer.Close();
                 }
