@@ -33,5 +33,14 @@ namespace Dranetia.Phoenix.DataTypes.Tests
         {
             Assert.Equal(VideoQuality.SIFStream, VideoQuality.HighQuality.Lowest(VideoQuality.SIFStream));
         }
+
+        [Theory]
+        [InlineData(VideoQuality.HighQuality)]
+        [InlineData(VideoQuality.SecondaryStream)]
+        public void TertiaryStreamIsLowerThanTheHigherStreams(VideoQuality higher)
+        {
+            Assert.Equal(VideoQuality.TertiaryStream, VideoQuality.TertiaryStream.Lowest(higher));
+            Assert.Equal(VideoQuality.TertiaryStream, higher.Lowest(VideoQuality.TertiaryStream));
+        }
     }
 }

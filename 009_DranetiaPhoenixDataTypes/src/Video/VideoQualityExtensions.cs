@@ -1,10 +1,8 @@
-using System;
-
 namespace Dranetia.Phoenix.DataTypes.Video
 {
     /// <summary>
-    /// Lowest compares the underlying enum numbers, so it relies on VideoQuality values rising with
-    /// quality.
+    /// Lowest compares the underlying enum numbers, which rise with quality except for TertiaryStream:
+    /// it is numbered last but ranks just below SecondaryStream.
     /// </summary>
     public static class VideoQualityExtensions
     {
@@ -14,6 +12,8 @@ namespace Dranetia.Phoenix.DataTypes.Video
         /// <param name="instanceA">This VideoQuality.</param>
         /// <param name="instanceB">Other VideoQuality to compare to.</param>
         /// <returns>The VideoQuality Enum with lower quality.</returns>
-        public static VideoQuality Lowest(this VideoQuality instanceA, VideoQuality instanceB) => (VideoQuality) Math.Min((int)instanceA, (int)instanceB);
+        public static VideoQuality Lowest(this VideoQuality instanceA, VideoQuality instanceB) => Rank(instanceB) < Rank(instanceA) ? instanceB : instanceA;
+
+        private static double Rank(VideoQuality quality) => quality == VideoQuality.TertiaryStream ? (int)VideoQuality.SecondaryStream - 0.5 : (int)quality;
     }
 }
