@@ -109,12 +109,12 @@ namespace Dranetia.Serenity.Resources.Managers
             //Make sure we have the device
             var deviceRes = await _serSystem.GetDevicesAsync(deviceId);
             var device = deviceRes?.FirstOrDefault();
-            var monitors = await device?.GetMonitorsAsync();
+            var monitors = device == null ? null : await device.GetMonitorsAsync();
             var monitor = monitors?.FirstOrDefault(m => m.Number == monitorNumber);
 
-            // Only a missing monitor with this number leads to an add; if the device already has
-            // one with this number, retVal stays false and the warning below is logged.
-            if (monitor == null)
+            // Only a found device without a monitor of this number leads to an add; otherwise
+            // retVal stays false and the warning below is logged.
+            if (monitors != null && monitor == null)
             {
                 var newMonitor = new SerNewMonitor()
                 {
@@ -190,7 +190,7 @@ namespace Dranetia.Serenity.Resources.Managers
             //Make sure we have the device
             var deviceRes = await _serSystem.GetDevicesAsync(deviceId);
             var device = deviceRes?.FirstOrDefault();
-            var monitors = await device?.GetMonitorsAsync();
+            var monitors = device == null ? null : await device.GetMonitorsAsync();
 
             // When the device or its monitor list is missing, nothing is created, no warning is
             // logged and false is returned.
@@ -198,14 +198,13 @@ namespace Dranetia.Serenity.Resources.Managers
             {
                 ISerMonitor monitor = null;
 
-                // The device's first monitor is the one updated, whichever number it holds;
-                // monitorNumber only sets the value written onto it.
-                monitor = monitors?.FirstOrDefault();
+                // The device's monitor with this number is the one updated; without one a new
+                // monitor is added.
+                monitor = monitors?.FirstOrDefault(m => m.Number == monitorNumber);
                 
                 if (monitor != null)
                 {
                     monitor.Name = monitorName;
-                    // Assigning a null number here writes null onto the existing monitor's Number.
                     monitor.Number = monitorNumber;
                     monitor.Layout = layout;
                     retVal = (await monitor.SaveAsync()).IsSuccess;
