@@ -85,6 +85,24 @@ namespace Dranetia.Serenity.Tests
             Assert.Equal(new[] { "1 Monitor 1 1x1", "2 Lobby wall 3x3", "3 Monitor 3 2x2" }, stored.Select(m => $"{m["number"]} {m["name"]} {m["layout"]}"));
         }
 
+        [Fact]
+        public async Task SavedConfigurationResourcesKeepTheirEditAndDeleteLinks()
+        {
+            using (var client = await LoginAsync())
+            {
+                var config = await (await client.GetSystemAsync()).GetConfigAsync();
+                var export = await config.GetConfigExportAsync();
+                var resourceMeta = await config.GetConfigResourceMetaAsync();
+                export.ForceProtect = true;
+
+                Assert.True((await export.SaveAsync()).IsSuccess);
+                Assert.True((await resourceMeta.SaveAsync()).IsSuccess);
+
+                Assert.True(export.CanEdit && export.CanDelete);
+                Assert.True(resourceMeta.CanEdit && resourceMeta.CanDelete);
+            }
+        }
+
         private Task<Interfaces.Transport.ISerenityClient> LoginAsync()
         {
             return new Transport.SerClientFactory(new Phoenix.Common.Networking.HttpClientFactory(), new Resources.Transport.SerenitySerializer())

@@ -38,7 +38,7 @@ namespace Dranetia.Serenity.Resources
             try
             {
                 var resource = (SerConfigExport) GetEditResource();
-                // Links are copied from the edit copy, which was built without them.
+                // Links are copied back from the edit copy, which carries them unsent.
                 var response =  await SaveAsyncCore(resource, true);
 
                 // The server May not always send back the links when we make the request, therefore
@@ -66,14 +66,17 @@ namespace Dranetia.Serenity.Resources
         }
 
         /// <summary>
-        /// Sends only ForceProtect and Protect, so the patch carries no links or metadata.
+        /// Sends only ForceProtect and Protect, so the patch carries no links or metadata; the
+        /// links it holds are not serialized.
         /// </summary>
         protected override object GetEditResource()
         {
             return new SerConfigExport
             {
                 ForceProtect = this.ForceProtect,
-                Protect = this.Protect
+                Protect = this.Protect,
+                EditLink = this.EditLink,
+                DeleteLink = this.DeleteLink
             };
         }
     }

@@ -36,13 +36,16 @@ namespace Dranetia.Serenity.Resources
         }
 
         /// <summary>
-        /// The patch carries only PriorFieldValuesVisible.
+        /// The patch carries only PriorFieldValuesVisible; the links are kept for SaveAsync but not
+        /// serialized.
         /// </summary>
         protected override object GetEditResource()
         {
             return new SerConfigResourceMeta
             {
-                PriorFieldValuesVisible = PriorFieldValuesVisible
+                PriorFieldValuesVisible = PriorFieldValuesVisible,
+                EditLink = EditLink,
+                DeleteLink = DeleteLink
             };
         }
     }
