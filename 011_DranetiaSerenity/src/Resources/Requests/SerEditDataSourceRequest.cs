@@ -11,8 +11,9 @@ namespace Dranetia.Serenity.Resources.Requests
         {
             Name = name;
             Number = number;
-            // A null enabled flag becomes true, so leaving it out turns the data source on.
-            Enabled = enabled ?? true;
+            // A null enabled flag stays null, like the limits, so the request does not switch the
+            // data source on.
+            Enabled = enabled;
             RetentionLimit = retentionLimit;
             PruningThreshold = pruningThreshold;
         }
@@ -28,7 +29,7 @@ namespace Dranetia.Serenity.Resources.Requests
         public int? Number { get; private set; }
 
         [JsonProperty(PropertyName = "enabled")]
-        public bool Enabled { get; private set; }
+        public bool? Enabled { get; private set; }
 
         [JsonProperty(PropertyName = "retention_limit")]
         public int? RetentionLimit { get; private set; }
