@@ -123,6 +123,44 @@ namespace VxEventServer.Tests
         }
 
         [Fact]
+        public void ProgramStartsOnDefaultSettingsWithoutConfigFiles()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "vxeventserver-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (var file in Directory.GetFiles(EventServerFixture.Folder).Where(f => !new[] { "config.xml", "defaultConfig.xml" }.Contains(Path.GetFileName(f))))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            var start = new ProcessStartInfo("mono", Path.Combine(folder, "VxEventServer.exe"))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            };
+            start.EnvironmentVariables["VXSDKNET_SYSTEM_FILE"] = Path.Combine(EventServerFixture.Folder, "vx-system.json");
+            start.EnvironmentVariables["ACCESS_CONTROL_INPUT_FILE"] = Path.Combine(EventServerFixture.Folder, "access-control-input.txt");
+            var output = new BlockingCollection<string>();
+            try
+            {
+                using (var program = Process.Start(start))
+                {
+                    program.OutputDataReceived += (sender, e) => { if (e.Data != null) output.Add(e.Data); };
+                    program.BeginOutputReadLine();
+                    program.StandardInput.WriteLine("PrintStatus");
+                    program.StandardInput.Flush();
+                    bool status = false;
+                    while (!status && output.TryTake(out string line, TimeSpan.FromSeconds(30)))
+                        status = line.StartsWith("STATUS:");
+                    if (!program.HasExited)
+                        program.Kill();
+                    Assert.True(status);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void TriggerIsInjectedIntoVxAndRunsItsScript()
         {
             var integration = _server.Vx.Devices.Single(d => d.Name == "Zalmelin Vx Event Service");

@@ -85,15 +85,16 @@ namespace VxEventServer
 		}
 
 		/// <summary>
-		/// Falls back to defaultConfig.xml only when config.xml is missing or fails to parse.
-		/// Custom situations and scripts stay null when their files fail to load.
+		/// Falls back to defaultConfig.xml only when config.xml is missing or fails to parse, and
+		/// to fresh defaults when that fails too. Custom situations and scripts stay null when their
+		/// files fail to load.
 		/// </summary>
 		public static void ReloadSettings()
 		{
 			Settings = GetConfigurationSettings( GetConfigFileFullPath() );
 			if( Settings == null )
 			{
-				Settings = GetConfigurationSettings( GetDefaultConfigFileFullPath() );
+				Settings = GetConfigurationSettings( GetDefaultConfigFileFullPath() ) ?? new VxEventServerSettings();
 			}
 
 
@@ -134,9 +135,9 @@ namespace VxEventServer
 		}
 
 		/// <summary>
-		/// Unlike ReloadSettings, this never returns null. When both files fail it uses fresh
-		/// defaults. It writes config.xml only when IsChanged reports a change, then clears the
-		/// flag so the next call does not rewrite the file.
+		/// This never returns null. When both files fail it uses fresh defaults. It writes
+		/// config.xml only when IsChanged reports a change, then clears the flag so the next call
+		/// does not rewrite the file.
 		/// </summary>
 		public static VxEventServerSettings GetSettings()
 		{
