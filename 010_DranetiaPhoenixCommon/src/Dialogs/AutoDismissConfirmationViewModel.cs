@@ -48,9 +48,12 @@ namespace Dranetia.Phoenix.Common.Dialogs
 
             closeViewDelayer.Execute(() =>
             {
-                // When the delay elapses, Button1Command runs as if its button had been pressed.
-                // The delayer is then disposed.
-                Button1Command.Execute(null);
+                // When the delay elapses, Button1Command runs as if its button had been pressed,
+                // unless the user has clicked a button first. The delayer is then disposed.
+                if (ClickedButton == null)
+                {
+                    Button1Command.Execute(null);
+                }
                 closeViewDelayer.Dispose();
             });
         }

@@ -290,7 +290,7 @@ namespace Dranetia.Phoenix.Common.Dialogs
             {
                 // Fires once, 3000 ms after construction rather than after the dialog is shown.
                 // Nothing stops or disposes it, so it still fires if the user has already closed
-                // the dialog.
+                // the dialog; if the user has clicked a button by then, it does nothing.
                 Timer autoDisposeTimer = new Timer()
                 {
                     AutoReset = false,
@@ -300,7 +300,13 @@ namespace Dranetia.Phoenix.Common.Dialogs
                 // The timer raises Elapsed on a thread-pool thread, so the click is marshalled to
                 // the UI dispatcher. It runs Button1Command, which is the first button after any
                 // cancel button is taken out, not necessarily the default button.
-                autoDisposeTimer.Elapsed += (s, ev) => DispatchHelper.DispatchIfNeeded(Application.Current, () => Button1Command.Execute(null));
+                autoDisposeTimer.Elapsed += (s, ev) => DispatchHelper.DispatchIfNeeded(Application.Current, () =>
+                {
+                    if (ClickedButton == null)
+                    {
+                        Button1Command.Execute(null);
+                    }
+                });
                 autoDisposeTimer.Start();
             }
         }
