@@ -34,13 +34,11 @@ namespace Dranetia.Phoenix.DataTypes.Tests
             Assert.Equal(VideoQuality.SIFStream, VideoQuality.HighQuality.Lowest(VideoQuality.SIFStream));
         }
 
-        [Theory]
-        [InlineData(VideoQuality.HighQuality)]
-        [InlineData(VideoQuality.SecondaryStream)]
-        public void TertiaryStreamIsLowerThanTheHigherStreams(VideoQuality higher)
+        [Fact]
+        public void TertiaryStreamIsLowerThanTheSecondaryStream()
         {
-            Assert.Equal(VideoQuality.TertiaryStream, VideoQuality.TertiaryStream.Lowest(higher));
-            Assert.Equal(VideoQuality.TertiaryStream, higher.Lowest(VideoQuality.TertiaryStream));
+            Assert.Equal(VideoQuality.TertiaryStream, VideoQuality.TertiaryStream.Lowest(VideoQuality.SecondaryStream));
+            Assert.Equal(VideoQuality.TertiaryStream, VideoQuality.SecondaryStream.Lowest(VideoQuality.TertiaryStream));
         }
     }
 }

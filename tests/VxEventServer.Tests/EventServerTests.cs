@@ -93,21 +93,31 @@ namespace VxEventServer.Tests
             _server = server;
         }
 
-        [Fact]
-        public void ProgramRegistersSystemAndItemsFromTheInputFile()
+        /// <summary>
+        /// Starts the program in the folder on the stand-ins' input files; its output lines go to output.
+        /// </summary>
+        private static Process StartProgram(string folder, BlockingCollection<string> output)
         {
-            var start = new ProcessStartInfo("mono", Path.Combine(EventServerFixture.Folder, "VxEventServer.exe"))
+            var start = new ProcessStartInfo("mono", Path.Combine(folder, "VxEventServer.exe"))
             {
                 UseShellExecute = false,
+                RedirectStandardInput = true,
                 RedirectStandardOutput = true,
             };
             start.EnvironmentVariables["VXSDKNET_SYSTEM_FILE"] = Path.Combine(EventServerFixture.Folder, "vx-system.json");
             start.EnvironmentVariables["ACCESS_CONTROL_INPUT_FILE"] = Path.Combine(EventServerFixture.Folder, "access-control-input.txt");
+            var program = Process.Start(start);
+            program.OutputDataReceived += (sender, e) => { if (e.Data != null) output.Add(e.Data); };
+            program.BeginOutputReadLine();
+            return program;
+        }
+
+        [Fact]
+        public void ProgramRegistersSystemAndItemsFromTheInputFile()
+        {
             var output = new BlockingCollection<string>();
-            using (var program = Process.Start(start))
+            using (var program = StartProgram(EventServerFixture.Folder, output))
             {
-                program.OutputDataReceived += (sender, e) => { if (e.Data != null) output.Add(e.Data); };
-                program.BeginOutputReadLine();
                 var expected = new List<string>
                 {
                     "Connected to: Vx test system",
@@ -129,21 +139,11 @@ namespace VxEventServer.Tests
             Directory.CreateDirectory(folder);
             foreach (var file in Directory.GetFiles(EventServerFixture.Folder).Where(f => !new[] { "config.xml", "defaultConfig.xml" }.Contains(Path.GetFileName(f))))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
-            var start = new ProcessStartInfo("mono", Path.Combine(folder, "VxEventServer.exe"))
-            {
-                UseShellExecute = false,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-            };
-            start.EnvironmentVariables["VXSDKNET_SYSTEM_FILE"] = Path.Combine(EventServerFixture.Folder, "vx-system.json");
-            start.EnvironmentVariables["ACCESS_CONTROL_INPUT_FILE"] = Path.Combine(EventServerFixture.Folder, "access-control-input.txt");
             var output = new BlockingCollection<string>();
             try
             {
-                using (var program = Process.Start(start))
+                using (var program = StartProgram(folder, output))
                 {
-                    program.OutputDataReceived += (sender, e) => { if (e.Data != null) output.Add(e.Data); };
-                    program.BeginOutputReadLine();
                     program.StandardInput.WriteLine("PrintStatus");
                     program.StandardInput.Flush();
                     bool status = false;
